@@ -1,0 +1,319 @@
+using System;
+using System.ComponentModel;
+using System.Windows.Forms;
+using System.IO;
+using System.Security.Cryptography;
+using PSTConverterWizard;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.Linq;
+using Aspose.Email.Clients.Exchange;
+using Aspose.Email.Clients;
+using Aspose.Email;
+using NReco.PdfGenerator;
+using Microsoft.Win32;
+using SautinSoft;
+using Aspose.Email.Clients.Imap;
+
+
+namespace PSTConverterWizard
+{
+	public partial class MainWindow : Form
+	{
+		private void Start_Migration()
+		{
+			int length;
+			Chilkat.Imap ImapDest=null;
+			ImapClient ImapDest_Aspose=null;
+			bool blSuccess=true;
+			try
+			{
+				length = strSourceDirectory.Length;
+				
+				if(cd09cd01a24d1c4fb6ff45d43fda05180.Checked)
+				{ 
+					try
+					{
+						ImapDest= new Chilkat.Imap();
+						ImapDest.UnlockComponent("CHILKAT_UNLOCK_CODE");
+					}
+					catch
+					{ 
+						MessageBoxButtons command = MessageBoxButtons.OK;
+						DialogResult result = MessageBox.Show("Error in Component",c56c81c804346ca0949684bd83bd52006, command, MessageBoxIcon.Error);  
+						return;
+					} 
+					
+					ImapDest.Ssl = true;
+					ImapDest.Port = c56c71b16db5ee1b1c84e6c9aeb994566;
+					
+					bool success2 = ImapDest.Connect(cbff025533d892d633cff3ed4b5fe5426);
+					if (success2 == true) 
+					{ 
+						// Connect Test Login ..
+						blSuccess = ImapDest.Login(ce237b2dcf2bffee464d02f6e9d8160af, c50779eff60653f16e337f6cd793c8c0e);
+						if (blSuccess == true) 
+						{
+							  
+							try
+							{
+								if(c540dd61019b0ddef77a224c5f385f728.Checked==true)
+								{
+									bool success4 = ImapDest.DeleteMailbox(cf3e037d4a9c786809e0d1428e98e61cf.Text.ToString());
+								}
+							}
+							catch
+							{}
+						} 
+					}
+				}
+				else
+				{
+					ImapDest_Aspose = new ImapClient(cbff025533d892d633cff3ed4b5fe5426, c56c71b16db5ee1b1c84e6c9aeb994566, ce237b2dcf2bffee464d02f6e9d8160af, c50779eff60653f16e337f6cd793c8c0e);
+					ImapDest_Aspose.Timeout = 400000;
+					try
+					{
+						if(c540dd61019b0ddef77a224c5f385f728.Checked==true)
+						{
+							ImapDest_Aspose.DeleteFolder(cf3e037d4a9c786809e0d1428e98e61cf.Text.ToString());
+						}
+					}
+					catch
+					{}
+				}
+				
+				string destFolder = string.Empty;
+				
+				for (int i = 0; i < srcMboxFiles.Count; i++)
+				{
+					try
+					{
+						
+						string destrelPath=string.Empty;
+						int lastindex_par;
+						//show reconver structure-------------------
+						if(c540dd61019b0ddef77a224c5f385f728.Checked==true)
+						{
+							destFolder= string.Empty;
+						}
+						else
+						{
+							string foldername = string.Empty;
+							lastindex_par = strSourceDirectory.ToString().LastIndexOf('\\');
+							if(lastindex_par!=-1)
+							{
+								
+								foldername = strSourceDirectory.ToString().Substring(lastindex_par+1);
+								destFolder = foldername;
+								try
+								{
+									destFolder= cf3e037d4a9c786809e0d1428e98e61cf.Text+'\\'+destFolder;
+									if(destFolder.Length>5)
+									{
+										string checkout;
+										checkout = destFolder.Substring(destFolder.Length-5,5);
+										if(checkout=="[SEP]")
+										   destFolder=destFolder.Replace("[SEP]","");
+									}
+								}
+								catch
+								{}
+							}
+							else
+							{
+								destFolder= cf3e037d4a9c786809e0d1428e98e61cf.Text;
+							}
+						}
+						try
+						{
+							destrelPath= srcMboxFiles[i].ToString().Substring(length+1);
+							if (c80b83dc1d0ea83268e4581e293db384b.Count == 1 && c540dd61019b0ddef77a224c5f385f728.Checked==true)
+							{
+								lastindex_par = destrelPath.IndexOf('\\');
+								if(lastindex_par!=-1)
+								{
+									destrelPath=destrelPath.Substring(lastindex_par+1);
+								}
+								
+							}
+							
+							if(destrelPath.Length>5)
+							{
+								string checkout;
+								checkout = destrelPath.Substring(destrelPath.Length-5,5);
+								if(checkout=="[SEP]")
+								   destrelPath=destrelPath.Replace("[SEP]","");
+							}
+						}
+						catch
+						{
+							destrelPath= string.Empty;
+						}
+						
+						lastindex_par = strSourceDirectory.ToString().LastIndexOf('\\');
+						
+						if(lastindex_par!=-1)
+						{
+							while(destrelPath.IndexOf('\\')!=-1)
+							{
+								string tess = destrelPath.Substring(0,destrelPath.IndexOf('\\'));
+								rem_dest_part(ref tess);
+								if(destFolder.Length==0)
+									destFolder +=  tess;
+								else
+									destFolder = destFolder + '\\' + tess;
+								
+								  destrelPath=destrelPath.Remove(0,destrelPath.IndexOf('\\')+1);
+							
+							}
+							if(!destrelPath.ToLower().EndsWith(".pst") && !destrelPath.ToLower().EndsWith(".mbox") && !destrelPath.ToLower().EndsWith(".ost") && !destrelPath.ToLower().EndsWith(".msg")  && !destrelPath.ToLower().EndsWith(".pab")  && !destrelPath.ToLower().EndsWith(".eml") && !destrelPath.ToLower().EndsWith(".emlx") && !destrelPath.ToLower().EndsWith(".ics") && !destrelPath.ToLower().EndsWith(".vcf") && !destrelPath.ToLower().EndsWith(".maildir"))
+							{
+								string tes = destrelPath;
+								if(destFolder.Length==0)
+									destFolder += tes;
+								else
+									destFolder = destFolder + '\\' +tes;
+							
+							}
+						}
+					}
+					catch(Exception ex)
+					{
+						MessageBox.Show(ex.Message);
+						ConversionDone();
+						return;
+					}
+					
+					
+					if(cd09cd01a24d1c4fb6ff45d43fda05180.Checked==true)
+					{
+						//-----------------------------------------to make Chlkat----------------------
+						if(blSuccess==true)
+						{
+							if(c0ff6e4ea2cb26e2b704073a5bef41803)
+								break;
+							c167ab0f48ab7c5c0d41e1f0c55b80224=ImapDest;
+							destFolder = destFolder.Replace("[SEP]",string.Empty);
+							ReadFolderStructure(i,21,null,null,null,destFolder,srcMboxFiles[i].ToString(),string.Empty,null,null,ImapDest,null);
+							
+						}
+						//------------------------------end of chilkat------------------------------
+					}
+					else
+					{
+						if(c0ff6e4ea2cb26e2b704073a5bef41803)
+							break;
+						try
+						{
+							if(c540dd61019b0ddef77a224c5f385f728.Checked==false)
+							{
+								if(!ImapDest_Aspose.ExistFolder(cf3e037d4a9c786809e0d1428e98e61cf.Text.ToString()))
+								{
+									ImapDest_Aspose.CreateFolder(cf3e037d4a9c786809e0d1428e98e61cf.Text.ToString());
+								}
+							}
+						}
+						catch
+						{}
+						c022f5a1e65331f9af60687415f6a5686 = ImapDest_Aspose;
+						c3b6b64dc851f81f473c5af10dd824339 = srcMboxFiles[i].ToString();
+						destFolder = destFolder.Replace("[SEP]",string.Empty);
+						ReadFolderStructure(i,21,null,null,null,destFolder,srcMboxFiles[i].ToString(),string.Empty,cba1d7295d0684d26f171bce25b577894,ImapDest_Aspose,null,null);
+					}
+					
+					
+				}
+				
+				
+				
+				
+				// Final Convert..
+				
+				if(cd09cd01a24d1c4fb6ff45d43fda05180.Checked==true)
+				{
+					
+					try
+					{
+						ImapDest.Disconnect();
+					}
+					catch
+					{}
+				}
+				else
+				{
+					try
+					{
+						ImapDest_Aspose.Dispose();
+					}
+					catch
+					{}
+				}
+				string strFinal;
+				
+				if(c0ff6e4ea2cb26e2b704073a5bef41803) strFinal = "Migration Done..\n\nMigration Summary:\n";
+				else strFinal = "Migration Done..\n\nMigration Summary:\n";
+				
+				string strfname = cf3e037d4a9c786809e0d1428e98e61cf.Text.Trim();
+				if(c540dd61019b0ddef77a224c5f385f728.Checked==true)
+				{
+					strfname = "" ;
+					if(c4ba8e5d54037d01876abd8d0f470f4a7==24) strFinal = strFinal + "Emails are migrated from Source Folder to Gmail Mailbox.\nRoot Folder is \"" + strfname;
+					else if(c4ba8e5d54037d01876abd8d0f470f4a7==25) strFinal = strFinal + "Emails are migrated from Source Folder to Yahoo Mailbox.\nRoot Folder is \"" + strfname;
+					else if(c4ba8e5d54037d01876abd8d0f470f4a7==26) strFinal = strFinal + "Emails are migrated from Source Folder to Outlook.com Mailbox.\nRoot Folder is \"" + strfname;
+					else if(c4ba8e5d54037d01876abd8d0f470f4a7==27) strFinal = strFinal + "Emails are migrated from Source Folder to Yandex Mailbox.\nRoot Folder is \"" + strfname;
+				} 
+				else 
+				{
+					if(c4ba8e5d54037d01876abd8d0f470f4a7==24) strFinal = strFinal + "Emails are migrated from Source Folder(s) to Gmail IMAP Mailbox(s).\nRoot Folder is \"" + strfname;
+					else if(c4ba8e5d54037d01876abd8d0f470f4a7==25) strFinal = strFinal + "Emails are migrated from Source Folder(s) to Yahoo IMAP Mailbox(s).\nRoot Folder is \"" + strfname;
+					else if(c4ba8e5d54037d01876abd8d0f470f4a7==26) strFinal = strFinal + "Emails are migrated from Source Folder(s) to Outlook.com IMAP Mailbox(s).\nRoot Folder is \"" + strfname;
+					else if(c4ba8e5d54037d01876abd8d0f470f4a7==27) strFinal = strFinal + "Emails are migrated from Source Folder(s) to Yandex IMAP Mailbox(s).\nRoot Folder is \"" + strfname;
+				} 
+				
+				
+				try
+				{
+					string strDestn = string.Empty;
+					if(c4ba8e5d54037d01876abd8d0f470f4a7==24) strDestn = "Destination : Gmail" + strfname;
+					else if(c4ba8e5d54037d01876abd8d0f470f4a7==25) strDestn = "Destination : Yahoo" + strfname;
+					else if(c4ba8e5d54037d01876abd8d0f470f4a7==26) strDestn = "Destination : Outlook.com" + strfname;
+					else if(c4ba8e5d54037d01876abd8d0f470f4a7==27) strDestn = "Destination : Yandex" + strfname;
+					appendlog(strDestn);
+					if(c0ff6e4ea2cb26e2b704073a5bef41803)
+					{
+						appendlog("Mode : Direct Migration Without Folder Structure");
+					} 
+					else 
+					{
+						appendlog("Mode : Migration with Mailbox Structure");
+					}
+				}
+				catch{}
+				
+				
+					ConversionDone();
+			
+				
+				
+				
+				DialogResult result1 = MainWindow.TopMostMessageBox.Show(strFinal, c56c81c804346ca0949684bd83bd52006);
+				if(c98ae206315aa8567613344dd8951268f)
+				{
+					string strLbls;
+					if(blFullTrialSaving) strLbls = "Kindly recheck labels on the server as Full Version of software is needed to save labels on the server.";
+					else strLbls = "If not older than Gmail 50K Labels Online Limit, then Labels will be automatically saved on the server.";
+					DialogResult result2 = MainWindow.TopMostMessageBox.Show(strLbls, c56c81c804346ca0949684bd83bd52006);
+				}
+				string strLogFile = strInstallationPath + "\\MigrationReport.html";
+				if(File.Exists(strLogFile))
+	               	Process.Start("explorer",strLogFile);
+				
+			}
+			catch(Exception ex)
+			{
+				DialogResult result = MessageBox.Show(ex.Message);
+				ConversionDone();
+			}
+		}
+	}
+}

@@ -1,0 +1,1009 @@
+using System;
+using System.Windows.Forms;
+
+using System.Collections.Generic;
+using System.IO;
+
+namespace PSTConverterWizard
+{
+    public partial class MainWindow : System.Windows.Forms.Form
+    {
+        private void CreateExchangeFolderStructureAndStartMigration()
+        {
+            try
+            {
+                string msg = this.txtDestinationFolder.Text.ToString(); ;
+                string strSourceName = string.Empty;
+                int iSgmtPos = strSourceDirectory.ToString().LastIndexOf(@"\");
+                if (iSgmtPos != -1)
+                {
+                    strSourceName = strSourceDirectory.ToString().Substring(iSgmtPos + 1);
+                }
+                msg = msg + "~" + strSourceName;
+                fs_TargetRootFolderPath = msg;
+                int srcMboxLen = strSourceDirectory.Length;
+                bool blCreateRootAt = true;
+
+                if (this.chkUseAnchoredFolder.Checked == false)
+                {
+                    Aspose.Email.Clients.Exchange.WebService.IEWSClient Imap = Client;
+                    string strParentFolder = objUserMailBox.RootUri;
+
+                    if (this.chkCheckSourceFolders.Checked == true)
+                    {
+                        try
+                        {
+
+                            string strAnchoredRoot = String.Empty;
+                            string strAnchoredPath = String.Empty;
+
+                            for (int mbCount = 0; mbCount < srcMboxFiles.Count; mbCount++)
+                            {
+                                iSgmtPos = srcMboxFiles[mbCount].ToString().IndexOf(@"\", srcMboxLen);
+                                if (iSgmtPos != -1)
+                                {
+                                    strAnchoredRoot = srcMboxFiles[mbCount].ToString().Substring(iSgmtPos + 1);
+                                    if (mbCount > 0)
+                                    {
+                                        if (strAnchoredRoot.IndexOf(strAnchoredPath, 0) != 0)
+                                        {
+                                            blCreateRootAt = false;
+                                            break;
+                                        }
+                                    }
+                                    else
+                                    {
+                                        strAnchoredPath = strAnchoredRoot;
+
+                                        iSgmtPos = strAnchoredPath.IndexOf(@"\", 0);
+                                        if (iSgmtPos != -1)
+                                        {
+                                            strAnchoredPath = strAnchoredPath.Substring(0, iSgmtPos);
+                                        }
+                                    }
+                                }
+                            }
+                        }
+                        catch
+                        {
+                        }
+
+                        objCurrFInfo = Imap.GetFolderInfo(strParentFolder);
+
+                    }
+                    else
+                    {
+                        objCurrFInfo = Imap.CreateFolder(strParentFolder, msg);
+                    }
+
+                }
+
+                string strPersonalMailBox = string.Empty;
+                string strCapFolder = string.Empty;
+                string strCapMailBox = string.Empty;
+
+                for (int mbCount = 0; mbCount < srcMboxFiles.Count; mbCount++)
+                {
+                    bool blCreateLogin = false;
+
+                    if (this.chkUseAnchoredFolder.Checked == true)
+                    {
+                       
+                        if (blLoginPerSourceFolder == true)
+                        {
+
+                            try
+                            {
+                                blCreateLogin = true;
+
+                                string strLoginPST = string.Empty;
+                                string loginPST = srcMboxFiles[mbCount].ToString();
+
+                                loginPST = loginPST.Substring(strSourceDirectory.Length + 1);
+
+                                iSgmtPos = loginPST.IndexOf(@"\");
+                                if (iSgmtPos != -1)
+                                {
+                                    loginPST = loginPST.Substring(0, iSgmtPos);
+                                }
+
+                                for (int pstCnt = 0; pstCnt < strSelectedLogins.Count; pstCnt++)
+                                {
+                                    try
+                                    {
+                                        if (loginPST.IndexOf(strSelectedLogins[pstCnt], 0, loginPST.Length, StringComparison.OrdinalIgnoreCase) == 0 || strSelectedLogins[pstCnt].IndexOf(loginPST, 0, loginPST.Length, StringComparison.OrdinalIgnoreCase) == 0 )
+                                        {
+                                            if (strSelectedLogins[pstCnt].Length == loginPST.Length)
+                                            {
+                                                strLoginPST = strChLoginId[pstCnt];
+                                                break;
+                                            }
+                                        }
+                                    }
+                                    catch
+                                    {
+                                    }
+                                }
+
+
+                                if (strLoginPST != string.Empty)
+                                {
+                                    try
+                                    {
+                                        try
+                                        {
+                                            Client.ImpersonateUser(Aspose.Email.Clients.Exchange.WebService.ItemChoice.SmtpAddress, strLoginPST);
+                                        }
+                                        catch (Exception ex)
+                                        {
+                                        }
+                                        Aspose.Email.Clients.Exchange.ExchangeMailboxInfo userMBInfo = Client.GetMailboxInfo(strLoginPST);
+                                        objUserMailBox = userMBInfo;
+
+                                        string strLogin = strLoginPST;
+                                        if (strLogin != strCapMailBox)
+                                        {
+                                            if (strLogin.Length > 0)
+                                            {
+                                                try
+                                                {
+                                                    strImportStatus = "\r\nImporting " + loginPST + " To ";
+
+                                                    string Msg3 = String.Empty;
+
+                                                    Msg3 = "\r\n   -- Logon to " + " >> " + loginPST;
+                                                    LogMsg(Msg3);
+
+                                                    Msg3 = "\r\n   -- Mail WIll be Redirected to " + " >> " + strLoginPST;
+                                                    LogMsg(Msg3);
+                                                }
+                                                catch
+                                                {
+                                                }
+                                            }
+                                            strCapFolder = loginPST;
+                                            strCapMailBox = strLogin;
+                                        }
+                                    }
+                                    catch (Exception ex)
+                                    {
+                                        MessageBoxButtons mbstl2 = MessageBoxButtons.OK;
+                                        string StrMessage = "Unable to Logon to User Mailbox :" + strLoginPST + "\r\n" + " >> " + ex.Message + ".";
+                                        MessageBox.Show(StrMessage, strMessageBoxCaption, mbstl2, MessageBoxIcon.Exclamation);
+                                        continue;
+                                    }
+
+
+                                }
+                                else
+                                {
+                                    continue;
+                                }
+
+
+                                Aspose.Email.Clients.Exchange.WebService.IEWSClient Imap = Client;
+                                string strParentFolder = objUserMailBox.RootUri;
+
+                                if (this.chkCheckSourceFolders.Checked == true)
+                                {
+
+                                    try
+                                    {
+                                        string strAnchoredRoot = String.Empty;
+                                        string strAnchoredPath = String.Empty;
+
+                                        for (int mbCount1 = 0; mbCount1 < srcMboxFiles.Count; mbCount1++)
+                                        {
+                                            iSgmtPos = srcMboxFiles[mbCount1].ToString().IndexOf(@"\", srcMboxLen);
+                                            if (iSgmtPos != -1)
+                                            {
+                                                strAnchoredRoot = srcMboxFiles[mbCount1].ToString().Substring(iSgmtPos + 1);
+                                                if (mbCount1 > 0)
+                                                {
+                                                    if (strAnchoredRoot.IndexOf(strAnchoredPath, 0) != 0)
+                                                    {
+                                                        blCreateRootAt = false;
+                                                        break;
+                                                    }
+                                                }
+                                                else
+                                                {
+                                                    strAnchoredPath = strAnchoredRoot;
+
+                                                    iSgmtPos = strAnchoredPath.IndexOf(@"\", 0);
+                                                    if (iSgmtPos != -1)
+                                                    {
+                                                        strAnchoredPath = strAnchoredPath.Substring(0, iSgmtPos);
+                                                    }
+                                                }
+                                            }
+                                        }
+                                    }
+                                    catch
+                                    {
+                                    }
+
+                                    objCurrFInfo = Imap.GetFolderInfo(strParentFolder);
+                                }
+                                else
+                                {
+                                    Imap.FolderExists(strParentFolder, msg, out objCurrFInfo);
+                                    if (objCurrFInfo == null) objCurrFInfo = Imap.CreateFolder(strParentFolder, msg);
+                                }
+                            }
+                            catch
+                            {
+                            }
+
+                        }
+                    }
+                    else if (blLoginPerSourceFolder == true && blCreateRootAt == true)
+                    {
+                        strPersonalMailBox = srcMboxFiles[mbCount].ToString();
+                        strPersonalMailBox = strPersonalMailBox.Substring(strSourceDirectory.Length + 1);
+
+                        iSgmtPos = strPersonalMailBox.IndexOf(@"\");
+                        if (iSgmtPos != -1)
+                        {
+                            strPersonalMailBox = strPersonalMailBox.Substring(0, iSgmtPos);
+                            strCapFolder = strPersonalMailBox;
+                            blCreateLogin = true;
+                        }
+                    }
+                    else if (blLoginPerSourceFolder == false && blCreateRootAt == true)
+                    {
+                        blCreateLogin = true;
+                    }
+
+                    try
+                    {
+                        if (blCancelMigration)
+                            break;
+
+                        string strMBFName = string.Empty;
+                        string mbPath = string.Empty;
+                        bool blIsPublic = false;
+                        string strSplitFolder = string.Empty;
+                        bool blIsCalendar = false;
+                        bool blIsTasks = false;
+                        bool blIsNotes = false;
+                        bool blIsContacts = false;
+
+                        try
+                        {
+                            strSplitFolder = srcMboxFiles[mbCount].ToString().Substring(srcMboxLen + 1);
+                            if (strSplitFolder.Length > 5)
+                            {
+                                strSplitFolder = strSplitFolder.Replace(@".pst", "");
+                            }
+                        }
+                        catch
+                        {
+                            strSplitFolder = string.Empty;
+                        }
+
+                        if (strSplitFolder.Length > 0)
+                        {
+                            if (strSplitFolder.IndexOf("Public.", 0, StringComparison.OrdinalIgnoreCase) == 0)
+                            {
+                                blIsPublic = true;
+                            }
+                        }
+
+                        iSgmtPos = strSourceDirectory.ToString().LastIndexOf(@"\");
+                        if (iSgmtPos != -1)
+                        {
+                            while (true)
+                            {
+                                iSgmtPos = strSplitFolder.IndexOf(@"\");
+                                if (iSgmtPos != -1)
+                                {
+                                    mbPath = strSplitFolder.Substring(0, iSgmtPos);
+                                    if (strMBFName.Length == 0)
+                                    {
+                                        strMBFName = strMBFName + mbPath;
+                                    }
+                                    else
+                                    {
+                                        strMBFName = strMBFName + '\\' + mbPath;
+                                    }
+                                    strSplitFolder = strSplitFolder.Remove(0, iSgmtPos + 1);
+                                }
+                                else
+                                {
+                                    if (strSplitFolder.ToLower().EndsWith("personalfolders") || strSplitFolder.ToLower().EndsWith("publicfolders") || strSplitFolder.ToLower().EndsWith("publicfoldersstore") || strSplitFolder.ToLower().EndsWith("systemmailbox") || strSplitFolder.ToLower().EndsWith("top of folder hierarchy") || strSplitFolder.ToLower().EndsWith("publicstore") || strSplitFolder.ToLower().EndsWith("instruction email") || strSplitFolder.ToLower().EndsWith("hierarchy") || strSplitFolder.ToLower().EndsWith("entourage lost and found items") || strSplitFolder.ToLower().EndsWith("photos") || strSplitFolder.ToLower().EndsWith("conflicts"))
+                                    {
+                                        mbPath = strSplitFolder;
+                                        strMBFName = strMBFName + '\\' + mbPath;
+                                        if (strSplitFolder.ToLower().EndsWith("personalfolders") || strSplitFolder.ToLower().EndsWith("publicfolders") || strSplitFolder.ToLower().EndsWith("publicfoldersstore") || strSplitFolder.ToLower().EndsWith("systemmailbox") || strSplitFolder.ToLower().EndsWith("top of folder hierarchy") || strSplitFolder.ToLower().EndsWith("publicstore"))
+                                        {
+                                            blIsContacts = true;
+                                        }
+                                        else if (strSplitFolder.ToLower().EndsWith("instruction email") || strSplitFolder.ToLower().EndsWith("hierarchy") || strSplitFolder.ToLower().EndsWith("entourage lost and found items"))
+                                        {
+                                            blIsCalendar = true;
+                                        }
+                                        else if (strSplitFolder.ToLower().EndsWith("conflicts"))
+                                        {
+                                            blIsNotes = true;
+                                        }
+                                        else if (strSplitFolder.ToLower().EndsWith("photos"))
+                                        {
+                                            blIsTasks = true;
+                                        }
+                                    }
+                                    break;
+                                }
+                            }
+                        }
+
+                        if (this.chkSelectiveMigration.Checked == true)
+                        {
+                            try
+                            {
+                                if (this.chkMigrateMail.Checked == true || this.chkMigrateCalendar.Checked == true || this.chkMigrateContacts.Checked == true)
+                                {
+                                    bool blMigrateItem = false;
+                                    if (this.chkMigrateMail.Checked == true && !blIsCalendar && !blIsContacts)
+                                    {
+                                        blMigrateItem = true;
+                                    }
+                                    if (this.chkMigrateCalendar.Checked == true && blIsCalendar)
+                                    {
+                                        blMigrateItem = true;
+                                    }
+                                    if (this.chkMigrateContacts.Checked == true && blIsContacts)
+                                    {
+                                        blMigrateItem = true;
+                                    }
+                                    if (blMigrateItem == false)
+                                        continue;
+                                }
+                            }
+                            catch
+                            {
+                            }
+                        }
+
+                        NormalizeFolderPath(ref strMBFName);
+                        fs_RootFolderName = strMBFName;
+
+                        Aspose.Email.Clients.Exchange.ExchangeFolderInfo objBlankFinfo = new Aspose.Email.Clients.Exchange.ExchangeFolderInfo();
+                        Aspose.Email.Clients.Exchange.ExchangeFolderInfo objArchiveFInfo = new Aspose.Email.Clients.Exchange.ExchangeFolderInfo();
+
+                        try
+                        {
+                            string currMBFName = strMBFName;
+
+                            if (this.chkCheckSourceFolders.Checked == true)
+                            {
+                                if (blCreateLogin == true || blIsContacts == true || blIsCalendar == true || blIsNotes == true || blIsTasks == true)
+                                {
+                                    if (strCapFolder.Length > 0)
+                                    {
+                                        currMBFName = currMBFName.Replace(strCapFolder + @"\", "");
+                                        strMBFName = currMBFName;
+                                    }
+
+                                    string strDeletedName = StringTable.Get(28349);
+                                    string strInboxName = StringTable.Get(25203);
+                                    string strOutboxName = StringTable.Get(28376);
+                                    string strDraftsName = StringTable.Get(28389);
+                                    string strSentName = StringTable.Get(28402);
+                                    string strCalendarName = "instruction email";
+                                    string strContactsName = "personalfolders";
+
+                                    if (this.chkLocalizedFolderNames.Checked == true)
+                                    {
+                                        GetLocalizedFolderNames(ref strDeletedName, ref strInboxName, ref strOutboxName, ref strDraftsName, ref strSentName, ref strCalendarName, ref strContactsName);
+                                    }
+
+                                    try
+                                    {
+                                        string strOrigName = strMBFName;
+                                        bool blPublicDone = false;
+
+                                        if (blIsPublic == true)
+                                        {
+                                            try
+                                            {
+                                                if (strMBFName.IndexOf("Public.", 0, StringComparison.OrdinalIgnoreCase) == 0)
+                                                {
+                                                    if (strMBFName.Length > 8)
+                                                    {
+                                                        strMBFName = strMBFName.Remove(0, 8);
+                                                        currMBFName = currMBFName.Remove(0, 8);
+                                                    }
+                                                    else
+                                                    {
+                                                        continue;
+                                                    }
+                                                }
+
+                                                blPublicDone = true;
+                                                objArchiveFInfo = Client.GetFolderInfo(StringTable.Get(28423));
+                                                string strFName = currMBFName.Replace(@"\", "~");
+
+                                                if (!blIsCalendar && !blIsContacts && !blIsNotes && !blIsTasks)
+                                                {
+                                                    try
+                                                    {
+                                                        Client.FolderExists(objArchiveFInfo.Uri, strFName, out objBlankFinfo);
+                                                        if (objBlankFinfo == null)
+                                                        {
+                                                            objBlankFinfo = Client.CreateFolder(objArchiveFInfo.Uri, strFName);
+                                                        }
+                                                    }
+                                                    catch (Exception excbf)
+                                                    {
+                                                        Client.FolderExists(objArchiveFInfo.Uri, strDefaultFolderName, out objBlankFinfo);
+                                                        if (objBlankFinfo == null) objBlankFinfo = Client.CreateFolder(objArchiveFInfo.Uri, strDefaultFolderName);
+                                                    }
+                                                }
+                                                else if (blIsContacts == true)
+                                                {
+                                                    try
+                                                    {
+                                                        Client.FolderExists(objArchiveFInfo.Uri, strFName, out objBlankFinfo);
+                                                        if (objBlankFinfo == null)
+                                                        {
+                                                            Client.UseSlashAsFolderSeparator = false;
+                                                            objBlankFinfo = Client.CreateFolder(objArchiveFInfo.Uri, strFName, Aspose.Email.Clients.Exchange.ExchangeFolderType.Contact);
+                                                            Client.UseSlashAsFolderSeparator = true;
+                                                        }
+                                                    }
+                                                    catch
+                                                    {
+                                                        Client.FolderExists(objArchiveFInfo.Uri, strDefaultFolderName, out objBlankFinfo);
+                                                        if (objBlankFinfo == null)
+                                                        {
+                                                            Client.UseSlashAsFolderSeparator = false;
+                                                            objBlankFinfo = Client.CreateFolder(objArchiveFInfo.Uri, strDefaultFolderName, Aspose.Email.Clients.Exchange.ExchangeFolderType.Contact);
+                                                            Client.UseSlashAsFolderSeparator = true;
+                                                        }
+                                                    }
+                                                }
+                                                else if (blIsCalendar == true)
+                                                {
+                                                    try
+                                                    {
+                                                        Client.FolderExists(objArchiveFInfo.Uri, strFName, out objBlankFinfo);
+                                                        if (objBlankFinfo == null)
+                                                        {
+                                                            Client.UseSlashAsFolderSeparator = false;
+                                                            objBlankFinfo = Client.CreateFolder(objArchiveFInfo.Uri, strFName, Aspose.Email.Clients.Exchange.ExchangeFolderType.Appointment);
+                                                            Client.UseSlashAsFolderSeparator = true;
+                                                        }
+                                                    }
+                                                    catch
+                                                    {
+                                                        Client.FolderExists(objArchiveFInfo.Uri, strDefaultFolderName, out objBlankFinfo);
+                                                        if (objBlankFinfo == null)
+                                                        {
+                                                            Client.UseSlashAsFolderSeparator = false;
+                                                            objBlankFinfo = Client.CreateFolder(objArchiveFInfo.Uri, strDefaultFolderName, Aspose.Email.Clients.Exchange.ExchangeFolderType.Appointment);
+                                                            Client.UseSlashAsFolderSeparator = true;
+                                                        }
+                                                    }
+                                                }
+                                                else if (blIsNotes == true)
+                                                {
+                                                    try
+                                                    {
+                                                        Client.FolderExists(objArchiveFInfo.Uri, strFName, out objBlankFinfo);
+                                                        if (objBlankFinfo == null)
+                                                        {
+                                                            Client.UseSlashAsFolderSeparator = false;
+                                                            objBlankFinfo = Client.CreateFolder(objArchiveFInfo.Uri, strFName, Aspose.Email.Clients.Exchange.ExchangeFolderType.Note);
+                                                            Client.UseSlashAsFolderSeparator = true;
+                                                        }
+                                                    }
+                                                    catch
+                                                    {
+                                                        Client.FolderExists(objArchiveFInfo.Uri, strDefaultFolderName, out objBlankFinfo);
+                                                        if (objBlankFinfo == null)
+                                                        {
+                                                            Client.UseSlashAsFolderSeparator = false;
+                                                            objBlankFinfo = Client.CreateFolder(objArchiveFInfo.Uri, strDefaultFolderName, Aspose.Email.Clients.Exchange.ExchangeFolderType.Note);
+                                                            Client.UseSlashAsFolderSeparator = true;
+                                                        }
+                                                    }
+                                                }
+                                                else if (blIsTasks == true)
+                                                {
+                                                    try
+                                                    {
+                                                        Client.FolderExists(objArchiveFInfo.Uri, strFName, out objBlankFinfo);
+                                                        if (objBlankFinfo == null)
+                                                        {
+                                                            Client.UseSlashAsFolderSeparator = false;
+                                                            objBlankFinfo = Client.CreateFolder(objArchiveFInfo.Uri, strFName, Aspose.Email.Clients.Exchange.ExchangeFolderType.Task);
+                                                            Client.UseSlashAsFolderSeparator = true;
+                                                        }
+                                                    }
+                                                    catch
+                                                    {
+                                                        Client.FolderExists(objArchiveFInfo.Uri, strDefaultFolderName, out objBlankFinfo);
+                                                        if (objBlankFinfo == null)
+                                                        {
+                                                            Client.UseSlashAsFolderSeparator = false;
+                                                            objBlankFinfo = Client.CreateFolder(objArchiveFInfo.Uri, strDefaultFolderName, Aspose.Email.Clients.Exchange.ExchangeFolderType.Task);
+                                                            Client.UseSlashAsFolderSeparator = true;
+                                                        }
+                                                    }
+                                                }
+                                            }
+                                            catch
+                                            {
+                                                blPublicDone = false;
+                                            }
+                                        }
+
+                                        if (blPublicDone == false)
+                                        {
+                                            if (strOrigName.ToLower().EndsWith("conflicts"))
+                                            {
+                                                objBlankFinfo = Client.GetFolderInfo(objUserMailBox.NotesUri);
+                                            }
+                                            else if (strOrigName.ToLower().EndsWith("photos"))
+                                            {
+                                                objBlankFinfo = Client.GetFolderInfo(objUserMailBox.TasksUri);
+                                            }
+                                            else if (strOrigName.ToLower().EndsWith(StringTable.Get(25203)))
+                                            {
+                                                objBlankFinfo = Client.GetFolderInfo(objUserMailBox.InboxUri);
+                                            }
+                                            else if (strOrigName.ToLower().EndsWith(StringTable.Get(28349)))
+                                            {
+                                                objBlankFinfo = Client.GetFolderInfo(objUserMailBox.DeletedItemsUri);
+                                            }
+                                            else if (strOrigName.ToLower().EndsWith(StringTable.Get(28389)))
+                                            {
+                                                objBlankFinfo = Client.GetFolderInfo(objUserMailBox.DraftsUri);
+                                            }
+                                            else if (strOrigName.ToLower().EndsWith(StringTable.Get(28402)) || strOrigName.ToLower().EndsWith(StringTable.Get(28458)))
+                                            {
+                                                objBlankFinfo = Client.GetFolderInfo(objUserMailBox.SentItemsUri);
+                                            }
+                                            else if (strOrigName.ToLower().EndsWith(StringTable.Get(28376)))
+                                            {
+                                                objBlankFinfo = Client.GetFolderInfo(objUserMailBox.OutboxUri);
+                                            }
+                                            else if (strOrigName.ToLower().EndsWith(StringTable.Get(28467)))
+                                            {
+                                                objBlankFinfo = Client.GetFolderInfo(objUserMailBox.JournalUri);
+                                            }
+                                            else if (strOrigName.ToLower().EndsWith(StringTable.Get(28482)))
+                                            {
+                                                objBlankFinfo = Client.GetFolderInfo(objUserMailBox.JunkeMailsUri);
+                                            }
+                                            else if (strOrigName.ToLower().EndsWith("instruction email") && !strOrigName.ToLower().EndsWith(StringTable.Get(28505)))
+                                            {
+                                                objBlankFinfo = Client.GetFolderInfo(objUserMailBox.CalendarUri);
+                                            }
+                                            else if (strOrigName.ToLower().EndsWith("personalfolders") && !strOrigName.ToLower().EndsWith(StringTable.Get(28524)))
+                                            {
+                                                objBlankFinfo = Client.GetFolderInfo(objUserMailBox.ContactsUri);
+                                            }
+                                            else if (currMBFName.IndexOf(StringTable.Get(28543), System.StringComparison.OrdinalIgnoreCase) != -1)
+                                            {
+                                                int validPos = currMBFName.IndexOf(StringTable.Get(28556), System.StringComparison.OrdinalIgnoreCase);
+                                                if (validPos != -1)
+                                                {
+                                                    currMBFName = currMBFName.Remove(validPos, 6);
+                                                }
+                                                currMBFName = currMBFName.Replace(StringTable.Get(28556), "");
+                                                string strFName = currMBFName.Replace(@"\", "~");
+                                                Client.FolderExists(objUserMailBox.NotesUri, strFName, out objBlankFinfo);
+                                                if (objBlankFinfo == null) objBlankFinfo = Client.CreateFolder(objUserMailBox.NotesUri, strFName);
+                                            }
+                                            else if (currMBFName.IndexOf(StringTable.Get(28569), System.StringComparison.OrdinalIgnoreCase) != -1)
+                                            {
+                                                int validPos = currMBFName.IndexOf(StringTable.Get(28582), System.StringComparison.OrdinalIgnoreCase);
+                                                if (validPos != -1)
+                                                {
+                                                    currMBFName = currMBFName.Remove(validPos, 6);
+                                                }
+                                                currMBFName = currMBFName.Replace(StringTable.Get(28582), "");
+                                                string strFName = currMBFName.Replace(@"\", "~");
+                                                Client.FolderExists(objUserMailBox.TasksUri, strFName, out objBlankFinfo);
+                                                if (objBlankFinfo == null) objBlankFinfo = Client.CreateFolder(objUserMailBox.TasksUri, strFName);
+                                            }
+                                            else if (currMBFName.IndexOf(StringTable.Get(28595), System.StringComparison.OrdinalIgnoreCase) != -1 || currMBFName.IndexOf(strInboxName + @"\", System.StringComparison.OrdinalIgnoreCase) != -1)
+                                            {
+                                                int validPos = currMBFName.IndexOf(strInboxName + @"\", System.StringComparison.OrdinalIgnoreCase);
+                                                if (validPos != -1)
+                                                {
+                                                    currMBFName = currMBFName.Remove(validPos, strInboxName.Length + 1);
+                                                }
+                                                validPos = currMBFName.IndexOf(StringTable.Get(28595), System.StringComparison.OrdinalIgnoreCase);
+                                                if (validPos != -1)
+                                                {
+                                                    currMBFName = currMBFName.Remove(validPos, 6);
+                                                }
+                                                currMBFName = currMBFName.Replace(StringTable.Get(28608), "");
+                                                string strFName = currMBFName.Replace(@"\", "~");
+                                                Client.FolderExists(objUserMailBox.InboxUri, strFName, out objBlankFinfo);
+                                                if (objBlankFinfo == null) objBlankFinfo = Client.CreateFolder(objUserMailBox.InboxUri, strFName);
+                                            }
+                                            else if (currMBFName.IndexOf(StringTable.Get(28621), System.StringComparison.OrdinalIgnoreCase) != -1 || currMBFName.IndexOf(strDeletedName + @"\", System.StringComparison.OrdinalIgnoreCase) != -1)
+                                            {
+                                                int validPos = currMBFName.IndexOf(strDeletedName + @"\", System.StringComparison.OrdinalIgnoreCase);
+                                                if (validPos != -1)
+                                                {
+                                                    currMBFName = currMBFName.Remove(validPos, strDeletedName.Length + 1);
+                                                }
+                                                validPos = currMBFName.IndexOf(StringTable.Get(28621), System.StringComparison.OrdinalIgnoreCase);
+                                                if (validPos != -1)
+                                                {
+                                                    currMBFName = currMBFName.Remove(validPos, 14);
+                                                }
+                                                currMBFName = currMBFName.Replace(StringTable.Get(28650), "");
+                                                string strFName = currMBFName.Replace(@"\", "~");
+                                                Client.FolderExists(objUserMailBox.DeletedItemsUri, strFName, out objBlankFinfo);
+                                                if (objBlankFinfo == null) objBlankFinfo = Client.CreateFolder(objUserMailBox.DeletedItemsUri, strFName);
+                                            }
+                                            else if (currMBFName.IndexOf(StringTable.Get(28679), System.StringComparison.OrdinalIgnoreCase) != -1 || currMBFName.IndexOf(strDraftsName + @"\", System.StringComparison.OrdinalIgnoreCase) != -1)
+                                            {
+                                                int validPos = currMBFName.IndexOf(strDraftsName + @"\", System.StringComparison.OrdinalIgnoreCase);
+                                                if (validPos != -1)
+                                                {
+                                                    currMBFName = currMBFName.Remove(validPos, strDraftsName.Length + 1);
+                                                }
+                                                validPos = currMBFName.IndexOf(StringTable.Get(28679), System.StringComparison.OrdinalIgnoreCase);
+                                                if (validPos != -1)
+                                                {
+                                                    currMBFName = currMBFName.Remove(validPos, 7);
+                                                }
+                                                currMBFName = currMBFName.Replace(StringTable.Get(28694), "");
+                                                string strFName = currMBFName.Replace(@"\", "~");
+                                                Client.FolderExists(objUserMailBox.DraftsUri, strFName, out objBlankFinfo);
+                                                if (objBlankFinfo == null) objBlankFinfo = Client.CreateFolder(objUserMailBox.DraftsUri, strFName);
+                                            }
+                                            else if (currMBFName.IndexOf(StringTable.Get(28709), System.StringComparison.OrdinalIgnoreCase) != -1 || currMBFName.IndexOf(StringTable.Get(28732), System.StringComparison.OrdinalIgnoreCase) != -1 || currMBFName.IndexOf(strSentName + @"\", System.StringComparison.OrdinalIgnoreCase) != -1)
+                                            {
+                                                int validPos = currMBFName.IndexOf(strSentName + @"\", System.StringComparison.OrdinalIgnoreCase);
+                                                if (validPos != -1)
+                                                {
+                                                    currMBFName = currMBFName.Remove(validPos, strSentName.Length + 1);
+                                                }
+                                                validPos = currMBFName.IndexOf(StringTable.Get(28709), System.StringComparison.OrdinalIgnoreCase);
+                                                if (validPos != -1)
+                                                {
+                                                    currMBFName = currMBFName.Remove(validPos, 11);
+                                                }
+                                                validPos = currMBFName.IndexOf(StringTable.Get(28732), System.StringComparison.OrdinalIgnoreCase);
+                                                if (validPos != -1)
+                                                {
+                                                    currMBFName = currMBFName.Remove(validPos, 5);
+                                                }
+                                                currMBFName = currMBFName.Replace(StringTable.Get(28743), "");
+                                                string strFName = currMBFName.Replace(@"\", "~");
+                                                Client.FolderExists(objUserMailBox.SentItemsUri, strFName, out objBlankFinfo);
+                                                if (objBlankFinfo == null) objBlankFinfo = Client.CreateFolder(objUserMailBox.SentItemsUri, strFName);
+                                            }
+                                            else if (currMBFName.IndexOf(StringTable.Get(28766), System.StringComparison.OrdinalIgnoreCase) != -1)
+                                            {
+                                                int validPos = currMBFName.IndexOf(StringTable.Get(28766), System.StringComparison.OrdinalIgnoreCase);
+                                                if (validPos != -1)
+                                                {
+                                                    currMBFName = currMBFName.Remove(validPos, 7);
+                                                }
+                                                currMBFName = currMBFName.Replace(StringTable.Get(28781), "");
+                                                string strFName = currMBFName.Replace(@"\", "~");
+                                                Client.FolderExists(objUserMailBox.OutboxUri, strFName, out objBlankFinfo);
+                                                if (objBlankFinfo == null) objBlankFinfo = Client.CreateFolder(objUserMailBox.OutboxUri, strFName);
+                                            }
+                                            else if (currMBFName.IndexOf(StringTable.Get(28796), System.StringComparison.OrdinalIgnoreCase) != -1)
+                                            {
+                                                int validPos = currMBFName.IndexOf(StringTable.Get(28796), System.StringComparison.OrdinalIgnoreCase);
+                                                if (validPos != -1)
+                                                {
+                                                    currMBFName = currMBFName.Remove(validPos, 8);
+                                                }
+                                                currMBFName = currMBFName.Replace(StringTable.Get(28813), "");
+                                                string strFName = currMBFName.Replace(@"\", "~");
+                                                Client.FolderExists(objUserMailBox.JournalUri, strFName, out objBlankFinfo);
+                                                if (objBlankFinfo == null) objBlankFinfo = Client.CreateFolder(objUserMailBox.JournalUri, strFName);
+                                            }
+                                            else if (currMBFName.IndexOf(StringTable.Get(28830), System.StringComparison.OrdinalIgnoreCase) != -1)
+                                            {
+                                                int validPos = currMBFName.IndexOf(StringTable.Get(28830), System.StringComparison.OrdinalIgnoreCase);
+                                                if (validPos != -1)
+                                                {
+                                                    currMBFName = currMBFName.Remove(validPos, 12);
+                                                }
+                                                currMBFName = currMBFName.Replace(StringTable.Get(28855), "");
+                                                string strFName = currMBFName.Replace(@"\", "~");
+                                                Client.FolderExists(objUserMailBox.JunkeMailsUri, strFName, out objBlankFinfo);
+                                                if (objBlankFinfo == null) objBlankFinfo = Client.CreateFolder(objUserMailBox.JunkeMailsUri, strFName);
+                                            }
+                                            else if (currMBFName.IndexOf(StringTable.Get(28878), System.StringComparison.OrdinalIgnoreCase) != -1 || currMBFName.IndexOf(strCalendarName + @"\", System.StringComparison.OrdinalIgnoreCase) != -1)
+                                            {
+                                                int validPos = currMBFName.IndexOf(strCalendarName + @"\", System.StringComparison.OrdinalIgnoreCase);
+                                                if (validPos != -1)
+                                                {
+                                                    currMBFName = currMBFName.Remove(validPos, strCalendarName.Length + 1);
+                                                }
+                                                validPos = currMBFName.IndexOf(StringTable.Get(28878), System.StringComparison.OrdinalIgnoreCase);
+                                                if (validPos != -1)
+                                                {
+                                                    currMBFName = currMBFName.Remove(validPos, 9);
+                                                }
+                                                currMBFName = currMBFName.Replace(StringTable.Get(28897), "");
+                                                string strFName = currMBFName.Replace(@"\", "~");
+                                                Client.FolderExists(objUserMailBox.CalendarUri, strFName, out objBlankFinfo);
+                                                if (objBlankFinfo == null)
+                                                {
+                                                    Client.UseSlashAsFolderSeparator = false;
+                                                    objBlankFinfo = Client.CreateFolder(objUserMailBox.CalendarUri, strFName, Aspose.Email.Clients.Exchange.ExchangeFolderType.Appointment);
+                                                    Client.UseSlashAsFolderSeparator = true;
+                                                }
+                                            }
+                                            else if (currMBFName.IndexOf(StringTable.Get(28916), System.StringComparison.OrdinalIgnoreCase) != -1 || currMBFName.IndexOf(strContactsName + @"\", System.StringComparison.OrdinalIgnoreCase) != -1)
+                                            {
+                                                int validPos = currMBFName.IndexOf(strContactsName + @"\", System.StringComparison.OrdinalIgnoreCase);
+                                                if (validPos != -1)
+                                                {
+                                                    currMBFName = currMBFName.Remove(validPos, strContactsName.Length + 1);
+                                                }
+                                                validPos = currMBFName.IndexOf(StringTable.Get(28916), System.StringComparison.OrdinalIgnoreCase);
+                                                if (validPos != -1)
+                                                {
+                                                    currMBFName = currMBFName.Remove(validPos, 9);
+                                                }
+                                                currMBFName = currMBFName.Replace(StringTable.Get(28935), "");
+                                                string strFName = currMBFName.Replace(@"\", "~");
+                                                Client.FolderExists(objUserMailBox.ContactsUri, strFName, out objBlankFinfo);
+                                                if (objBlankFinfo == null)
+                                                {
+                                                    Client.UseSlashAsFolderSeparator = false;
+                                                    objBlankFinfo = Client.CreateFolder(objUserMailBox.ContactsUri, strFName, Aspose.Email.Clients.Exchange.ExchangeFolderType.Contact);
+                                                    Client.UseSlashAsFolderSeparator = true;
+                                                }
+                                            }
+                                            else
+                                            {
+                                                string strFName = currMBFName.Replace(@"\", "~");
+
+                                                if (!blIsCalendar && !blIsContacts && !blIsNotes && !blIsTasks)
+                                                {
+                                                    try
+                                                    {
+                                                        Client.FolderExists(objUserMailBox.RootUri, strFName, out objBlankFinfo);
+                                                        if (objBlankFinfo == null) objBlankFinfo = Client.CreateFolder(objUserMailBox.RootUri, strFName);
+                                                    }
+                                                    catch
+                                                    {
+                                                        Client.FolderExists(objUserMailBox.RootUri, strDefaultFolderName, out objBlankFinfo);
+                                                        if (objBlankFinfo == null) objBlankFinfo = Client.CreateFolder(objUserMailBox.RootUri, strDefaultFolderName);
+                                                    }
+                                                }
+                                                else if (blIsContacts == true)
+                                                {
+                                                    try
+                                                    {
+                                                        Client.FolderExists(objUserMailBox.RootUri, strFName, out objBlankFinfo);
+                                                        if (objBlankFinfo == null)
+                                                        {
+                                                            Client.UseSlashAsFolderSeparator = false;
+                                                            objBlankFinfo = Client.CreateFolder(objUserMailBox.RootUri, strFName, Aspose.Email.Clients.Exchange.ExchangeFolderType.Contact);
+                                                            Client.UseSlashAsFolderSeparator = true;
+                                                        }
+                                                    }
+                                                    catch
+                                                    {
+                                                        Client.FolderExists(objUserMailBox.RootUri, strDefaultFolderName, out objBlankFinfo);
+                                                        if (objBlankFinfo == null)
+                                                        {
+                                                            Client.UseSlashAsFolderSeparator = false;
+                                                            objBlankFinfo = Client.CreateFolder(objUserMailBox.RootUri, strDefaultFolderName, Aspose.Email.Clients.Exchange.ExchangeFolderType.Contact);
+                                                            Client.UseSlashAsFolderSeparator = true;
+                                                        }
+                                                    }
+                                                }
+                                                else if (blIsCalendar == true)
+                                                {
+                                                    try
+                                                    {
+                                                        Client.FolderExists(objUserMailBox.RootUri, strFName, out objBlankFinfo);
+                                                        if (objBlankFinfo == null)
+                                                        {
+                                                            Client.UseSlashAsFolderSeparator = false;
+                                                            objBlankFinfo = Client.CreateFolder(objUserMailBox.RootUri, strFName, Aspose.Email.Clients.Exchange.ExchangeFolderType.Appointment);
+                                                            Client.UseSlashAsFolderSeparator = true;
+                                                        }
+                                                    }
+                                                    catch
+                                                    {
+                                                        Client.FolderExists(objUserMailBox.RootUri, strDefaultFolderName, out objBlankFinfo);
+                                                        if (objBlankFinfo == null)
+                                                        {
+                                                            Client.UseSlashAsFolderSeparator = false;
+                                                            objBlankFinfo = Client.CreateFolder(objUserMailBox.RootUri, strDefaultFolderName, Aspose.Email.Clients.Exchange.ExchangeFolderType.Appointment);
+                                                            Client.UseSlashAsFolderSeparator = true;
+                                                        }
+                                                    }
+                                                }
+                                                else if (blIsNotes == true)
+                                                {
+                                                    try
+                                                    {
+                                                        Client.FolderExists(objUserMailBox.RootUri, strFName, out objBlankFinfo);
+                                                        if (objBlankFinfo == null)
+                                                        {
+                                                            Client.UseSlashAsFolderSeparator = false;
+                                                            objBlankFinfo = Client.CreateFolder(objUserMailBox.RootUri, strFName, Aspose.Email.Clients.Exchange.ExchangeFolderType.Note);
+                                                            Client.UseSlashAsFolderSeparator = true;
+                                                        }
+                                                    }
+                                                    catch
+                                                    {
+                                                        Client.FolderExists(objUserMailBox.RootUri, strDefaultFolderName, out objBlankFinfo);
+                                                        if (objBlankFinfo == null)
+                                                        {
+                                                            Client.UseSlashAsFolderSeparator = false;
+                                                            objBlankFinfo = Client.CreateFolder(objUserMailBox.RootUri, strDefaultFolderName, Aspose.Email.Clients.Exchange.ExchangeFolderType.Note);
+                                                            Client.UseSlashAsFolderSeparator = true;
+                                                        }
+                                                    }
+                                                }
+                                                else if (blIsTasks == true)
+                                                {
+                                                    try
+                                                    {
+                                                        Client.FolderExists(objUserMailBox.RootUri, strFName, out objBlankFinfo);
+                                                        if (objBlankFinfo == null)
+                                                        {
+                                                            Client.UseSlashAsFolderSeparator = false;
+                                                            objBlankFinfo = Client.CreateFolder(objUserMailBox.RootUri, strFName, Aspose.Email.Clients.Exchange.ExchangeFolderType.Task);
+                                                            Client.UseSlashAsFolderSeparator = true;
+                                                        }
+                                                    }
+                                                    catch
+                                                    {
+                                                        Client.FolderExists(objUserMailBox.RootUri, strDefaultFolderName, out objBlankFinfo);
+                                                        if (objBlankFinfo == null)
+                                                        {
+                                                            Client.UseSlashAsFolderSeparator = false;
+                                                            objBlankFinfo = Client.CreateFolder(objUserMailBox.RootUri, strDefaultFolderName, Aspose.Email.Clients.Exchange.ExchangeFolderType.Task);
+                                                            Client.UseSlashAsFolderSeparator = true;
+                                                        }
+                                                    }
+                                                }
+                                            }
+                                        }
+                                    }
+                                    catch
+                                    {
+                                    }
+                                }
+                                else
+                                {
+                                    string strFName = currMBFName.Replace(@"\", "~");
+                                    try
+                                    {
+                                        Client.FolderExists(objUserMailBox.RootUri, strFName, out objBlankFinfo);
+                                        if (objBlankFinfo == null) objBlankFinfo = Client.CreateFolder(objUserMailBox.RootUri, strFName);
+                                    }
+                                    catch
+                                    {
+                                        Client.FolderExists(objUserMailBox.RootUri, strDefaultFolderName, out objBlankFinfo);
+                                        if (objBlankFinfo == null) objBlankFinfo = Client.CreateFolder(objUserMailBox.RootUri, strDefaultFolderName);
+                                    }
+                                }
+                            }
+                            else
+                            {
+                                string strFName = currMBFName.Replace(@"\", "~");
+                                string strConData = fs_TargetRootFolderPath + "~" + strFName;
+
+                                if (blIsContacts == true)
+                                {
+                                    Client.UseSlashAsFolderSeparator = false;
+                                    objBlankFinfo = Client.CreateFolder(objUserMailBox.ContactsUri, strConData, Aspose.Email.Clients.Exchange.ExchangeFolderType.Contact);
+                                    Client.UseSlashAsFolderSeparator = true;
+                                }
+                                else if (blIsCalendar == true)
+                                {
+                                    Client.UseSlashAsFolderSeparator = false;
+                                    objBlankFinfo = Client.CreateFolder(objUserMailBox.CalendarUri, strConData, Aspose.Email.Clients.Exchange.ExchangeFolderType.Appointment);
+                                    Client.UseSlashAsFolderSeparator = true;
+                                }
+                                else if (blIsNotes == true)
+                                {
+                                    Client.UseSlashAsFolderSeparator = false;
+                                    objBlankFinfo = Client.CreateFolder(objUserMailBox.NotesUri, strConData, Aspose.Email.Clients.Exchange.ExchangeFolderType.Note);
+                                    Client.UseSlashAsFolderSeparator = true;
+                                }
+                                else if (blIsTasks == true)
+                                {
+                                    Client.UseSlashAsFolderSeparator = false;
+                                    objBlankFinfo = Client.CreateFolder(objUserMailBox.TasksUri, strConData, Aspose.Email.Clients.Exchange.ExchangeFolderType.Task);
+                                    Client.UseSlashAsFolderSeparator = true;
+                                }
+                                else
+                                {
+                                    objBlankFinfo = Client.CreateFolder(objUserMailBox.RootUri, strConData);
+                                }
+                            }
+
+                        }
+                        catch
+                        {
+                        }
+
+                        ReadFolderStructure(mbCount, 11, null, null, null, strMBFName, srcMboxFiles[mbCount].ToString(), "", null, null, null, objBlankFinfo);
+                    }
+                    catch
+
+                    {
+
+                    }
+                }
+
+                string toAck = string.Empty;
+                if (blCancelMigration)
+                {
+                    toAck = StringTable.Get(25783);
+                }
+                else
+                {
+                    toAck = StringTable.Get(25822);
+                }
+
+                string strTargetFolder = this.txtDestinationFolder.Text.Trim();
+                if (this.chkCheckSourceFolders.Checked == true) strTargetFolder = string.Empty;
+                toAck = toAck + string.Concat(StringTable.Get(28954), strTargetFolder);
+
+                try
+                {
+                    string Msg3 = StringTable.Get(29096) + strTargetFolder;
+                    LogMsg(Msg3);
+                    if (blCancelMigration)
+                    {
+                        LogMsg(StringTable.Get(25997));
+                    }
+                    else
+                    {
+                        LogMsg(StringTable.Get(26052));
+                    }
+                }
+                catch
+                {
+                }
+
+                ExitMe();
+                DialogResult mbr;
+                mbr = MainWindow.TopMostMessageBox.Show(toAck, strMessageBoxCaption);
+
+                if (chkShowPermissionWarning == true)
+                {
+                    string StrMessage2 = String.Empty;
+
+                    if (blFullTrialSaving == false)
+                    {
+                        StrMessage2 = "NOTE: Please ensure that the login ID under which the integration tool is operating (i.e. your login ID) is a member of the local Administrators group in the Exchange Server. This is to ensure that you have appropriate permission on the migrated items." + "\r\n" + "\r\n" + "Administrators => This utility operates with the same permissions as the logged on user and using a login that is not a member of the local Administrators group might not guarantee sufficient permission to create content on the target mailbox.";
+                    }
+                    else
+                    {
+                        StrMessage2 = "WARNING: This version of the program saves the output to an MSG file. Check that access to the output folder has been granted to the user account that will open it." + "Based on permissions, you might get an access denied error when Outlook tries to write to the output file" + "\r\n" + "If the converted data missing from the output file, please contact support@migrator.example for assistance.";
+                    }
+
+                    DialogResult mbr3 = MainWindow.TopMostMessageBox.Show(StrMessage2, strMessageBoxCaption);
+                }
+
+                string strExpFilePath = strInstallationPath + "\\rp.txt";
+                if (System.IO.File.Exists(strExpFilePath) == true)
+                {
+                    System.Diagnostics.Process prs = System.Diagnostics.Process.Start("notepad.exe", strExpFilePath);
+                }
+            }
+            catch (Exception e)
+            {
+                DialogResult r = MessageBox.Show(e.Message);
+                ExitMe();
+            }
+        }
+    }
+}

@@ -1,0 +1,390 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Windows.Forms;
+
+namespace PSTConverterWizard
+{
+    public partial class MainWindow : System.Windows.Forms.Form
+    {
+        private void buttonReset_Click(object sender, EventArgs e)
+        {
+            resetStatusLabel.Text = Constants.waitingForAction;
+
+            // widgets
+            DetachedOnlywidget.Visible = false;
+            ExchangePSTWidget.Visible = false;
+            GroupWiseToolWidget.Visible = false;
+            DominoWidget.Visible = false;
+            UnitedLayerWidget.Visible = false;
+            LotusnotesWidget.Visible = false;
+
+            // textbox
+            detachedPSTLocation.Text = "";
+
+            // button
+            archiveButton.Enabled = true;
+
+            // checkbox
+            chkboxLotusnotesUL.Checked = false;
+            // Display to Choose to append CSV data
+            appendCheckBox.Visible = false;
+            chkAppendCSVData.Visible = false;
+            // remove tabpage if it exist
+            tabControl1.TabPages.Remove(tabExcelConfigOptions);
+
+            intCurrentMigratorType = cboMigrationType.SelectedIndex;
+
+            if (intCurrentMigratorType == 0)
+            {
+                // we show ...
+                detachedPSTLabel.Visible = true;
+                detachedPSTLocation.Visible = true;
+                archiveButton.Visible = true;
+
+                // we hide the following
+                exchangeTargetLocation.Visible = false;
+                exchangePSTArea.Visible = false;
+                archivepath.Visible = false;
+                selectBtn.Visible = false;
+                DetachedOnlywidget.Visible = false;
+                GroupWiseToolWidget.Visible = false;
+                ExchangePSTWidget.Visible = false;
+                DominoWidget.Visible = false;
+
+                extractionDecisionArea.Visible = true;
+                ShowTimeZoneSelection();
+
+                chkboxLotusnotesUL.Visible = false;
+                cboExportOption.Enabled = false;
+                cboExportOption.Visible = false;
+                lblExportOption.Visible = false;
+
+                detachedPSTLocation.Text = Environment.GetFolderPath(Environment.SpecialFolder.Desktop);
+                folderSelectionDialog.InitialDirectory = detachedPSTLocation.Text;
+
+                strCurrentTimeUTC = Constants.project;
+                folderSelectionDialog.Filter = Constants.foldersFilter;
+
+                string dt = DateTime.Now.ToString("yyyyMMddHHmmss");
+                string strTempArchive = strProjectNameForArchive + "_" + dt;
+                folderSelectionDialog.FileName = strTempArchive;
+
+                detachedPSTLocation.Text = detachedPSTLocation.Text + "\\" + strTempArchive + "\\";
+
+                extractionDecisionArea.Enabled = true;
+                radButtonExtractBasic.Enabled = true;
+                radButtonExtractFull.Enabled = true;
+                LotusnotesWidget.Enabled = false;
+                return;
+            }
+
+            // we hide the following
+            extractionDecisionArea.Visible = false;
+            chkAdjustTimeZone.Visible = false;
+            cboTimeZone.Visible = false;
+            chkAdjustTimeZone.Enabled = false;
+            cboTimeZone.Enabled = false;
+            LotusnotesWidget.Enabled = true;
+            extractionDecisionArea.Enabled = false;
+            radButtonExtractBasic.Enabled = false;
+            radButtonExtractFull.Enabled = false;
+
+            if (intCurrentMigratorType >= 21 && intCurrentMigratorType <= 27)
+            {
+                if (intCurrentMigratorType == 21)
+                {
+                    tabExcelConfigOptions.Text = StringResources.Get(17745);
+                    exchangeSystemLabel.Text = StringResources.Get(17776);
+                    exchangeTargetLocation.Text = StringResources.Get(17825);
+                    appendCheckBox.Visible = true;
+                    ShowTimeZoneSelection();
+                    ShowLotusNotesOption(StringResources.Get(17870));
+                }
+                else if (intCurrentMigratorType == 22)
+                {
+                    exchangeTargetLocation.Text = StringResources.Get(11522);
+                }
+                else if (intCurrentMigratorType == 23)
+                {
+                    tabExcelConfigOptions.Text = StringResources.Get(17745);
+                    exchangeSystemLabel.Text = StringResources.Get(17776);
+                    exchangeTargetLocation.Text = StringResources.Get(18004);
+                    appendCheckBox.Visible = true;
+                    ShowTimeZoneSelection();
+                    ShowLotusNotesOption(StringResources.Get(9430));
+                }
+                else if (intCurrentMigratorType == 24)
+                {
+                    exchangeTargetLocation.Text = StringResources.Get(18041);
+                    appendCheckBox.Visible = true;
+                    ShowTimeZoneSelection();
+                }
+                else if (intCurrentMigratorType == 25)
+                {
+                    exchangeTargetLocation.Text = StringResources.Get(18090);
+                    appendCheckBox.Visible = true;
+                    ShowTimeZoneSelection();
+                }
+                else if (intCurrentMigratorType == 26)
+                {
+                    exchangeTargetLocation.Text = StringResources.Get(18143);
+                    appendCheckBox.Visible = true;
+                    ShowTimeZoneSelection();
+                }
+                else if (intCurrentMigratorType == 27)
+                {
+                    exchangeTargetLocation.Text = StringResources.Get(18188);
+                    appendCheckBox.Visible = true;
+                    ShowTimeZoneSelection();
+                }
+
+                strCurrentTimeUTC = StringResources.Get(8331);
+                chkboxLotusnotesUL.Visible = false;
+                cboExportOption.Enabled = false;
+                cboExportOption.Visible = false;
+                lblExportOption.Visible = false;
+
+                if (intCurrentMigratorType == 21 || intCurrentMigratorType == 22 || intCurrentMigratorType == 23)
+                    chkAppendCSVData.Visible = false;
+                else
+                    chkAppendCSVData.Visible = true;
+
+                detachedPSTLabel.Visible = false;
+                detachedPSTLocation.Visible = false;
+                archiveButton.Visible = false;
+
+                // we show ...
+                exchangeTargetLocation.Visible = true;
+                exchangePSTArea.Visible = true;
+                archivepath.Visible = true;
+                selectBtn.Visible = true;
+
+                string projectTime = DateTime.Now.ToString("yyyyMMddHHmmss");
+                detachedPSTLocation.Text = projectTime;
+
+                LotusnotesWidget.Enabled = false;
+                if (intCurrentMigratorType == 21)
+                {
+                    LotusnotesWidget.Enabled = true;
+                }
+                else if (intCurrentMigratorType == 23)
+                {
+                    DetachedOnlywidget.Visible = true;
+                    DetachedOnlywidget.Text = StringResources.Get(18231);
+                    ExchangePSTWidget.Visible = true;
+                    GroupWiseToolWidget.Visible = false;
+                    DominoWidget.Visible = false;
+                    LotusnotesWidget.Enabled = true;
+                }
+                else if (intCurrentMigratorType == 27)
+                {
+                    DetachedOnlywidget.Visible = true;
+                    DetachedOnlywidget.Text = StringResources.Get(18258);
+                    GroupWiseToolWidget.Visible = true;
+                    ExchangePSTWidget.Visible = true;
+                    DominoWidget.Visible = true;
+                }
+                else
+                {
+                    DetachedOnlywidget.Visible = false;
+                    GroupWiseToolWidget.Visible = false;
+                    ExchangePSTWidget.Visible = false;
+                    DominoWidget.Visible = false;
+                }
+            }
+            else if (intCurrentMigratorType == 16)
+            {
+                // we show ...
+                detachedPSTLabel.Visible = true;
+                detachedPSTLocation.Visible = true;
+                archiveButton.Visible = true;
+
+                // we hide the following
+                exchangeTargetLocation.Visible = false;
+                exchangePSTArea.Visible = false;
+                archivepath.Visible = false;
+                selectBtn.Visible = false;
+                DetachedOnlywidget.Visible = false;
+                GroupWiseToolWidget.Visible = false;
+                ExchangePSTWidget.Visible = false;
+                DominoWidget.Visible = false;
+                chkboxLotusnotesUL.Visible = false;
+                cboExportOption.Enabled = false;
+                cboExportOption.Visible = false;
+                lblExportOption.Visible = false;
+
+                detachedPSTLocation.Text = Environment.GetFolderPath(Environment.SpecialFolder.Desktop);
+                folderSelectionDialog.InitialDirectory = detachedPSTLocation.Text;
+                strCurrentTimeUTC = Constants.project;
+
+                string dt = DateTime.Now.ToString("yyyyMMddHHmmss");
+                string strTempArchive = strProjectNameForArchive + "_" + dt;
+                folderSelectionDialog.FileName = strTempArchive;
+                folderSelectionDialog.Filter = StringResources.Get(18289);
+
+                detachedPSTLocation.Text = detachedPSTLocation.Text + "\\" + strTempArchive + StringResources.Get(18320);
+                LotusnotesWidget.Enabled = false;
+            }
+            else
+            {
+                cboExportOption.Enabled = true;
+                cboExportOption.Visible = true;
+                lblExportOption.Visible = true;
+
+                // we show ...
+                detachedPSTLabel.Visible = true;
+                detachedPSTLocation.Visible = true;
+                archiveButton.Visible = true;
+
+                // we hide the following
+                exchangeTargetLocation.Visible = false;
+                exchangePSTArea.Visible = false;
+                archivepath.Visible = false;
+                selectBtn.Visible = false;
+                DetachedOnlywidget.Visible = false;
+                GroupWiseToolWidget.Visible = false;
+                ExchangePSTWidget.Visible = false;
+                DominoWidget.Visible = false;
+
+                if (intCurrentMigratorType == 19)
+                {
+                    LotusnotesWidget.Enabled = false;
+                    chkboxLotusnotesUL.Visible = false;
+                    bProfileFound = false;
+                    cboExportOption.Enabled = false;
+                    cboExportOption.Visible = false;
+                    lblExportOption.Visible = false;
+
+                    string profileRoot = Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData);
+                    profileRoot += StringResources.Get(18329);
+                    if (!Directory.Exists(profileRoot))
+                    {
+                        MessageBox.Show(StringResources.Get(18372), strApplicationTitle, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                        return;
+                    }
+
+                    string profileName = string.Empty;
+                    try
+                    {
+                        string profileFile = Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData);
+                        profileFile += StringResources.Get(18512);
+                        using (StreamReader reader = new StreamReader(profileFile))
+                        {
+                            reader.ReadLine();
+                            profileName = reader.ReadLine();
+                            profileName = profileName.Replace(StringResources.Get(18563), "");
+                        }
+                    }
+                    catch
+                    {
+                    }
+
+                    strCurrentTimeUTC = StringResources.Get(8331);
+                    DirectoryInfo profileRootInfo = new DirectoryInfo(profileRoot);
+                    string profilePath = string.Empty;
+
+                    if (!string.IsNullOrEmpty(profileName) && Directory.Exists(profileRoot + "\\" + profileName))
+                    {
+                        profilePath = profileRoot + "\\" + profileName;
+                    }
+                    else
+                    {
+                        foreach (DirectoryInfo directory in profileRootInfo.EnumerateDirectories())
+                        {
+                            if (directory.Name.EndsWith(StringResources.Get(18598)))
+                            {
+                                profilePath = directory.FullName;
+                                break;
+                            }
+                        }
+                    }
+
+                    if (profilePath.Length > 0)
+                    {
+                        bProfileFound = true;
+                        profilePath += StringResources.Get(18615);
+                        strProfileDirectory = profilePath;
+                        detachedPSTLocation.Text = strProfileDirectory;
+                    }
+                    else
+                    {
+                        MessageBox.Show(StringResources.Get(18654), strApplicationTitle, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                    }
+                }
+                else
+                {
+                    if (intCurrentMigratorType == 5 || intCurrentMigratorType == 12 || intCurrentMigratorType == 13 ||
+                        intCurrentMigratorType == 14 || intCurrentMigratorType == 17 || intCurrentMigratorType == 20)
+                    {
+                        cboExportOption.Enabled = true;
+                        cboExportOption.Visible = true;
+                        lblExportOption.Visible = true;
+                        chkboxLotusnotesUL.Visible = true;
+                    }
+                    else
+                    {
+                        cboExportOption.Enabled = false;
+                        cboExportOption.Visible = false;
+                        lblExportOption.Visible = false;
+                        chkboxLotusnotesUL.Visible = false;
+                    }
+
+                    if (intCurrentMigratorType == 18)
+                        chkboxLotusnotesUL.Visible = false;
+
+                    if (chkboxLotusnotesUL.Checked)
+                    {
+                        int lastSeparator = strSourceDirectory.ToString().LastIndexOf('\\');
+                        if (lastSeparator != -1)
+                            detachedPSTLocation.Text = strSourceDirectory.Substring(0, lastSeparator);
+                        else
+                            detachedPSTLocation.Text = strSourceDirectory;
+                        strCurrentTimeUTC = StringResources.Get(8331);
+                        archiveButton.Enabled = false;
+                    }
+                    else
+                    {
+                        string dt = DateTime.Now.ToString("yyyyMMddHHmmss");
+                        string strTempDetachedLocation = Environment.GetFolderPath(Environment.SpecialFolder.Desktop);
+                        strTempDetachedLocation += string.Concat("\\", strProjectNameForArchive, "_", dt);
+                        detachedPSTLocation.Text = strTempDetachedLocation;
+                        strCurrentTimeUTC = StringResources.Get(8331);
+                    }
+                }
+            }
+        }
+
+        private void ShowTimeZoneSelection()
+        {
+            chkAdjustTimeZone.Visible = true;
+            cboTimeZone.Visible = true;
+            chkAdjustTimeZone.Enabled = true;
+            if (chkAdjustTimeZone.Checked)
+                cboTimeZone.Enabled = true;
+            else
+                cboTimeZone.Enabled = false;
+        }
+
+        private void ShowLotusNotesOption(string optionText)
+        {
+            if (bShowLotusNotesOption)
+            {
+                LotusnotesWidget.Visible = true;
+                UnitedLayerWidget.Visible = true;
+                UnitedLayerWidget.Text = optionText;
+                if (LotusnotesWidget.Checked)
+                    resetStatusLabel.Text = StringResources.Get(6022);
+            }
+            else
+            {
+                LotusnotesWidget.Checked = false;
+            }
+        }
+
+        private void cboExportOption_SelectedIndexChanged(object sender, EventArgs e)
+        {
+            intSelectedExportOption = cboExportOption.SelectedIndex;
+        }
+    }
+}

@@ -1,0 +1,612 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+using System.Windows.Forms;
+using Aspose.Email.Clients.Exchange;
+using Aspose.Email.Clients.Exchange.WebService;
+
+namespace PSTConverterWizard
+{
+    public partial class MainWindow : Form
+    {
+        private void UploadDataToO365()
+        {
+            try
+            {
+                string sourceFolderName = string.Empty;
+                int Counter = strSourceDirectory.ToString().LastIndexOf('\\');
+                if (Counter != -1)
+                {
+                    sourceFolderName = strSourceDirectory.ToString().Substring(Counter + 1);
+                }
+                string strFolderPath = txtDestinationPath.Text.ToString() + StringTable.Get(22959) + sourceFolderName;
+                strRootFolderPath = strFolderPath;
+
+                int dir_strt = strSourceDirectory.Length;
+                bool upload_dir = true;
+
+                if (raNonMultiple.Checked == false)
+                {
+                    if (cbNoDestinationFolder.Checked == true)
+                    {
+                        if (SourceFilesShareUserFolder(dir_strt) == false) upload_dir = false;
+                        main_fldrInfo = Client.GetFolderInfo(exgMailboxInfo.RootUri);
+                    }
+                    else
+                    {
+                        main_fldrInfo = Client.CreateFolder(exgMailboxInfo.RootUri, strFolderPath);
+                    }
+                }
+
+                string Mail_folderName = string.Empty;
+                string caSubFolderName = string.Empty;
+                for (int i = 0; i < srcMboxFiles.Count; i++)
+                {
+                    bool isUserFolder = false;
+                    if (raNonMultiple.Checked == true)
+                    {
+                        if (blUserMailboxes == true)
+                        {
+                            try
+                            {
+                                isUserFolder = true;
+                                string subFolderName = string.Empty;
+                                string subfoldername1 = srcMboxFiles[i].ToString();
+                                subfoldername1 = subfoldername1.Substring(strSourceDirectory.Length + 1);
+                                int index = subfoldername1.IndexOf('\\');
+                                if (index != -1)
+                                {
+                                    subfoldername1 = subfoldername1.Substring(0, index);
+                                }
+                                for (int k = 0; k < folderList.Count; k++)
+                                {
+                                    try
+                                    {
+                                        if ((subfoldername1.IndexOf(folderList[k], 0, subfoldername1.Length, System.StringComparison.OrdinalIgnoreCase) == 0 || folderList[k].IndexOf(subfoldername1, 0, subfoldername1.Length, System.StringComparison.OrdinalIgnoreCase) == 0) && folderList[k].Length == subfoldername1.Length)
+                                        {
+                                            subFolderName = namesList[k];
+                                            break;
+                                        }
+                                    }
+                                    catch
+                                    {
+                                    }
+                                }
+                                if (subFolderName == ":") continue;
+
+                                try
+                                {
+                                    try
+                                    {
+                                        Client.ImpersonateUser(ItemChoice.SmtpAddress, subFolderName);
+                                    }
+                                    catch
+                                    {
+                                    }
+                                    exgMailboxInfo = Client.GetMailboxInfo(subFolderName);
+                                    string temp1 = subFolderName;
+                                    if (temp1 != caSubFolderName)
+                                    {
+                                        if (temp1.Length > 0)
+                                        {
+                                            try
+                                            {
+                                                strTempErrFile = "Error" + subfoldername1 + ".txt";
+                                                string logmessage = "";
+
+                                                logmessage = StringTable.Get(28099) + StringTable.Get(19169) + subfoldername1;
+                                                WriteToErrorLog(logmessage);
+
+                                                logmessage = StringTable.Get(29161) + StringTable.Get(19169) + temp1;
+                                                WriteToErrorLog(logmessage);
+                                            }
+                                            catch
+                                            {
+                                            }
+                                        }
+
+                                        Mail_folderName = subfoldername1;
+                                        caSubFolderName = temp1;
+                                    }
+                                }
+                                catch (Exception ex)
+                                {
+                                    MessageBoxButtons buttons = MessageBoxButtons.OK;
+                                    string msg = "No access to mailbox :  " + subFolderName + "   " + "Error : " + ex.Message + StringTable.Get(1);
+                                    DialogResult result = MessageBox.Show(msg, strAppName, buttons, MessageBoxIcon.Warning);
+                                    continue;
+                                }
+
+                                if (cbNoDestinationFolder.Checked == true)
+                                {
+                                    if (SourceFilesShareUserFolder(dir_strt) == false) upload_dir = false;
+                                    main_fldrInfo = Client.GetFolderInfo(exgMailboxInfo.RootUri);
+                                }
+                                else
+                                {
+                                    Client.FolderExists(exgMailboxInfo.RootUri, strFolderPath, out main_fldrInfo);
+                                    if (main_fldrInfo == null) main_fldrInfo = Client.CreateFolder(exgMailboxInfo.RootUri, strFolderPath);
+                                }
+                            }
+                            catch
+                            {
+                            }
+                        }
+                    }
+                    else
+                    {
+                        if (blUserMailboxes == true && upload_dir == true)
+                        {
+                            // Get folder Name
+                            string user = srcMboxFiles[i].ToString();
+                            user = user.Substring(strSourceDirectory.Length + 1);
+                            Counter = user.IndexOf('\\');
+                            if (Counter != -1)
+                            {
+                                user = user.Substring(0, Counter);
+                                Mail_folderName = user;
+                                isUserFolder = true;
+                            }
+                        }
+                        else if (blUserMailboxes == false && upload_dir == true)
+                        {
+                            isUserFolder = true;
+                        }
+                    }
+
+                    try
+                    {
+                        if (bCancel == true) break;
+
+                        string dir = string.Empty;
+                        bool bDriveRoot = false;
+                        // sPath
+                        string sPath = string.Empty;
+                        bool isCalendarFolder = false;
+                        bool isTasksFolder = false;
+                        bool isNotesFolder = false;
+                        bool isContactFolder = false;
+
+                        // Get folder path
+                        try
+                        {
+                            sPath = srcMboxFiles[i].ToString().Substring(dir_strt + 1);
+                            if (sPath.Length > 5)
+                            {
+                                sPath = sPath.Replace(StringTable.Get(25537), "");
+                            }
+                        }
+                        catch
+                        {
+                            sPath = string.Empty;
+                        }
+
+                        if (sPath.Length > 0)
+                        {
+                            if (sPath.IndexOf(StringTable.Get(28334), 0, System.StringComparison.OrdinalIgnoreCase) == 0)
+                            {
+                                bDriveRoot = true;
+                            }
+                        }
+
+                        // Maintaining folder structure inside the folder
+                        Counter = strSourceDirectory.ToString().LastIndexOf('\\');
+                        while (Counter != -1)
+                        {
+                            Counter = sPath.IndexOf('\\');
+                            if (Counter != -1)
+                            {
+                                string subFolderName = sPath.Substring(0, Counter);
+                                if (dir.Length == 0)
+                                {
+                                    dir += subFolderName;
+                                }
+                                else
+                                {
+                                    dir += '\\' + subFolderName;
+                                }
+                                sPath = sPath.Remove(0, Counter + 1);
+                            }
+                            else
+                            {
+                                string lowerPath = sPath.ToLower();
+                                if (lowerPath.EndsWith(StringTable.Get(25548)) || lowerPath.EndsWith(StringTable.Get(25565)) || lowerPath.EndsWith(StringTable.Get(25584)) ||
+                                    lowerPath.EndsWith(StringTable.Get(25623)) || lowerPath.EndsWith(StringTable.Get(25664)) || lowerPath.EndsWith(StringTable.Get(25683)))
+                                {
+                                    isContactFolder = true;
+                                }
+                                else if (lowerPath.EndsWith(StringTable.Get(25702)) || lowerPath.EndsWith(StringTable.Get(25719)) || lowerPath.EndsWith(StringTable.Get(25740)))
+                                {
+                                    isCalendarFolder = true;
+                                }
+                                else if (lowerPath.EndsWith(StringTable.Get(25772)))
+                                {
+                                    isNotesFolder = true;
+                                }
+                                else if (lowerPath.EndsWith(StringTable.Get(25761)))
+                                {
+                                    isTasksFolder = true;
+                                }
+
+                                if (isContactFolder || isCalendarFolder || isNotesFolder || isTasksFolder)
+                                {
+                                    dir = dir + '\\' + sPath;
+                                }
+                            }
+                        }
+
+                        // Skip folders whose item type is not selected
+                        if (cbFilterItemTypes.Checked == true)
+                        {
+                            try
+                            {
+                                if (cbMails.Checked == true || cbCalendars.Checked == true || cbContacts.Checked == true)
+                                {
+                                    bool includeFolder = false;
+                                    if (cbMails.Checked == true && isCalendarFolder == false && isContactFolder == false) includeFolder = true;
+                                    if (cbCalendars.Checked == true && isCalendarFolder == true) includeFolder = true;
+                                    if (cbContacts.Checked == true && isContactFolder == true) includeFolder = true;
+                                    if (includeFolder == false) continue;
+                                }
+                            }
+                            catch
+                            {
+                            }
+                        }
+
+                        NormalizeFolderPath(ref dir);
+                        strCurrentFolderPath = dir;
+
+                        ExchangeFolderInfo fldrInfo = new ExchangeFolderInfo();
+                        ExchangeFolderInfo parentFldrInfo = new ExchangeFolderInfo();
+                        ExchangeFolderType? folderType = null;
+                        if (isContactFolder) folderType = ExchangeFolderType.Contact;
+                        else if (isCalendarFolder) folderType = ExchangeFolderType.Appointment;
+                        else if (isNotesFolder) folderType = ExchangeFolderType.Note;
+                        else if (isTasksFolder) folderType = ExchangeFolderType.Task;
+
+                        // Create destination sub folder
+                        try
+                        {
+                            string folderPath = dir;
+                            string separator = StringTable.Get(22959);
+                            if (cbNoDestinationFolder.Checked == true)
+                            {
+                                if (isUserFolder == true || folderType != null)
+                                {
+                                    if (Mail_folderName.Length > 0)
+                                    {
+                                        folderPath = folderPath.Replace(Mail_folderName + "\\", "");
+                                        dir = folderPath;
+                                    }
+
+                                    string deletedName = StringTable.Get(28349);
+                                    string inboxName = StringTable.Get(25203);
+                                    string outboxName = StringTable.Get(28376);
+                                    string draftsName = StringTable.Get(28389);
+                                    string sentName = StringTable.Get(28402);
+                                    string calendarName = StringTable.Get(25702);
+                                    string contactsName = StringTable.Get(25548);
+                                    if (cbLocalizedFolderNames.Checked == true)
+                                    {
+                                        GetLocalizedFolderNames(ref deletedName, ref inboxName, ref outboxName, ref draftsName, ref sentName, ref calendarName, ref contactsName);
+                                    }
+
+                                    try
+                                    {
+                                        string originalPath = dir;
+                                        bool handled = false;
+                                        if (bDriveRoot == true)
+                                        {
+                                            try
+                                            {
+                                                if (dir.IndexOf(StringTable.Get(28334), 0, System.StringComparison.OrdinalIgnoreCase) == 0)
+                                                {
+                                                    if (dir.Length > 8)
+                                                    {
+                                                        dir = dir.Remove(0, 8);
+                                                        folderPath = folderPath.Remove(0, 8);
+                                                    }
+                                                    else
+                                                    {
+                                                        continue;
+                                                    }
+                                                }
+                                                handled = true;
+                                                parentFldrInfo = Client.GetFolderInfo(StringTable.Get(28423));
+                                                string folderName = folderPath.Replace("\\", separator);
+                                                try
+                                                {
+                                                    fldrInfo = GetOrCreateUploadFolder(parentFldrInfo.Uri, folderName, folderType);
+                                                }
+                                                catch (Exception)
+                                                {
+                                                    fldrInfo = GetOrCreateUploadFolder(parentFldrInfo.Uri, folderName1, folderType);
+                                                }
+                                            }
+                                            catch
+                                            {
+                                                handled = false;
+                                            }
+                                        }
+
+                                        if (handled == false)
+                                        {
+                                            string lowerOriginal = originalPath.ToLower();
+                                            int index;
+                                            if (lowerOriginal.EndsWith(StringTable.Get(25772))) fldrInfo = Client.GetFolderInfo(exgMailboxInfo.NotesUri);
+                                            else if (lowerOriginal.EndsWith(StringTable.Get(25761))) fldrInfo = Client.GetFolderInfo(exgMailboxInfo.TasksUri);
+                                            else if (lowerOriginal.EndsWith(StringTable.Get(25203))) fldrInfo = Client.GetFolderInfo(exgMailboxInfo.InboxUri);
+                                            else if (lowerOriginal.EndsWith(StringTable.Get(28349))) fldrInfo = Client.GetFolderInfo(exgMailboxInfo.DeletedItemsUri);
+                                            else if (lowerOriginal.EndsWith(StringTable.Get(28389))) fldrInfo = Client.GetFolderInfo(exgMailboxInfo.DraftsUri);
+                                            else if (lowerOriginal.EndsWith(StringTable.Get(28402)) || lowerOriginal.EndsWith(StringTable.Get(28458))) fldrInfo = Client.GetFolderInfo(exgMailboxInfo.SentItemsUri);
+                                            else if (lowerOriginal.EndsWith(StringTable.Get(28376))) fldrInfo = Client.GetFolderInfo(exgMailboxInfo.OutboxUri);
+                                            else if (lowerOriginal.EndsWith(StringTable.Get(28467))) fldrInfo = Client.GetFolderInfo(exgMailboxInfo.JournalUri);
+                                            else if (lowerOriginal.EndsWith(StringTable.Get(28482))) fldrInfo = Client.GetFolderInfo(exgMailboxInfo.JunkeMailsUri);
+                                            else if (lowerOriginal.EndsWith(StringTable.Get(25702)) && !lowerOriginal.EndsWith(StringTable.Get(28505))) fldrInfo = Client.GetFolderInfo(exgMailboxInfo.CalendarUri);
+                                            else if (lowerOriginal.EndsWith(StringTable.Get(25548)) && !lowerOriginal.EndsWith(StringTable.Get(28524))) fldrInfo = Client.GetFolderInfo(exgMailboxInfo.ContactsUri);
+                                            else if (folderPath.IndexOf(StringTable.Get(28543), System.StringComparison.OrdinalIgnoreCase) != -1)
+                                            {
+                                                index = folderPath.IndexOf(StringTable.Get(28556), System.StringComparison.OrdinalIgnoreCase);
+                                                if (index != -1) folderPath = folderPath.Remove(index, 6);
+                                                folderPath = folderPath.Replace(StringTable.Get(28556), "");
+                                                fldrInfo = GetOrCreateUploadFolder(exgMailboxInfo.NotesUri, folderPath.Replace("\\", separator), null);
+                                            }
+                                            else if (folderPath.IndexOf(StringTable.Get(28569), System.StringComparison.OrdinalIgnoreCase) != -1)
+                                            {
+                                                index = folderPath.IndexOf(StringTable.Get(28582), System.StringComparison.OrdinalIgnoreCase);
+                                                if (index != -1) folderPath = folderPath.Remove(index, 6);
+                                                folderPath = folderPath.Replace(StringTable.Get(28582), "");
+                                                fldrInfo = GetOrCreateUploadFolder(exgMailboxInfo.TasksUri, folderPath.Replace("\\", separator), null);
+                                            }
+                                            else if (folderPath.IndexOf(StringTable.Get(28595), System.StringComparison.OrdinalIgnoreCase) != -1 || folderPath.IndexOf(inboxName + "\\", System.StringComparison.OrdinalIgnoreCase) != -1)
+                                            {
+                                                index = folderPath.IndexOf(inboxName + "\\", System.StringComparison.OrdinalIgnoreCase);
+                                                if (index != -1) folderPath = folderPath.Remove(index, inboxName.Length + 1);
+                                                index = folderPath.IndexOf(StringTable.Get(28595), System.StringComparison.OrdinalIgnoreCase);
+                                                if (index != -1) folderPath = folderPath.Remove(index, 6);
+                                                folderPath = folderPath.Replace(StringTable.Get(28608), "");
+                                                fldrInfo = GetOrCreateUploadFolder(exgMailboxInfo.InboxUri, folderPath.Replace("\\", separator), null);
+                                            }
+                                            else if (folderPath.IndexOf(StringTable.Get(28621), System.StringComparison.OrdinalIgnoreCase) != -1 || folderPath.IndexOf(deletedName + "\\", System.StringComparison.OrdinalIgnoreCase) != -1)
+                                            {
+                                                index = folderPath.IndexOf(deletedName + "\\", System.StringComparison.OrdinalIgnoreCase);
+                                                if (index != -1) folderPath = folderPath.Remove(index, deletedName.Length + 1);
+                                                index = folderPath.IndexOf(StringTable.Get(28621), System.StringComparison.OrdinalIgnoreCase);
+                                                if (index != -1) folderPath = folderPath.Remove(index, 14);
+                                                folderPath = folderPath.Replace(StringTable.Get(28650), "");
+                                                fldrInfo = GetOrCreateUploadFolder(exgMailboxInfo.DeletedItemsUri, folderPath.Replace("\\", separator), null);
+                                            }
+                                            else if (folderPath.IndexOf(StringTable.Get(28679), System.StringComparison.OrdinalIgnoreCase) != -1 || folderPath.IndexOf(draftsName + "\\", System.StringComparison.OrdinalIgnoreCase) != -1)
+                                            {
+                                                index = folderPath.IndexOf(draftsName + "\\", System.StringComparison.OrdinalIgnoreCase);
+                                                if (index != -1) folderPath = folderPath.Remove(index, draftsName.Length + 1);
+                                                index = folderPath.IndexOf(StringTable.Get(28679), System.StringComparison.OrdinalIgnoreCase);
+                                                if (index != -1) folderPath = folderPath.Remove(index, 7);
+                                                folderPath = folderPath.Replace(StringTable.Get(28694), "");
+                                                fldrInfo = GetOrCreateUploadFolder(exgMailboxInfo.DraftsUri, folderPath.Replace("\\", separator), null);
+                                            }
+                                            else if (folderPath.IndexOf(StringTable.Get(28709), System.StringComparison.OrdinalIgnoreCase) != -1 || folderPath.IndexOf(StringTable.Get(28732), System.StringComparison.OrdinalIgnoreCase) != -1 ||
+                                                     folderPath.IndexOf(sentName + "\\", System.StringComparison.OrdinalIgnoreCase) != -1)
+                                            {
+                                                index = folderPath.IndexOf(sentName + "\\", System.StringComparison.OrdinalIgnoreCase);
+                                                if (index != -1) folderPath = folderPath.Remove(index, sentName.Length + 1);
+                                                index = folderPath.IndexOf(StringTable.Get(28709), System.StringComparison.OrdinalIgnoreCase);
+                                                if (index != -1) folderPath = folderPath.Remove(index, 11);
+                                                index = folderPath.IndexOf(StringTable.Get(28732), System.StringComparison.OrdinalIgnoreCase);
+                                                if (index != -1) folderPath = folderPath.Remove(index, 5);
+                                                folderPath = folderPath.Replace(StringTable.Get(28743), "");
+                                                fldrInfo = GetOrCreateUploadFolder(exgMailboxInfo.SentItemsUri, folderPath.Replace("\\", separator), null);
+                                            }
+                                            else if (folderPath.IndexOf(StringTable.Get(28766), System.StringComparison.OrdinalIgnoreCase) != -1)
+                                            {
+                                                index = folderPath.IndexOf(StringTable.Get(28766), System.StringComparison.OrdinalIgnoreCase);
+                                                if (index != -1) folderPath = folderPath.Remove(index, 7);
+                                                folderPath = folderPath.Replace(StringTable.Get(28781), "");
+                                                fldrInfo = GetOrCreateUploadFolder(exgMailboxInfo.OutboxUri, folderPath.Replace("\\", separator), null);
+                                            }
+                                            else if (folderPath.IndexOf(StringTable.Get(28796), System.StringComparison.OrdinalIgnoreCase) != -1)
+                                            {
+                                                index = folderPath.IndexOf(StringTable.Get(28796), System.StringComparison.OrdinalIgnoreCase);
+                                                if (index != -1) folderPath = folderPath.Remove(index, 8);
+                                                folderPath = folderPath.Replace(StringTable.Get(28813), "");
+                                                fldrInfo = GetOrCreateUploadFolder(exgMailboxInfo.JournalUri, folderPath.Replace("\\", separator), null);
+                                            }
+                                            else if (folderPath.IndexOf(StringTable.Get(28830), System.StringComparison.OrdinalIgnoreCase) != -1)
+                                            {
+                                                index = folderPath.IndexOf(StringTable.Get(28830), System.StringComparison.OrdinalIgnoreCase);
+                                                if (index != -1) folderPath = folderPath.Remove(index, 12);
+                                                folderPath = folderPath.Replace(StringTable.Get(28855), "");
+                                                fldrInfo = GetOrCreateUploadFolder(exgMailboxInfo.JunkeMailsUri, folderPath.Replace("\\", separator), null);
+                                            }
+                                            else if (folderPath.IndexOf(StringTable.Get(28878), System.StringComparison.OrdinalIgnoreCase) != -1 || folderPath.IndexOf(calendarName + "\\", System.StringComparison.OrdinalIgnoreCase) != -1)
+                                            {
+                                                index = folderPath.IndexOf(calendarName + "\\", System.StringComparison.OrdinalIgnoreCase);
+                                                if (index != -1) folderPath = folderPath.Remove(index, calendarName.Length + 1);
+                                                index = folderPath.IndexOf(StringTable.Get(28878), System.StringComparison.OrdinalIgnoreCase);
+                                                if (index != -1) folderPath = folderPath.Remove(index, 9);
+                                                folderPath = folderPath.Replace(StringTable.Get(28897), "");
+                                                fldrInfo = GetOrCreateUploadFolder(exgMailboxInfo.CalendarUri, folderPath.Replace("\\", separator), ExchangeFolderType.Appointment);
+                                            }
+                                            else if (folderPath.IndexOf(StringTable.Get(28916), System.StringComparison.OrdinalIgnoreCase) != -1 || folderPath.IndexOf(contactsName + "\\", System.StringComparison.OrdinalIgnoreCase) != -1)
+                                            {
+                                                index = folderPath.IndexOf(contactsName + "\\", System.StringComparison.OrdinalIgnoreCase);
+                                                if (index != -1) folderPath = folderPath.Remove(index, contactsName.Length + 1);
+                                                index = folderPath.IndexOf(StringTable.Get(28916), System.StringComparison.OrdinalIgnoreCase);
+                                                if (index != -1) folderPath = folderPath.Remove(index, 9);
+                                                folderPath = folderPath.Replace(StringTable.Get(28935), "");
+                                                fldrInfo = GetOrCreateUploadFolder(exgMailboxInfo.ContactsUri, folderPath.Replace("\\", separator), ExchangeFolderType.Contact);
+                                            }
+                                            else
+                                            {
+                                                string folderName = folderPath.Replace("\\", separator);
+                                                try
+                                                {
+                                                    fldrInfo = GetOrCreateUploadFolder(exgMailboxInfo.RootUri, folderName, folderType);
+                                                }
+                                                catch
+                                                {
+                                                    fldrInfo = GetOrCreateUploadFolder(exgMailboxInfo.RootUri, folderName1, folderType);
+                                                }
+                                            }
+                                        }
+                                    }
+                                    catch
+                                    {
+                                    }
+                                }
+                                else
+                                {
+                                    string folderName = folderPath.Replace("\\", separator);
+                                    try
+                                    {
+                                        fldrInfo = GetOrCreateUploadFolder(exgMailboxInfo.RootUri, folderName, null);
+                                    }
+                                    catch
+                                    {
+                                        fldrInfo = GetOrCreateUploadFolder(exgMailboxInfo.RootUri, folderName1, null);
+                                    }
+                                }
+                            }
+                            else
+                            {
+                                string folderName = strRootFolderPath + separator + folderPath.Replace("\\", separator);
+                                if (isContactFolder == true)
+                                {
+                                    Client.UseSlashAsFolderSeparator = false;
+                                    fldrInfo = Client.CreateFolder(exgMailboxInfo.ContactsUri, folderName, ExchangeFolderType.Contact);
+                                    Client.UseSlashAsFolderSeparator = true;
+                                }
+                                else if (isCalendarFolder == true)
+                                {
+                                    Client.UseSlashAsFolderSeparator = false;
+                                    fldrInfo = Client.CreateFolder(exgMailboxInfo.CalendarUri, folderName, ExchangeFolderType.Appointment);
+                                    Client.UseSlashAsFolderSeparator = true;
+                                }
+                                else if (isNotesFolder == true)
+                                {
+                                    Client.UseSlashAsFolderSeparator = false;
+                                    fldrInfo = Client.CreateFolder(exgMailboxInfo.NotesUri, folderName, ExchangeFolderType.Note);
+                                    Client.UseSlashAsFolderSeparator = true;
+                                }
+                                else if (isTasksFolder == true)
+                                {
+                                    Client.UseSlashAsFolderSeparator = false;
+                                    fldrInfo = Client.CreateFolder(exgMailboxInfo.TasksUri, folderName, ExchangeFolderType.Task);
+                                    Client.UseSlashAsFolderSeparator = true;
+                                }
+                                else
+                                {
+                                    fldrInfo = Client.CreateFolder(exgMailboxInfo.RootUri, folderName);
+                                }
+                            }
+                        }
+                        catch
+                        {
+                        }
+
+                        ReadFolderStructure(i, 23, null, null, null, dir, srcMboxFiles[i].ToString(), "", null, null, null, fldrInfo);
+                    }
+                    catch
+                    {
+                    }
+                }
+
+                string str;
+                if (bCancel == true) str = StringTable.Get(25783);
+                else str = StringTable.Get(25822);
+                string destination = txtDestinationPath.Text.Trim();
+                if (cbNoDestinationFolder.Checked == true) destination = string.Empty;
+                str += StringTable.Get(29212) + destination;
+                try
+                {
+                    WriteToErrorLog(StringTable.Get(29364) + destination);
+                    if (bCancel == true)
+                    {
+                        WriteToErrorLog(StringTable.Get(25997));
+                    }
+                    else
+                    {
+                        WriteToErrorLog(StringTable.Get(26052));
+                    }
+                }
+                catch
+                {
+                }
+
+                RestoreControls();
+                MainWindow.TopMostMessageBox.Show(str, strAppName);
+                if (blTrialVersion == true)
+                {
+                    if (blFullTrialSaving == true) str = StringTable.Get(26137);
+                    else str = StringTable.Get(26421);
+                    MainWindow.TopMostMessageBox.Show(str, strAppName);
+                }
+
+                string logFilePath = strInstallationPath + StringTable.Get(5859);
+                if (File.Exists(logFilePath))
+                {
+                    Process.Start(StringTable.Get(26751), logFilePath);
+                }
+            }
+            catch (Exception ex)
+            {
+                MessageBox.Show(ex.Message);
+                RestoreControls();
+            }
+        }
+
+        // Checks whether all source files lie below the same user folder
+        private bool SourceFilesShareUserFolder(int dir_strt)
+        {
+            string main_user = string.Empty;
+            try
+            {
+                for (int i = 0; i < srcMboxFiles.Count; i++)
+                {
+                    int Counter = srcMboxFiles[i].ToString().IndexOf('\\', dir_strt);
+                    if (Counter == -1) continue;
+
+                    string user = srcMboxFiles[i].ToString().Substring(Counter + 1);
+                    if (i > 0)
+                    {
+                        if (user.IndexOf(main_user, 0) != 0)
+                        {
+                            return false;
+                        }
+                    }
+                    else
+                    {
+                        main_user = user;
+                        Counter = main_user.IndexOf("\\", 0);
+                        if (Counter != -1) main_user = main_user.Substring(0, Counter);
+                    }
+                }
+            }
+            catch
+            {
+            }
+            return true;
+        }
+
+        private ExchangeFolderInfo GetOrCreateUploadFolder(string parentUri, string folderName, ExchangeFolderType? folderType)
+        {
+            ExchangeFolderInfo folderInfo;
+            Client.FolderExists(parentUri, folderName, out folderInfo);
+            if (folderInfo == null)
+            {
+                if (folderType == null)
+                {
+                    folderInfo = Client.CreateFolder(parentUri, folderName);
+                }
+                else
+                {
+                    Client.UseSlashAsFolderSeparator = false;
+                    folderInfo = Client.CreateFolder(parentUri, folderName, folderType.Value);
+                    Client.UseSlashAsFolderSeparator = true;
+                }
+            }
+            return folderInfo;
+        }
+    }
+}
