@@ -1,0 +1,123 @@
+using System;
+using System.Windows.Forms;
+using Aspose.Email.Clients.Exchange.WebService;
+
+namespace PSTConverterWizard
+{
+    public partial class MainWindow : Form
+    {
+        // The IMAP types through the Chilkat component: GmailOption's checks, the log-in through Chilkat.Imap.
+        public void IMAPOption()
+        {
+            string message;
+            try
+            {
+                if ((c176e0f24c58dbba818dbef24f3d9d694.Text.Trim() == "") || (c72918abdd38c93657c75cb4dc036a431.Text.Trim() == ""))
+                {
+                    message = string.Empty;
+                    if (c4ba8e5d54037d01876abd8d0f470f4a7 == 24)
+                        message = "Gmail Account Name cannot be empty.";
+                    if (c4ba8e5d54037d01876abd8d0f470f4a7 == 25)
+                        message = "Outlook Account Name cannot be empty.";
+                    if (c4ba8e5d54037d01876abd8d0f470f4a7 == 26)
+                        message = "Yahoo Account Name cannot be empty.";
+                    if (c4ba8e5d54037d01876abd8d0f470f4a7 == 27)
+                        message = "Sever Host Name cannot be empty.";
+                    MessageBox.Show(message, c56c81c804346ca0949684bd83bd52006, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                    ResetForm();
+                    return;
+                }
+                SetPort(-1);
+                if (c4ba8e5d54037d01876abd8d0f470f4a7 == 27)
+                {
+                    if ((c66ad8e5a0a735227e2eda964d03ba4c2.Text.Trim() == "") || (cd993666c3b2dd744839a0050545051f7.Text.Trim() == ""))
+                    {
+                        if (c66ad8e5a0a735227e2eda964d03ba4c2.Text.Trim() == "")
+                            message = "Test Wait";
+                        else
+                            message = "Port cannot be empty.";
+                        MessageBox.Show(message, c56c81c804346ca0949684bd83bd52006, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                        ResetForm();
+                        return;
+                    }
+                    cbff025533d892d633cff3ed4b5fe5426 = c66ad8e5a0a735227e2eda964d03ba4c2.Text;
+                    int.TryParse(cd993666c3b2dd744839a0050545051f7.Text, out c56c71b16db5ee1b1c84e6c9aeb994566);
+                }
+                else
+                {
+                    cbff025533d892d633cff3ed4b5fe5426 = (c4ba8e5d54037d01876abd8d0f470f4a7 == 26) ? "imap.yahoo.com" : "imap.gmail.com";
+                    c56c71b16db5ee1b1c84e6c9aeb994566 = 993;
+                }
+                ce237b2dcf2bffee464d02f6e9d8160af = c176e0f24c58dbba818dbef24f3d9d694.Text;
+                c50779eff60653f16e337f6cd793c8c0e = c72918abdd38c93657c75cb4dc036a431.Text;
+
+                Chilkat.Imap imap = new Chilkat.Imap();
+                imap.UnlockComponent("CHILKAT_UNLOCK_CODE");
+                imap.Ssl = true;
+                imap.Port = c56c71b16db5ee1b1c84e6c9aeb994566;
+                if (!imap.Connect(cbff025533d892d633cff3ed4b5fe5426) || !imap.Login(ce237b2dcf2bffee464d02f6e9d8160af, c50779eff60653f16e337f6cd793c8c0e))
+                {
+                    MessageBox.Show("Could not access mailbox, please check your credentials", c56c81c804346ca0949684bd83bd52006, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                    ResetForm();
+                    return;
+                }
+                imap.Disconnect();
+                StartMigration1();
+            }
+            catch (Exception)
+            {
+                MessageBox.Show("Unable to process the request.", c56c81c804346ca0949684bd83bd52006, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                ResetForm();
+            }
+        }
+
+        public void Office365Option()
+        {
+            ExchangeOption("Office 365", "https://outlook.office365.com/EWS/Exchange.asmx");
+        }
+
+        public void ExchangeServerOption()
+        {
+            if (c66ad8e5a0a735227e2eda964d03ba4c2.Text.Trim() == "")
+            {
+                MessageBox.Show("Exchange Server Name cannot be empty.", c56c81c804346ca0949684bd83bd52006, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                ResetForm();
+                return;
+            }
+            ExchangeOption("Exchange", "https://" + c66ad8e5a0a735227e2eda964d03ba4c2.Text.Trim() + "/EWS/Exchange.asmx");
+        }
+
+        // Office 365 and Exchange: GmailOption's checks, the log-in through the EWS client into Client.
+        private void ExchangeOption(string strTarget, string strMailboxUri)
+        {
+            try
+            {
+                if ((c176e0f24c58dbba818dbef24f3d9d694.Text.Trim() == "") || (c72918abdd38c93657c75cb4dc036a431.Text.Trim() == ""))
+                {
+                    MessageBox.Show(strTarget + " Account Name cannot be empty.", c56c81c804346ca0949684bd83bd52006, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                    ResetForm();
+                    return;
+                }
+                ce237b2dcf2bffee464d02f6e9d8160af = c176e0f24c58dbba818dbef24f3d9d694.Text.Trim();
+                c50779eff60653f16e337f6cd793c8c0e = c72918abdd38c93657c75cb4dc036a431.Text;
+                try
+                {
+                    Client = EWSClient.GetEWSClient(strMailboxUri, ce237b2dcf2bffee464d02f6e9d8160af, c50779eff60653f16e337f6cd793c8c0e);
+                    exgMailboxInfo = Client.GetMailboxInfo();
+                }
+                catch
+                {
+                    MessageBox.Show("Could not access mailbox, please check your credentials", c56c81c804346ca0949684bd83bd52006, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                    ResetForm();
+                    return;
+                }
+                StartMigration1();
+            }
+            catch (Exception)
+            {
+                MessageBox.Show("Unable to process the request.", c56c81c804346ca0949684bd83bd52006, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                ResetForm();
+            }
+        }
+    }
+}

@@ -1,0 +1,22 @@
+#!/bin/bash
+# Stand-in for the IMAP servers (Gmail, Outlook.com, Yahoo, any IMAP server) that PST Converter
+# Wizard migrates to: stops the Dovecot started by start.sh (the mail in ./run/mail is kept).
+here="$(cd "$(dirname "$0")" && pwd)"
+run="$here/run"
+pidfile="$run/base/master.pid"
+
+if [ ! -f "$pidfile" ] || ! kill -0 "$(cat "$pidfile")" 2>/dev/null; then
+    echo "IMAP stand-in is not running"
+    exit 0
+fi
+pid="$(cat "$pidfile")"
+dovecot -c "$run/dovecot.conf" stop 2>/dev/null || kill "$pid"
+for i in $(seq 1 50); do
+    if ! kill -0 "$pid" 2>/dev/null; then
+        echo "IMAP stand-in stopped"
+        exit 0
+    fi
+    sleep 0.2
+done
+echo "IMAP stand-in (pid $pid) did not stop" >&2
+exit 1

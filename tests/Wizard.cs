@@ -1,0 +1,162 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+
+[assembly: Xunit.CollectionBehavior(DisableTestParallelization = true)]
+
+namespace PSTConverterWizard.Tests
+{
+    // Drives the wizard as a user does: the window as Program.Main creates it, its controls by their
+    // names, the main button, and the message boxes it shows, answered and kept in Messages.
+    internal sealed class Wizard : IDisposable
+    {
+        public const string MainButton = "ca043ded36363f1f3172821b8d2a1aa63";
+        public const string TypeList = "caaa1054856862ecbd157da903c013e52";
+        public const string SourceBox = "c3b2980338e05470c51fcf34350baa74b";
+        public const string DestinationBox = "cf3e037d4a9c786809e0d1428e98e61cf";
+        public const string Tree = "c3763abeef054ef5ec40dbed57224a843";
+        public const string AccountBox = "c176e0f24c58dbba818dbef24f3d9d694";
+        public const string PasswordBox = "c72918abdd38c93657c75cb4dc036a431";
+        public const string ServerBox = "c66ad8e5a0a735227e2eda964d03ba4c2";
+        public const string PortBox = "cd993666c3b2dd744839a0050545051f7";
+        public const string NoDestinationFolderBox = "c540dd61019b0ddef77a224c5f385f728";
+        public const string FirstPage = "Select Migration Type and Source";
+
+        public readonly MainWindow Window;
+        public readonly List<string> Messages = new List<string>();
+        public string Answer = "OK";
+        private readonly HashSet<Form> answered = new HashSet<Form>();
+        private readonly System.Windows.Forms.Timer boxTimer = new System.Windows.Forms.Timer();
+
+        public Wizard()
+        {
+            Window = new MainWindow();
+            Window.Show();
+            boxTimer.Interval = 50;
+            boxTimer.Tick += delegate { AnswerBoxes(); };
+            boxTimer.Start();
+            Application.DoEvents();
+        }
+
+        public static string NewFolder()
+        {
+            string folder = Path.Combine(Path.GetTempPath(), "pstcw-test-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(folder);
+            return folder;
+        }
+
+        public T Get<T>(string name)
+        {
+            FieldInfo field = typeof(MainWindow).GetField(name, BindingFlags.Instance | BindingFlags.NonPublic);
+            if (field != null)
+                return (T)field.GetValue(Window);
+            return (T)typeof(MainWindow).GetProperty(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(Window);
+        }
+
+        public void Set(string name, object value)
+        {
+            typeof(MainWindow).GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).SetValue(Window, value);
+        }
+
+        public void SetText(string name, string text)
+        {
+            Get<Control>(name).Text = text;
+        }
+
+        public string Page
+        {
+            get { return Get<TabControl>("ca33b33dcc0ff199158564cbf5962f625").TabPages[0].Text; }
+        }
+
+        public void Click()
+        {
+            Get<Button>(MainButton).PerformClick();
+            Application.DoEvents();
+        }
+
+        // Type and source, then the tree with the given folders (paths below the source) ticked, then the destination page.
+        public void WalkToDestination(int type, string source, params string[] tickedFolders)
+        {
+            Get<ComboBox>(TypeList).SelectedIndex = type;
+            SetText(SourceBox, source);
+            Click();
+            foreach (string folder in tickedFolders)
+                FindNode(folder).Checked = true;
+            Click();
+        }
+
+        public TreeNode FindNode(string folderBelowSource)
+        {
+            TreeNode node = Get<TreeView>(Tree).Nodes[0].Nodes[0];
+            foreach (string name in folderBelowSource.Split('/'))
+                node = node.Nodes.Cast<TreeNode>().First(n => (string)n.Tag == name);
+            return node;
+        }
+
+        // Starts the run with the main button and waits until the wizard is back on its first page.
+        public void Migrate()
+        {
+            Click();
+            if (!WaitFor(() => Page == FirstPage && Get<Thread>("c423707f7a4c313bf24d0be90d1acafc0") == null && !Get<System.ComponentModel.BackgroundWorker>("bwMigration").IsBusy, 120))
+                throw new TimeoutException("The run did not end; messages: " + string.Join(" | ", Messages));
+            WaitFor(() => false, 1);
+        }
+
+        public string Report()
+        {
+            return File.ReadAllText(Get<string>("strInstallationPath") + "/MigrationReport.html");
+        }
+
+        public bool WaitFor(Func<bool> condition, int seconds)
+        {
+            DateTime end = DateTime.Now.AddSeconds(seconds);
+            while (!condition())
+            {
+                if (DateTime.Now > end)
+                    return false;
+                Application.DoEvents();
+                Thread.Sleep(20);
+            }
+            return true;
+        }
+
+        private void AnswerBoxes()
+        {
+            List<Form> forms;
+            try
+            {
+                forms = Application.OpenForms.Cast<Form>().ToList();
+            }
+            catch (InvalidOperationException)
+            {
+                return;
+            }
+            foreach (Form form in forms)
+            {
+                if (form.GetType().Name != "MessageBoxForm" || !answered.Add(form))
+                    continue;
+                Messages.Add(MessageText(form));
+                Button button = form.Controls.OfType<Button>().FirstOrDefault(b => b.Text.Replace("&", "") == Answer) ?? form.Controls.OfType<Button>().First();
+                form.BeginInvoke(new MethodInvoker(button.PerformClick));
+            }
+        }
+
+        private static string MessageText(Form form)
+        {
+            return form.GetType().GetFields(BindingFlags.Instance | BindingFlags.NonPublic)
+                .Where(f => f.FieldType == typeof(string)).Select(f => (string)f.GetValue(form))
+                .Where(s => s != null && s != form.Text).OrderByDescending(s => s.Length).FirstOrDefault() ?? string.Empty;
+        }
+
+        public void Dispose()
+        {
+            boxTimer.Stop();
+            Window.Dispose();
+            Application.DoEvents();
+        }
+    }
+}
