@@ -196,7 +196,7 @@ namespace PSTConverterWizard
             }
             else if (strPage == StringResource.Migrate_GUIText)
             {
-                string strSource = c3b2980338e05470c51fcf34350baa74b.Text.Trim().TrimEnd('\\', '/');
+                string strSource = c3b2980338e05470c51fcf34350baa74b.Text.Trim().Replace('/', '\\').TrimEnd('\\');
                 string message = string.Empty;
                 if (strSource.Length == 0)
                     message = "Source Folder cannot be empty.";

@@ -358,7 +358,7 @@ namespace PSTConverterWizard
                 {
                     if (c8690e7e0ba28be8b6db6cbd8b7bce1aa)
                         break;
-                    strFolderPath = strSubDirectories[pFiles];
+                    strFolderPath = strSubDirectories[pFiles].Replace('/', '\\');
                     // get rid of the windows system files, folders
                     try
                     {

@@ -1,0 +1,54 @@
+using System.Collections.Generic;
+using System.IO;
+using System.Windows.Forms;
+using Xunit;
+
+namespace PSTConverterWizard.Tests
+{
+    public class FlowTests
+    {
+        [Fact]
+        public void TheWizardWalksToTheDestinationWithTheTickedFolderAsSource()
+        {
+            string source = Path.Combine(Wizard.NewFolder(), "Src");
+            Directory.CreateDirectory(Path.Combine(source, "Inbox"));
+            Directory.CreateDirectory(Path.Combine(source, "Sent"));
+            using (Wizard wizard = new Wizard())
+            {
+                wizard.WalkToDestination(1, source, "Inbox");
+
+                Assert.Equal("Select Destination", wizard.Page);
+                Assert.True(wizard.Get<Panel>("c6c78402c420d470392480eece1ccf05f").Visible);
+                Assert.Equal("Migrate", wizard.Get<Button>(Wizard.MainButton).Text);
+                List<string> sources = wizard.Get<List<string>>("srcMboxFiles");
+                Assert.Single(sources);
+                Assert.Contains("\\Src\\Inbox\\", sources[0]);
+            }
+        }
+
+        [Fact]
+        public void AnEmptySourceFolderIsRefused()
+        {
+            using (Wizard wizard = new Wizard())
+            {
+                wizard.SetText(Wizard.SourceBox, Wizard.NewFolder());
+                wizard.Click();
+
+                Assert.Equal(new[] { "Source Folder is empty." }, wizard.Messages);
+                Assert.Equal(Wizard.FirstPage, wizard.Page);
+            }
+        }
+
+        [Fact]
+        public void NoTickedFolderKeepsTheTreePage()
+        {
+            using (Wizard wizard = new Wizard())
+            {
+                wizard.WalkToDestination(1, Sources.Make());
+
+                Assert.Equal(new[] { "Please select the folders to migrate." }, wizard.Messages);
+                Assert.Equal("Select Folders to Migrate", wizard.Page);
+            }
+        }
+    }
+}

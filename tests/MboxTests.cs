@@ -1,0 +1,38 @@
+using System;
+using System.IO;
+using Xunit;
+
+namespace PSTConverterWizard.Tests
+{
+    public class MboxTests
+    {
+        [Fact]
+        public void MigratingToMboxFilesBuildsTheThunderbirdTree()
+        {
+            string source = Sources.Make();
+            string output = Wizard.NewFolder();
+            using (Wizard wizard = new Wizard())
+            {
+                wizard.WalkToDestination(1, source, "Inbox", "Inbox/Sub", "Calendar");
+                wizard.SetText(Wizard.DestinationBox, output);
+                wizard.Migrate();
+
+                Assert.True(File.Exists(Path.Combine(output, "Src")));
+                string inbox = File.ReadAllText(Path.Combine(output, "Src.sbd", "Inbox"));
+                Assert.Contains("Subject: First inbox mail", inbox);
+                Assert.Contains("Subject: Second inbox mail", inbox);
+                Assert.Contains("Subject: Single inbox mail", inbox);
+                Assert.Contains("Subject: Sub folder mail", File.ReadAllText(Path.Combine(output, "Src.sbd", "Inbox.sbd", "Sub")));
+                string calendar = File.ReadAllText(Path.Combine(output, "Src.sbd", "Calendar"));
+                Assert.Contains("SUMMARY:Quarterly planning meeting", calendar);
+                Assert.Contains("SUMMARY:Weekly team call", calendar);
+                Assert.Contains("DTSTART:" + new DateTime(2024, 1, 15, 9, 30, 0, DateTimeKind.Local).ToUniversalTime().ToString("yyyyMMdd'T'HHmmss'Z'"), calendar);
+
+                string report = wizard.Report();
+                Assert.Contains("broken.eml", report);
+                Assert.Contains("Status : Migration completed successfully.", report);
+                Assert.Contains(wizard.Messages, m => m.StartsWith("Migration Completed Successfully.."));
+            }
+        }
+    }
+}
