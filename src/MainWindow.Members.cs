@@ -145,6 +145,7 @@ namespace PSTConverterWizard
                 {
                     topmostForm.Size = new Size(1, 1);
                     topmostForm.StartPosition = FormStartPosition.Manual;
+                    topmostForm.Location = new Point(-2000, -2000);
                     topmostForm.ShowInTaskbar = false;
                     topmostForm.TopMost = true;
                     topmostForm.Show();

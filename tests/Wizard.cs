@@ -97,13 +97,18 @@ namespace PSTConverterWizard.Tests
             return node;
         }
 
-        // Starts the run with the main button and waits until the wizard is back on its first page.
+        // Starts the run with the main button and waits until its worker and its thread have ended.
         public void Migrate()
         {
             Click();
-            if (!WaitFor(() => Page == FirstPage && Get<Thread>("c423707f7a4c313bf24d0be90d1acafc0") == null && !Get<System.ComponentModel.BackgroundWorker>("bwMigration").IsBusy, 120))
+            Thread run = null;
+            bool ended = WaitFor(() =>
+            {
+                run = Get<Thread>("c423707f7a4c313bf24d0be90d1acafc0") ?? run;
+                return !Get<System.ComponentModel.BackgroundWorker>("bwMigration").IsBusy && Get<Thread>("c423707f7a4c313bf24d0be90d1acafc0") == null && (run == null || !run.IsAlive);
+            }, 120);
+            if (!ended)
                 throw new TimeoutException("The run did not end; messages: " + string.Join(" | ", Messages));
-            WaitFor(() => false, 1);
         }
 
         public string Report()
