@@ -55,7 +55,7 @@ namespace PSTConverterWizard
         //Open browser with target url.
         private void LinkOpenBrowser(object sender, EventArgs e)
         {
-            ProcessStartInfo Info = new ProcessStartInfo("http://www.vendor.example");
+            ProcessStartInfo Info = new ProcessStartInfo("explorer", "http://www.vendor.example");
             Process.Start(Info);
         }
 

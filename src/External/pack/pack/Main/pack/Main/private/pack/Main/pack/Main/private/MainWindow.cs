@@ -313,7 +313,7 @@ namespace PSTConverterWizard
 
     private void OpenLink_Click(object sender, EventArgs e)
     {
-        Process.Start(new ProcessStartInfo(A.cec2b2f7b4abfe4ba32fe564d6e2939d1.c7d3e7ba094ce1bc941e37e14eb1fe365(8672)));
+        Process.Start(new ProcessStartInfo(A.cec2b2f7b4abfe4ba32fe564d6e2939d1.c7d3e7ba094ce1bc941e37e14eb1fe365(26751), A.cec2b2f7b4abfe4ba32fe564d6e2939d1.c7d3e7ba094ce1bc941e37e14eb1fe365(8672)));
     }
 
     public void Add1(System.Windows.Forms.TreeNode treeNodes, string strSource, int iImage, int yImage)
