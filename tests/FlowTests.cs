@@ -50,5 +50,24 @@ namespace PSTConverterWizard.Tests
                 Assert.Equal("Select Folders to Migrate", wizard.Page);
             }
         }
+
+        [Fact]
+        public void StopDuringARunStopsItAndTheWizardGoesBackToItsFirstPage()
+        {
+            string output = Wizard.NewFolder();
+            using (Wizard wizard = new Wizard())
+            {
+                wizard.WalkToDestination(1, Sources.Make(), "Inbox");
+                wizard.SetText(Wizard.DestinationBox, output);
+                wizard.Click();
+                Assert.Equal("Stop", wizard.Get<Button>(Wizard.MainButton).Text);
+                wizard.Migrate();
+
+                Assert.StartsWith("Migration Stopped..", wizard.Messages[0]);
+                Assert.Contains("Status : Migration stopped.", wizard.Report());
+                Assert.Equal(Wizard.FirstPage, wizard.Page);
+                Assert.Equal("Next", wizard.Get<Button>(Wizard.MainButton).Text);
+            }
+        }
     }
 }
