@@ -40,7 +40,7 @@ namespace PSTConverterWizard
         private Thread c423707f7a4c313bf24d0be90d1acafc0;
         private int c218200648150317cf2e9b045705658d4 = 1;
         private static RemoteCertificateValidationCallback c438debacb730a586b11fccfc7b3f1b09;
-        private string strInstallationPath = AppDomain.CurrentDomain.BaseDirectory.TrimEnd('\\', '/');
+        private string strInstallationPath = AppDomain.CurrentDomain.BaseDirectory;
 
         // Source
         private string strSourceDirectory = string.Empty;

@@ -11,6 +11,8 @@ namespace PSTConverterWizard.Tests
         {
             string source = Sources.Make();
             string output = Wizard.NewFolder();
+            string shellLog = Path.Combine(output, "shell.log");
+            Environment.SetEnvironmentVariable("PSTCW_SHELL_LOG", shellLog);
             using (Wizard wizard = new Wizard())
             {
                 wizard.WalkToDestination(1, source, "Inbox", "Inbox/Sub", "Calendar");
@@ -32,7 +34,9 @@ namespace PSTConverterWizard.Tests
                 Assert.Contains("broken.eml", report);
                 Assert.Contains("Status : Migration completed successfully.", report);
                 Assert.Contains(wizard.Messages, m => m.StartsWith("Migration Completed Successfully.."));
+                Assert.True(wizard.WaitFor(() => File.Exists(shellLog) && File.ReadAllText(shellLog).Contains("explorer: " + wizard.Get<string>("strInstallationPath") + "MigrationReport.html"), 10));
             }
+            Environment.SetEnvironmentVariable("PSTCW_SHELL_LOG", null);
         }
     }
 }
