@@ -35,19 +35,19 @@ namespace Aspose.Email.Calendar
 
         public string Summary { get; set; }
 
-        public string Description { get; set; }
+        internal string Description { get; set; }
 
-        public string Location { get; set; }
+        internal string Location { get; set; }
 
-        public string UniqueId { get; set; }
+        internal string UniqueId { get; set; }
 
-        public DateTime StartDate
+        internal DateTime StartDate
         {
             get { return startDate; }
             set { startDate = value; allDay = false; }
         }
 
-        public DateTime EndDate
+        internal DateTime EndDate
         {
             get { return endDate; }
             set { endDate = value; allDay = false; }
@@ -76,14 +76,6 @@ namespace Aspose.Email.Calendar
         public AlternateView RequestApointment()
         {
             return new AlternateView(ToICalendar("REQUEST", null, null), "text/calendar; method=REQUEST");
-        }
-
-        public void Save(string path, AppointmentSaveFormat format)
-        {
-            using (var stream = File.Create(path))
-            {
-                Save(stream, format);
-            }
         }
 
         public void Save(Stream stream, AppointmentSaveFormat format)

@@ -29,8 +29,6 @@ namespace Aspose.Email.Clients.Exchange
         public string Uri { get; set; }
 
         public string DisplayName { get; set; }
-
-        public ExchangeFolderType FolderType { get; set; }
     }
 
     public class ExchangeMailboxInfo
@@ -171,14 +169,7 @@ namespace Aspose.Email.Clients.Exchange.WebService
             {
                 throw new InvalidOperationException("The folder does not exist: " + folderUri);
             }
-            ExchangeFolderType type = ExchangeFolderType.Mail;
-            string marker = Path.Combine(ToPath(folderUri), TypeMarker);
-            ExchangeFolderType marked;
-            if (File.Exists(marker) && Enum.TryParse(File.ReadAllText(marker).Trim(), out marked))
-            {
-                type = marked;
-            }
-            return new ExchangeFolderInfo { Uri = folderUri, DisplayName = Decode(parts[parts.Length - 1]), FolderType = type };
+            return new ExchangeFolderInfo { Uri = folderUri, DisplayName = Decode(parts[parts.Length - 1]) };
         }
 
         public void ImpersonateUser(ItemChoice choice, string userId)

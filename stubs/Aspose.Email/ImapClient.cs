@@ -13,15 +13,6 @@ namespace Aspose.Email.Clients.Imap
 {
     public class ImapFolderInfo
     {
-        internal ImapFolderInfo(string name, int totalMessageCount)
-        {
-            Name = name;
-            TotalMessageCount = totalMessageCount;
-        }
-
-        public string Name { get; }
-
-        public int TotalMessageCount { get; }
     }
 
     public class ImapClient : IDisposable
@@ -58,7 +49,7 @@ namespace Aspose.Email.Clients.Imap
                 throw new FolderNotFoundException(folderName);
             }
             folder.Status(StatusItems.Count);
-            return new ImapFolderInfo(folder.FullName, folder.Count);
+            return new ImapFolderInfo();
         }
 
         public bool ExistFolder(string folderName)

@@ -20,7 +20,7 @@ namespace Aspose.Email
             Address = address.Trim();
         }
 
-        public string Address { get; }
+        internal string Address { get; }
 
         public override string ToString()
         {
@@ -44,9 +44,9 @@ namespace Aspose.Email
             MediaType = string.IsNullOrWhiteSpace(mediaType) ? "text/plain" : mediaType;
         }
 
-        public string Content { get; }
+        internal string Content { get; }
 
-        public string MediaType { get; }
+        internal string MediaType { get; }
     }
 
     public class MailMessage : IDisposable
@@ -64,13 +64,13 @@ namespace Aspose.Email
 
         public string Subject { get; set; }
 
-        public string Body { get; set; }
+        internal string Body { get; set; }
 
-        public MailAddress From { get; set; }
+        internal MailAddress From { get; set; }
 
-        public DateTime Date { get; set; }
+        internal DateTime Date { get; set; }
 
-        public IList<AlternateView> AlternateViews
+        internal IList<AlternateView> AlternateViews
         {
             get { return alternateViews; }
         }
@@ -92,7 +92,7 @@ namespace Aspose.Email
             }
         }
 
-        public static MailMessage Load(Stream stream)
+        internal static MailMessage Load(Stream stream)
         {
             var mime = MimeMessage.Load(stream);
             if (mime.Headers.Count == 0)
@@ -102,15 +102,7 @@ namespace Aspose.Email
             return FromMime(mime);
         }
 
-        public void Save(string path)
-        {
-            using (var stream = File.Create(path))
-            {
-                Save(stream);
-            }
-        }
-
-        public void Save(Stream stream)
+        internal void Save(Stream stream)
         {
             ToMime().WriteTo(stream);
         }

@@ -78,31 +78,6 @@ namespace Aspose.Email.Mapi
             this.message = message;
         }
 
-        public string Subject
-        {
-            get { return appointment.Summary ?? message.Subject; }
-        }
-
-        public string Body
-        {
-            get { return appointment.Description ?? message.Body; }
-        }
-
-        public string Location
-        {
-            get { return appointment.Location; }
-        }
-
-        public DateTime StartDate
-        {
-            get { return appointment.StartDate; }
-        }
-
-        public DateTime EndDate
-        {
-            get { return appointment.EndDate; }
-        }
-
         public MapiCalendarTimeZone StartDateTimeZone { get; set; }
 
         public MapiCalendarTimeZone EndDateTimeZone { get; set; }
@@ -194,11 +169,6 @@ namespace Aspose.Email.Mapi
     public class MapiRecipientCollection
     {
         internal readonly List<MapiRecipient> Recipients = new List<MapiRecipient>();
-
-        public int Count
-        {
-            get { return Recipients.Count; }
-        }
 
         public void Add(string email, string displayName, MapiRecipientType type)
         {
