@@ -54,29 +54,30 @@ namespace PSTConverterWizard
                     {
                         int iTotalItemsFound = 0;
                         bool blEOF = false;
-                        StreamReader fpRead = new StreamReader(strFile);
-                        while (!blEOF && !c0ff6e4ea2cb26e2b704073a5bef41803)
+                        using (StreamReader fpRead = new StreamReader(strFile))
                         {
-                            MapiCalendar calendar = CreateCalendarVcfFile(fpRead, iTotalItemsFound, ref iTotalItemsFound, ref blEOF);
-                            if (calendar != null)
+                            while (!blEOF && !c0ff6e4ea2cb26e2b704073a5bef41803)
                             {
-                                MemoryStream ics = new MemoryStream();
-                                calendar.Save(ics, AppointmentSaveFormat.Ics);
-                                ics.Position = 0;
-                                Appointment appointment = Appointment.Load(ics);
-                                MailMessage message = new MailMessage();
-                                message.Subject = appointment.Summary;
-                                message.AddAlternateView(appointment.RequestApointment());
-                                StoreItem(iOperation, message, appointment, strDestFolder, imapDest, fldrInfo);
-                                iWritten++;
-                            }
-                            else if (!blEOF)
-                            {
-                                iFailed++;
-                                appendlog("Item " + iTotalItemsFound + " of " + strFile + " could not be read.");
+                                MapiCalendar calendar = CreateCalendarVcfFile(fpRead, iTotalItemsFound, ref iTotalItemsFound, ref blEOF);
+                                if (calendar != null)
+                                {
+                                    MemoryStream ics = new MemoryStream();
+                                    calendar.Save(ics, AppointmentSaveFormat.Ics);
+                                    ics.Position = 0;
+                                    Appointment appointment = Appointment.Load(ics);
+                                    MailMessage message = new MailMessage();
+                                    message.Subject = appointment.Summary;
+                                    message.AddAlternateView(appointment.RequestApointment());
+                                    StoreItem(iOperation, message, appointment, strDestFolder, imapDest, fldrInfo);
+                                    iWritten++;
+                                }
+                                else if (!blEOF)
+                                {
+                                    iFailed++;
+                                    appendlog("Item " + iTotalItemsFound + " of " + strFile + " could not be read.");
+                                }
                             }
                         }
-                        fpRead.Close();
                     }
                     else if (ReadFirstLine(strFile).StartsWith("From "))
                     {
