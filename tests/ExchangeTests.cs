@@ -35,7 +35,7 @@ namespace PSTConverterWizard.Tests
             using (Wizard wizard = WalkToExchangeDestination(21, "user@vendor.example"))
             {
                 string root = wizard.Get<TextBox>(Wizard.DestinationBox).Text;
-                wizard.Migrate();
+                wizard.Migrate(2);
 
                 Assert.StartsWith("Migration Completed Successfully..", wizard.Messages[0]);
                 Assert.Equal(3, Items(Path.Combine(root, "Src", "Inbox"), "*.eml"));
@@ -50,7 +50,7 @@ namespace PSTConverterWizard.Tests
             using (Wizard wizard = WalkToExchangeDestination(21, "user@vendor.example"))
             {
                 wizard.Get<CheckBox>(Wizard.NoDestinationFolderBox).Checked = true;
-                wizard.Migrate();
+                wizard.Migrate(2);
 
                 Assert.Equal(3, Items("Inbox", "*.eml"));
                 Assert.Equal(1, Items(Path.Combine("Inbox", "Sub"), "*.eml"));
@@ -67,7 +67,7 @@ namespace PSTConverterWizard.Tests
             using (Wizard wizard = WalkToExchangeDestination(23, "user@vendor.example"))
             {
                 string root = wizard.Get<TextBox>(Wizard.DestinationBox).Text + "~Src";
-                wizard.Migrate();
+                wizard.Migrate(2);
 
                 Assert.StartsWith("Migration Completed Successfully..", wizard.Messages[0]);
                 Assert.True(Directory.Exists(Path.Combine(mailbox, root)));
@@ -82,7 +82,7 @@ namespace PSTConverterWizard.Tests
         {
             using (Wizard wizard = WalkToExchangeDestination(21, ""))
             {
-                wizard.Migrate();
+                wizard.Migrate(1);
 
                 Assert.Equal(new[] { "Office 365 Account Name cannot be empty." }, wizard.Messages);
                 Assert.Equal("Select Destination", wizard.Page);

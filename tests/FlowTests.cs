@@ -59,9 +59,10 @@ namespace PSTConverterWizard.Tests
             {
                 wizard.WalkToDestination(1, Sources.Make(), "Inbox");
                 wizard.SetText(Wizard.DestinationBox, output);
-                wizard.Click();
+                // No events are pumped between the two clicks: the run's thread waits at its first Invoke until Stop is in.
+                wizard.Get<Button>(Wizard.MainButton).PerformClick();
                 Assert.Equal("Stop", wizard.Get<Button>(Wizard.MainButton).Text);
-                wizard.Migrate();
+                wizard.Migrate(2);
 
                 Assert.StartsWith("Migration Stopped..", wizard.Messages[0]);
                 Assert.Contains("Status : Migration stopped.", wizard.Report());

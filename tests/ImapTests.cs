@@ -26,7 +26,7 @@ namespace PSTConverterWizard.Tests
             using (Wizard wizard = WalkToImapDestination("test@localhost", "test-pass"))
             {
                 string root = wizard.Get<System.Windows.Forms.TextBox>(Wizard.DestinationBox).Text;
-                wizard.Migrate();
+                wizard.Migrate(2);
 
                 Assert.StartsWith("Migration Done..", wizard.Messages[0]);
                 using (ImapClient client = new ImapClient())
@@ -56,7 +56,7 @@ namespace PSTConverterWizard.Tests
         {
             using (Wizard wizard = WalkToImapDestination("", "test-pass"))
             {
-                wizard.Migrate();
+                wizard.Migrate(1);
 
                 Assert.Equal(new[] { "Sever Host Name cannot be empty." }, wizard.Messages);
             }
@@ -67,10 +67,10 @@ namespace PSTConverterWizard.Tests
         {
             using (Wizard wizard = WalkToImapDestination("test@localhost", "wrong"))
             {
-                wizard.Migrate();
+                wizard.Migrate(1);
                 wizard.SetText(Wizard.PasswordBox, "test-pass");
                 wizard.Get<System.Windows.Forms.CheckBox>("cd09cd01a24d1c4fb6ff45d43fda05180").Checked = true;
-                wizard.Migrate();
+                wizard.Migrate(1);
 
                 Assert.Equal(new[] { "Could not access mailbox, please check your credentials", "Could not access mailbox, please check your credentials" }, wizard.Messages);
             }

@@ -17,7 +17,7 @@ namespace PSTConverterWizard.Tests
             {
                 wizard.WalkToDestination(1, source, "Inbox", "Inbox/Sub", "Calendar");
                 wizard.SetText(Wizard.DestinationBox, output);
-                wizard.Migrate();
+                wizard.Migrate(2);
 
                 Assert.True(File.Exists(Path.Combine(output, "Src")));
                 string inbox = File.ReadAllText(Path.Combine(output, "Src.sbd", "Inbox"));

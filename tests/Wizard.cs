@@ -97,15 +97,20 @@ namespace PSTConverterWizard.Tests
             return node;
         }
 
-        // Starts the run with the main button and waits until its worker and its thread have ended.
-        public void Migrate()
+        // Starts the run with the main button and waits until it has shown this many message boxes and its worker
+        // and its thread have ended. The thread is taken before events are pumped, as the run's end clears the field.
+        public void Migrate(int boxes)
         {
-            Click();
-            Thread run = null;
+            const string runField = "c423707f7a4c313bf24d0be90d1acafc0";
+            int shown = Messages.Count;
+            Thread run = Get<Thread>(runField);
+            Get<Button>(MainButton).PerformClick();
+            run = Get<Thread>(runField) ?? run;
             bool ended = WaitFor(() =>
             {
-                run = Get<Thread>("c423707f7a4c313bf24d0be90d1acafc0") ?? run;
-                return !Get<System.ComponentModel.BackgroundWorker>("bwMigration").IsBusy && Get<Thread>("c423707f7a4c313bf24d0be90d1acafc0") == null && (run == null || !run.IsAlive);
+                run = Get<Thread>(runField) ?? run;
+                return Messages.Count >= shown + boxes && !Get<System.ComponentModel.BackgroundWorker>("bwMigration").IsBusy
+                    && Get<Thread>(runField) == null && (run == null || !run.IsAlive);
             }, 120);
             if (!ended)
                 throw new TimeoutException("The run did not end; messages: " + string.Join(" | ", Messages));
