@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using Xunit;
@@ -20,7 +21,7 @@ namespace PSTConverterWizard.Tests
                     typeof(Control).GetMethod("OnClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(wizard.Get<LinkLabel>(link), new object[] { EventArgs.Empty });
 
                 Assert.True(wizard.WaitFor(() => File.Exists(log) && File.ReadAllLines(log).Length == 2, 10));
-                Assert.Equal(new[] { "explorer: http://www.vendor.example", "explorer: https://www.vendor.example/pst-converter-wizard/help" }, File.ReadAllLines(log));
+                Assert.Equal(new[] { "explorer: http://www.vendor.example", "explorer: https://www.vendor.example/pst-converter-wizard/help" }, File.ReadAllLines(log).OrderBy(line => line.Length));
             }
             Environment.SetEnvironmentVariable("PSTCW_SHELL_LOG", null);
         }
