@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.Drawing;
 using System.IO;
 using System.Net;
 using System.Net.NetworkInformation;
@@ -141,16 +140,7 @@ namespace PSTConverterWizard
         {
             public static DialogResult Show(string message, string title)
             {
-                using (Form topmostForm = new Form())
-                {
-                    topmostForm.Size = new Size(1, 1);
-                    topmostForm.StartPosition = FormStartPosition.Manual;
-                    topmostForm.Location = new Point(-2000, -2000);
-                    topmostForm.ShowInTaskbar = false;
-                    topmostForm.TopMost = true;
-                    topmostForm.Show();
-                    return MessageBox.Show(topmostForm, message, title, MessageBoxButtons.OK, MessageBoxIcon.Information);
-                }
+                return MessageBox.Show(message, title, MessageBoxButtons.OK, MessageBoxIcon.Information, MessageBoxDefaultButton.Button1, MessageBoxOptions.DefaultDesktopOnly);
             }
         }
 

@@ -128,13 +128,17 @@ namespace PSTConverterWizard.Tests
             {
                 if (DateTime.Now > end)
                     return false;
-                Application.DoEvents();
+                // While a box of the run's thread is open, this thread keeps off X: Mono's X11 driver can hang
+                // when two threads read events at once.
+                if (!AnswerBoxes())
+                    Application.DoEvents();
                 Thread.Sleep(20);
             }
             return true;
         }
 
-        private void AnswerBoxes()
+        // Answers the boxes not answered yet; true while a box of another thread is open.
+        private bool AnswerBoxes()
         {
             List<Form> forms;
             try
@@ -143,16 +147,21 @@ namespace PSTConverterWizard.Tests
             }
             catch (InvalidOperationException)
             {
-                return;
+                return false;
             }
+            bool foreignBoxOpen = false;
             foreach (Form form in forms)
             {
-                if (form.GetType().Name != "MessageBoxForm" || !answered.Add(form))
+                if (form.GetType().Name != "MessageBoxForm")
+                    continue;
+                foreignBoxOpen |= form.InvokeRequired;
+                if (!answered.Add(form))
                     continue;
                 Messages.Add(MessageText(form));
                 Button button = form.Controls.OfType<Button>().FirstOrDefault(b => b.Text.Replace("&", "") == Answer) ?? form.Controls.OfType<Button>().First();
                 form.BeginInvoke(new MethodInvoker(button.PerformClick));
             }
+            return foreignBoxOpen;
         }
 
         private static string MessageText(Form form)
