@@ -145,7 +145,7 @@ namespace PSTConverterWizard
                         {
                             DialogResult result2 = MessageBox.Show("Sorry, we don’t recognize this email. Please check for typos and try again.", c56c81c804346ca0949684bd83bd52006, buttons, MessageBoxIcon.Warning);
 
-                            Process.Start("https://overview.mail.yahoo.com/");
+                            Process.Start("explorer", "https://overview.mail.yahoo.com/");
                         }
                         else if (c4ba8e5d54037d01876abd8d0f470f4a7 == 27)
                         {

@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Windows.Forms;
 using Xunit;
 
 namespace PSTConverterWizard.Tests
@@ -10,13 +11,17 @@ namespace PSTConverterWizard.Tests
         public void MigratingToMboxFilesBuildsTheThunderbirdTree()
         {
             string source = Sources.Make();
-            string output = Wizard.NewFolder();
-            string shellLog = Path.Combine(output, "shell.log");
+            string desktop = Wizard.NewFolder();
+            string shellLog = Path.Combine(desktop, "shell.log");
             Environment.SetEnvironmentVariable("PSTCW_SHELL_LOG", shellLog);
+            Environment.SetEnvironmentVariable("XDG_DESKTOP_DIR", desktop);
             using (Wizard wizard = new Wizard())
             {
-                wizard.WalkToDestination(1, source, "Inbox", "Inbox/Sub", "Calendar");
-                wizard.SetText(Wizard.DestinationBox, output);
+                // Type 0: the default output folder, a new folder on the desktop, kept with backslashes.
+                wizard.WalkToDestination(0, source, "Inbox", "Inbox/Sub", "Calendar");
+                string outputBox = wizard.Get<Control>(Wizard.DestinationBox).Text;
+                string output = outputBox.Replace('\\', '/');
+                Assert.StartsWith(desktop + "\\", outputBox);
                 wizard.Migrate(2);
 
                 Assert.True(File.Exists(Path.Combine(output, "Src")));
@@ -34,9 +39,13 @@ namespace PSTConverterWizard.Tests
                 Assert.Contains("broken.eml", report);
                 Assert.Contains("Status : Migration completed successfully.", report);
                 Assert.Contains(wizard.Messages, m => m.StartsWith("Migration Completed Successfully.."));
-                Assert.True(wizard.WaitFor(() => File.Exists(shellLog) && File.ReadAllText(shellLog).Contains("explorer: " + wizard.Get<string>("strInstallationPath") + "MigrationReport.html"), 10));
+                Assert.True(wizard.WaitFor(() => File.Exists(shellLog) && File.ReadAllLines(shellLog).Length == 2, 10));
+                Assert.Contains("explorer: " + wizard.Get<string>("strInstallationPath") + "MigrationReport.html", File.ReadAllLines(shellLog));
+                Assert.Contains("explorer: " + outputBox, File.ReadAllLines(shellLog));
+                Assert.Equal(2, wizard.Messages.Count);
             }
             Environment.SetEnvironmentVariable("PSTCW_SHELL_LOG", null);
+            Environment.SetEnvironmentVariable("XDG_DESKTOP_DIR", null);
         }
     }
 }

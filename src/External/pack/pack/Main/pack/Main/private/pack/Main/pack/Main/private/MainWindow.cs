@@ -186,7 +186,7 @@ namespace PSTConverterWizard
             }
             if (System.IO.Directory.Exists(tmpFolderBrowserSelectedFolder))
             {
-                Process.Start(A.cec2b2f7b4abfe4ba32fe564d6e2939d1.c7d3e7ba094ce1bc941e37e14eb1fe365(26751), tmpFolderBrowserSelectedFolder);
+                Process.Start(A.cec2b2f7b4abfe4ba32fe564d6e2939d1.c7d3e7ba094ce1bc941e37e14eb1fe365(26751), "\"" + tmpFolderBrowserSelectedFolder + (tmpFolderBrowserSelectedFolder.EndsWith("\\") ? "\\\"" : "\""));
             }
             // Open Target folder
             try
