@@ -188,7 +188,7 @@ namespace PSTConverterWizard
             { 33036, "<Guest>" },
             { 33051, "</Guest>" },
             { 50676, "pstconverterwizard-helper" },    // process name of the helper tool
-            { 50727, "Tools\\PSTConverterWizard-Helper.exe" },    // helper tool, relative to the working folder
+            { 50727, ".\\Tools\\PSTConverterWizard-Helper.exe" },    // helper tool, relative to the working folder
             { 50980, "kontakte" },
             { 50997, "deleted" },
             { 51012, "\n" },    // special character removed from folder names

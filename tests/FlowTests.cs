@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Windows.Forms;
@@ -49,6 +50,22 @@ namespace PSTConverterWizard.Tests
                 Assert.Equal(new[] { "Please select the folders to migrate." }, wizard.Messages);
                 Assert.Equal("Select Folders to Migrate", wizard.Page);
             }
+        }
+
+        [Fact]
+        public void LaunchToolRunsTheHelperAndShowsTheFirstPage()
+        {
+            string log = Path.Combine(Wizard.NewFolder(), "shell.log");
+            Environment.SetEnvironmentVariable("PSTCW_SHELL_LOG", log);
+            using (Wizard wizard = new Wizard())
+            {
+                wizard.WalkToDestination(1, Sources.Make(), "Inbox");
+                wizard.Get<Button>("c1979a70874b3279853fd65759a22c021").PerformClick();
+
+                Assert.Equal(new[] { "PSTConverterWizard-Helper.exe: " }, File.ReadAllLines(log));
+                Assert.Equal(Wizard.FirstPage, wizard.Page);
+            }
+            Environment.SetEnvironmentVariable("PSTCW_SHELL_LOG", null);
         }
 
         [Fact]
