@@ -294,6 +294,7 @@ namespace PSTConverterWizard
             this.c12148cb3b404e0cab7e513fb692a5c27.Location = new System.Drawing.Point(10, 130);
             this.c12148cb3b404e0cab7e513fb692a5c27.Size = new System.Drawing.Size(220, 22);
             this.c12148cb3b404e0cab7e513fb692a5c27.Text = "Adjust the time zone of items";
+            this.c12148cb3b404e0cab7e513fb692a5c27.CheckedChanged += delegate { this.ShowTimeZoneSelection(); };
             this.cboTimeZone.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
             this.cboTimeZone.Location = new System.Drawing.Point(250, 130);
             this.cboTimeZone.Size = new System.Drawing.Size(445, 21);

@@ -58,6 +58,8 @@ namespace PSTConverterWizard.Tests
                 string[] events = Directory.GetFiles(Path.Combine(mailbox, "Calendar"), "*.ics").Select(File.ReadAllText).ToArray();
                 Assert.Contains(events, e => e.Contains("SUMMARY:Quarterly planning meeting"));
                 Assert.Contains(events, e => e.Contains("SUMMARY:Weekly team call"));
+                // The time zone box is unticked: the export's creation time is read as local time.
+                Assert.Contains(events, e => e.Contains("CREATED:" + new DateTime(2024, 1, 2, 8, 15, 42, DateTimeKind.Local).ToUniversalTime().ToString("yyyyMMdd'T'HHmmss'Z'")));
             }
         }
 

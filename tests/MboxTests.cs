@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Linq;
 using System.Windows.Forms;
 using Xunit;
 
@@ -22,6 +23,13 @@ namespace PSTConverterWizard.Tests
                 string outputBox = wizard.Get<Control>(Wizard.DestinationBox).Text;
                 string output = outputBox.Replace('\\', '/');
                 Assert.StartsWith(desktop + "\\", outputBox);
+                // The zone list opens when the box is ticked; the creation time is read in the zone chosen.
+                ComboBox zones = wizard.Get<ComboBox>("cboTimeZone");
+                Assert.False(zones.Enabled);
+                wizard.Get<CheckBox>("c12148cb3b404e0cab7e513fb692a5c27").Checked = true;
+                Assert.True(zones.Enabled);
+                TimeZoneInfo zone = zones.Items.Cast<TimeZoneInfo>().First(z => z.BaseUtcOffset != TimeZoneInfo.Local.BaseUtcOffset);
+                zones.SelectedItem = zone;
                 wizard.Migrate(2);
 
                 Assert.True(File.Exists(Path.Combine(output, "Src")));
@@ -34,6 +42,7 @@ namespace PSTConverterWizard.Tests
                 Assert.Contains("SUMMARY:Quarterly planning meeting", calendar);
                 Assert.Contains("SUMMARY:Weekly team call", calendar);
                 Assert.Contains("DTSTART:" + new DateTime(2024, 1, 15, 9, 30, 0, DateTimeKind.Local).ToUniversalTime().ToString("yyyyMMdd'T'HHmmss'Z'"), calendar);
+                Assert.Contains("CREATED:" + TimeZoneInfo.ConvertTime(new DateTime(2024, 1, 2, 8, 15, 42), zone, TimeZoneInfo.Local).ToUniversalTime().ToString("yyyyMMdd'T'HHmmss'Z'"), calendar);
 
                 string report = wizard.Report();
                 Assert.Contains("broken.eml", report);

@@ -27,6 +27,7 @@ namespace Aspose.Email.Calendar
         private DateTime endDate;
         private bool allDay;
         private string organizer;
+        private DateTime? created;
 
         internal Appointment()
         {
@@ -85,9 +86,11 @@ namespace Aspose.Email.Calendar
             stream.Flush();
         }
 
-        // The iCalendar text of this appointment; attendeeLines replaces the ATTENDEE lines made from Attendees.
+        // The iCalendar text of this appointment; attendeeLines replaces the ATTENDEE lines made from Attendees,
+        // created, when given, the creation time read from its CREATED line.
         internal string ToICalendar(string method, IList<string> attendeeLines, DateTime? created)
         {
+            created = created ?? this.created;
             if (string.IsNullOrEmpty(UniqueId))
             {
                 UniqueId = Guid.NewGuid().ToString();
@@ -212,6 +215,9 @@ namespace Aspose.Email.Calendar
                     case "DTEND":
                         appointment.endDate = ParseDate(value, parameters, out dateOnly);
                         hasEnd = true;
+                        break;
+                    case "CREATED":
+                        appointment.created = ParseDate(value, parameters, out dateOnly);
                         break;
                     case "SUMMARY":
                         appointment.Summary = Unescape(value);
