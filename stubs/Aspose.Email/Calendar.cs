@@ -87,7 +87,7 @@ namespace Aspose.Email.Calendar
         }
 
         // The iCalendar text of this appointment; attendeeLines replaces the ATTENDEE lines made from Attendees,
-        // created, when given, the creation time read from its CREATED line.
+        // created, when given, stands for the creation time read from its CREATED line.
         internal string ToICalendar(string method, IList<string> attendeeLines, DateTime? created)
         {
             created = created ?? this.created;
