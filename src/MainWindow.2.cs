@@ -60,7 +60,7 @@ namespace PSTConverterWizard
                         {
                             message = string.Empty;
                             if (c66ad8e5a0a735227e2eda964d03ba4c2.Text.Trim() == "")
-                                message = "Test Wait";
+                                message = "Server Host Name cannot be empty.";
                             else
                                 message = "Port cannot be empty.";
 
@@ -71,7 +71,12 @@ namespace PSTConverterWizard
                         }
                         cao = "";
                         cbff025533d892d633cff3ed4b5fe5426 = c66ad8e5a0a735227e2eda964d03ba4c2.Text;
-                        int.TryParse(cd993666c3b2dd744839a0050545051f7.Text, out c56c71b16db5ee1b1c84e6c9aeb994566);
+                        if (!int.TryParse(cd993666c3b2dd744839a0050545051f7.Text, out c56c71b16db5ee1b1c84e6c9aeb994566))
+                        {
+                            MessageBox.Show("Port must be a number.", c56c81c804346ca0949684bd83bd52006, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                            ResetForm();
+                            return;
+                        }
                     }
 
                     ce237b2dcf2bffee464d02f6e9d8160af = c176e0f24c58dbba818dbef24f3d9d694.Text;
@@ -112,7 +117,8 @@ namespace PSTConverterWizard
                 {
                     try
                     {
-                        imapClient.Dispose();
+                        if (imapClient != null)
+                            imapClient.Dispose();
                         imapClient = new ImapClient(cbff025533d892d633cff3ed4b5fe5426, c56c71b16db5ee1b1c84e6c9aeb994566, ce237b2dcf2bffee464d02f6e9d8160af, c50779eff60653f16e337f6cd793c8c0e);
                         imapClient.Timeout = 30000;
                         ImapFolderInfo imapFolder = imapClient.GetFolderInfo("INBOX");
@@ -135,6 +141,8 @@ namespace PSTConverterWizard
 
                     catch
                     {
+                        if (imapClient != null)
+                            imapClient.Dispose();
                         buttons = MessageBoxButtons.OK;
 
                         if ((c4ba8e5d54037d01876abd8d0f470f4a7 == 24) || (c4ba8e5d54037d01876abd8d0f470f4a7 == 25))

@@ -144,9 +144,10 @@ namespace PSTConverterWizard
             }
         }
 
+        // Accepts a server's certificate only when it validates (trusted chain, name matches).
         private static bool bypassCertificateValidation(object sender, X509Certificate certificate, X509Chain chain, SslPolicyErrors sslPolicyErrors)
         {
-            return true;
+            return sslPolicyErrors == SslPolicyErrors.None;
         }
 
         private bool ConnectionStatus()

@@ -33,7 +33,7 @@ namespace PSTConverterWizard
                     if ((c66ad8e5a0a735227e2eda964d03ba4c2.Text.Trim() == "") || (cd993666c3b2dd744839a0050545051f7.Text.Trim() == ""))
                     {
                         if (c66ad8e5a0a735227e2eda964d03ba4c2.Text.Trim() == "")
-                            message = "Test Wait";
+                            message = "Server Host Name cannot be empty.";
                         else
                             message = "Port cannot be empty.";
                         MessageBox.Show(message, c56c81c804346ca0949684bd83bd52006, MessageBoxButtons.OK, MessageBoxIcon.Warning);
@@ -41,7 +41,12 @@ namespace PSTConverterWizard
                         return;
                     }
                     cbff025533d892d633cff3ed4b5fe5426 = c66ad8e5a0a735227e2eda964d03ba4c2.Text;
-                    int.TryParse(cd993666c3b2dd744839a0050545051f7.Text, out c56c71b16db5ee1b1c84e6c9aeb994566);
+                    if (!int.TryParse(cd993666c3b2dd744839a0050545051f7.Text, out c56c71b16db5ee1b1c84e6c9aeb994566))
+                    {
+                        MessageBox.Show("Port must be a number.", c56c81c804346ca0949684bd83bd52006, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                        ResetForm();
+                        return;
+                    }
                 }
                 else
                 {
@@ -57,6 +62,7 @@ namespace PSTConverterWizard
                 imap.Port = c56c71b16db5ee1b1c84e6c9aeb994566;
                 if (!imap.Connect(cbff025533d892d633cff3ed4b5fe5426) || !imap.Login(ce237b2dcf2bffee464d02f6e9d8160af, c50779eff60653f16e337f6cd793c8c0e))
                 {
+                    imap.Disconnect();
                     MessageBox.Show("Could not access mailbox, please check your credentials", c56c81c804346ca0949684bd83bd52006, MessageBoxButtons.OK, MessageBoxIcon.Warning);
                     ResetForm();
                     return;

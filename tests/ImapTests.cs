@@ -63,16 +63,20 @@ namespace PSTConverterWizard.Tests
         }
 
         [Fact]
-        public void AWrongPasswordOrTheLockedChilkatComponentCannotAccessTheMailbox()
+        public void AWrongPasswordAnUntrustedCertificateOrTheLockedChilkatComponentCannotAccessTheMailbox()
         {
             using (Wizard wizard = WalkToImapDestination("test@localhost", "wrong"))
             {
                 wizard.Migrate(1);
                 wizard.SetText(Wizard.PasswordBox, "test-pass");
+                // The stand-in's certificate names localhost only: reached as 127.0.0.1 it does not validate.
+                wizard.SetText(Wizard.ServerBox, "127.0.0.1");
+                wizard.Migrate(1);
+                wizard.SetText(Wizard.ServerBox, "localhost");
                 wizard.Get<System.Windows.Forms.CheckBox>("cd09cd01a24d1c4fb6ff45d43fda05180").Checked = true;
                 wizard.Migrate(1);
 
-                Assert.Equal(new[] { "Could not access mailbox, please check your credentials", "Could not access mailbox, please check your credentials" }, wizard.Messages);
+                Assert.Equal(Enumerable.Repeat("Could not access mailbox, please check your credentials", 3), wizard.Messages);
             }
         }
     }

@@ -45,7 +45,7 @@ namespace PSTConverterWizard
                                     strAnchoredRoot = srcMboxFiles[mbCount].ToString().Substring(iSgmtPos + 1);
                                     if (mbCount > 0)
                                     {
-                                        if (strAnchoredRoot.IndexOf(strAnchoredPath, 0) != 0)
+                                        if ((strAnchoredRoot + @"\").IndexOf(strAnchoredPath + @"\", 0) != 0)
                                         {
                                             blCreateRootAt = false;
                                             break;
@@ -81,6 +81,7 @@ namespace PSTConverterWizard
                 string strPersonalMailBox = string.Empty;
                 string strCapFolder = string.Empty;
                 string strCapMailBox = string.Empty;
+                int iFailedFolders = 0;
 
                 for (int mbCount = 0; mbCount < srcMboxFiles.Count; mbCount++)
                 {
@@ -200,7 +201,7 @@ namespace PSTConverterWizard
                                                 strAnchoredRoot = srcMboxFiles[mbCount1].ToString().Substring(iSgmtPos + 1);
                                                 if (mbCount1 > 0)
                                                 {
-                                                    if (strAnchoredRoot.IndexOf(strAnchoredPath, 0) != 0)
+                                                    if ((strAnchoredRoot + @"\").IndexOf(strAnchoredPath + @"\", 0) != 0)
                                                     {
                                                         blCreateRootAt = false;
                                                         break;
@@ -373,6 +374,7 @@ namespace PSTConverterWizard
 
                         try
                         {
+                            Client.UseSlashAsFolderSeparator = true;
                             string currMBFName = strMBFName;
 
                             if (this.chkCheckSourceFolders.Checked == true)
@@ -381,7 +383,7 @@ namespace PSTConverterWizard
                                 {
                                     if (strCapFolder.Length > 0)
                                     {
-                                        currMBFName = currMBFName.Replace(strCapFolder + @"\", "");
+                                        if (currMBFName.StartsWith(strCapFolder + @"\")) currMBFName = currMBFName.Substring(strCapFolder.Length + 1);
                                         strMBFName = currMBFName;
                                     }
 
@@ -876,6 +878,7 @@ namespace PSTConverterWizard
                                     }
                                     catch
                                     {
+                                        throw;
                                     }
                                 }
                                 else
@@ -929,16 +932,19 @@ namespace PSTConverterWizard
                             }
 
                         }
-                        catch
+                        catch (Exception ex)
                         {
+                            LogMsg("Could not create the target folder of " + srcMboxFiles[mbCount] + " : " + ex.Message);
+                            iFailedFolders++;
+                            continue;
                         }
 
                         ReadFolderStructure(mbCount, 11, null, null, null, strMBFName, srcMboxFiles[mbCount].ToString(), "", null, null, null, objBlankFinfo);
                     }
-                    catch
-
+                    catch (Exception ex)
                     {
-
+                        LogMsg("Could not migrate " + srcMboxFiles[mbCount] + " : " + ex.Message);
+                        iFailedFolders++;
                     }
                 }
 
@@ -946,6 +952,10 @@ namespace PSTConverterWizard
                 if (blCancelMigration)
                 {
                     toAck = StringTable.Get(25783);
+                }
+                else if (iFailedFolders > 0)
+                {
+                    toAck = "Migration Completed with Errors.. " + iFailedFolders + " source folder(s) could not be migrated, see the migration report.";
                 }
                 else
                 {
@@ -963,6 +973,10 @@ namespace PSTConverterWizard
                     if (blCancelMigration)
                     {
                         LogMsg(StringTable.Get(25997));
+                    }
+                    else if (iFailedFolders > 0)
+                    {
+                        LogMsg("Status : Migration completed with errors.");
                     }
                     else
                     {

@@ -1,9 +1,16 @@
 #!/bin/bash
 # Stand-in for the IMAP servers (Gmail, Outlook.com, Yahoo, any IMAP server) that PST Converter
-# Wizard migrates to: stops the Dovecot started by start.sh (the mail in ./run/mail is kept).
+# Wizard migrates to: stops the Dovecot started by start.sh (the mail in ./run/mail is kept) and
+# takes its certificate out of the trusted ones.
 here="$(cd "$(dirname "$0")" && pwd)"
 run="$here/run"
 pidfile="$run/base/master.pid"
+trusted=/usr/local/share/ca-certificates/pstcw-imap-stand-in.crt
+
+if [ -f "$trusted" ]; then
+    rm -f "$trusted"
+    update-ca-certificates --fresh >/dev/null 2>&1
+fi
 
 if [ ! -f "$pidfile" ] || ! kill -0 "$(cat "$pidfile")" 2>/dev/null; then
     echo "IMAP stand-in is not running"

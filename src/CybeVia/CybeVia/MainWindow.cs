@@ -25,7 +25,7 @@ namespace PSTConverterWizard
 			int length;
 			Chilkat.Imap ImapDest=null;
 			ImapClient ImapDest_Aspose=null;
-			bool blSuccess=true;
+			bool blSuccess=false;
 			try
 			{
 				length = strSourceDirectory.Length;
@@ -65,6 +65,13 @@ namespace PSTConverterWizard
 							catch
 							{}
 						} 
+					}
+					if(blSuccess==false)
+					{
+						ImapDest.Disconnect();
+						MessageBox.Show("Could not access mailbox, please check your credentials",c56c81c804346ca0949684bd83bd52006, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+						ConversionDone();
+						return;
 					}
 				}
 				else
@@ -180,6 +187,8 @@ namespace PSTConverterWizard
 					catch(Exception ex)
 					{
 						MessageBox.Show(ex.Message);
+						if(ImapDest!=null) ImapDest.Disconnect();
+						if(ImapDest_Aspose!=null) ImapDest_Aspose.Dispose();
 						ConversionDone();
 						return;
 					}
@@ -250,7 +259,7 @@ namespace PSTConverterWizard
 				}
 				string strFinal;
 				
-				if(c0ff6e4ea2cb26e2b704073a5bef41803) strFinal = "Migration Done..\n\nMigration Summary:\n";
+				if(c0ff6e4ea2cb26e2b704073a5bef41803) strFinal = "Migration Stopped..\n\nMigration Summary:\n";
 				else strFinal = "Migration Done..\n\nMigration Summary:\n";
 				
 				string strfname = cf3e037d4a9c786809e0d1428e98e61cf.Text.Trim();
@@ -312,6 +321,8 @@ namespace PSTConverterWizard
 			catch(Exception ex)
 			{
 				DialogResult result = MessageBox.Show(ex.Message);
+				if(ImapDest!=null) ImapDest.Disconnect();
+				if(ImapDest_Aspose!=null) ImapDest_Aspose.Dispose();
 				ConversionDone();
 			}
 		}

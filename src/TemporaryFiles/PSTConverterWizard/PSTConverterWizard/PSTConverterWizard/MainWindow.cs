@@ -40,6 +40,7 @@ namespace PSTConverterWizard
 
                 string Mail_folderName = string.Empty;
                 string caSubFolderName = string.Empty;
+                int failedFolders = 0;
                 for (int i = 0; i < srcMboxFiles.Count; i++)
                 {
                     bool isUserFolder = false;
@@ -72,7 +73,7 @@ namespace PSTConverterWizard
                                     {
                                     }
                                 }
-                                if (subFolderName == ":") continue;
+                                if (subFolderName == ":" || subFolderName.Length == 0) continue;
 
                                 try
                                 {
@@ -268,6 +269,7 @@ namespace PSTConverterWizard
                         // Create destination sub folder
                         try
                         {
+                            Client.UseSlashAsFolderSeparator = true;
                             string folderPath = dir;
                             string separator = StringTable.Get(22959);
                             if (cbNoDestinationFolder.Checked == true)
@@ -276,7 +278,7 @@ namespace PSTConverterWizard
                                 {
                                     if (Mail_folderName.Length > 0)
                                     {
-                                        folderPath = folderPath.Replace(Mail_folderName + "\\", "");
+                                        if (folderPath.StartsWith(Mail_folderName + "\\")) folderPath = folderPath.Substring(Mail_folderName.Length + 1);
                                         dir = folderPath;
                                     }
 
@@ -453,6 +455,7 @@ namespace PSTConverterWizard
                                     }
                                     catch
                                     {
+                                        throw;
                                     }
                                 }
                                 else
@@ -501,19 +504,25 @@ namespace PSTConverterWizard
                                 }
                             }
                         }
-                        catch
+                        catch (Exception ex)
                         {
+                            WriteToErrorLog("Could not create the target folder of " + srcMboxFiles[i] + " : " + ex.Message);
+                            failedFolders++;
+                            continue;
                         }
 
                         ReadFolderStructure(i, 23, null, null, null, dir, srcMboxFiles[i].ToString(), "", null, null, null, fldrInfo);
                     }
-                    catch
+                    catch (Exception ex)
                     {
+                        WriteToErrorLog("Could not migrate " + srcMboxFiles[i] + " : " + ex.Message);
+                        failedFolders++;
                     }
                 }
 
                 string str;
                 if (bCancel == true) str = StringTable.Get(25783);
+                else if (failedFolders > 0) str = "Migration Completed with Errors.. " + failedFolders + " source folder(s) could not be migrated, see the migration report.";
                 else str = StringTable.Get(25822);
                 string destination = txtDestinationPath.Text.Trim();
                 if (cbNoDestinationFolder.Checked == true) destination = string.Empty;
@@ -524,6 +533,10 @@ namespace PSTConverterWizard
                     if (bCancel == true)
                     {
                         WriteToErrorLog(StringTable.Get(25997));
+                    }
+                    else if (failedFolders > 0)
+                    {
+                        WriteToErrorLog("Status : Migration completed with errors.");
                     }
                     else
                     {
@@ -570,7 +583,7 @@ namespace PSTConverterWizard
                     string user = srcMboxFiles[i].ToString().Substring(Counter + 1);
                     if (i > 0)
                     {
-                        if (user.IndexOf(main_user, 0) != 0)
+                        if ((user + "\\").IndexOf(main_user + "\\", 0) != 0)
                         {
                             return false;
                         }
@@ -602,8 +615,14 @@ namespace PSTConverterWizard
                 else
                 {
                     Client.UseSlashAsFolderSeparator = false;
-                    folderInfo = Client.CreateFolder(parentUri, folderName, folderType.Value);
-                    Client.UseSlashAsFolderSeparator = true;
+                    try
+                    {
+                        folderInfo = Client.CreateFolder(parentUri, folderName, folderType.Value);
+                    }
+                    finally
+                    {
+                        Client.UseSlashAsFolderSeparator = true;
+                    }
                 }
             }
             return folderInfo;
