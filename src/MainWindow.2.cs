@@ -283,8 +283,8 @@ namespace PSTConverterWizard
                     if (c4ba8e5d54037d01876abd8d0f470f4a7 == 19)
                     {
                         cec6aeb7a17aa1438543d9c5a3fbb7719 = fullPath;
-                        File.Create(cec6aeb7a17aa1438543d9c5a3fbb7719);
-                        cec6aeb7a17aa1438543d9c5a3fbb7719 = fullPath + "\\";
+                        File.Create(cec6aeb7a17aa1438543d9c5a3fbb7719).Close();
+                        cec6aeb7a17aa1438543d9c5a3fbb7719 = fullPath + StringTable.Get(8415) + "\\";
                         Directory.CreateDirectory(cec6aeb7a17aa1438543d9c5a3fbb7719);
                         cf3e037d4a9c786809e0d1428e98e61cf.Text = cec6aeb7a17aa1438543d9c5a3fbb7719;
                     }

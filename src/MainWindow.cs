@@ -30,7 +30,7 @@ namespace PSTConverterWizard
             {
                 if (c423707f7a4c313bf24d0be90d1acafc0.IsAlive)
                     c423707f7a4c313bf24d0be90d1acafc0.Suspend();
-                string message = "PST Converter completed with successfully.";
+                string message = "PST Converter is Working.";
                 MessageBoxButtons buttons = MessageBoxButtons.OK;
                 DialogResult result = MessageBox.Show(message, c56c81c804346ca0949684bd83bd52006,
                                   buttons, MessageBoxIcon.Warning);
@@ -40,7 +40,7 @@ namespace PSTConverterWizard
             //otherwise ask user if user want to close software.
             else
             {
-                string message = "Are you sure? You want to close software \r\rPST Converter is Working";
+                string message = "Are you sure? You want to close software";
                 MessageBoxButtons buttons = MessageBoxButtons.YesNo;
                 DialogResult result = MessageBox.Show(message, c56c81c804346ca0949684bd83bd52006,
                                   buttons, MessageBoxIcon.Question);

@@ -56,5 +56,51 @@ namespace PSTConverterWizard.Tests
             Environment.SetEnvironmentVariable("PSTCW_SHELL_LOG", null);
             Environment.SetEnvironmentVariable("XDG_DESKTOP_DIR", null);
         }
+
+        [Fact]
+        public void ASourceFolderThatCannotBeReadIsReported()
+        {
+            string source = Sources.Make();
+            string output = Wizard.NewFolder();
+            using (Wizard wizard = new Wizard())
+            {
+                wizard.WalkToDestination(1, source, "Inbox", "Calendar");
+                wizard.SetText(Wizard.DestinationBox, output);
+                Directory.Delete(Path.Combine(source, "Calendar"), true);
+                wizard.Migrate(2);
+
+                Assert.StartsWith("Migration Completed with Errors.. 1 source folder(s) could not be migrated", wizard.Messages[0]);
+                Assert.Contains("Could not migrate ", wizard.Report());
+                Assert.Contains("Status : Migration completed with errors.", wizard.Report());
+                Assert.Contains("Subject: First inbox mail", File.ReadAllText(Path.Combine(output, "Src.sbd", "Inbox")));
+            }
+        }
+
+        [Fact]
+        public void BrowsingForTheThunderbirdProfileOutputMakesAFolderFileAndItsSbdFolder()
+        {
+            string output = Wizard.NewFolder();
+            using (Wizard wizard = new Wizard())
+            {
+                wizard.WalkToDestination(19, Sources.Make(), "Inbox");
+                wizard.Get<FolderBrowserDialog>("c1f554408cb832b2530e5a01c6e538d64").SelectedPath = output;
+                Timer answer = new Timer { Interval = 100 };
+                answer.Tick += delegate
+                {
+                    Form dialog = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name == "DialogForm");
+                    if (dialog != null)
+                    {
+                        answer.Stop();
+                        dialog.Controls.OfType<Button>().First(b => b.Text == "OK").PerformClick();
+                    }
+                };
+                answer.Start();
+                wizard.Get<Button>("c671cf3a8f3f33097de8d1e75fffbb0b1").PerformClick();
+
+                string folder = Directory.GetFiles(output).Single();
+                Assert.Equal(folder + ".sbd/", wizard.Get<TextBox>(Wizard.DestinationBox).Text.Replace('\\', '/'));
+                Assert.True(Directory.Exists(folder + ".sbd"));
+            }
+        }
     }
 }

@@ -667,6 +667,7 @@ namespace PSTConverterWizard
                                                     tztzZone = System.TimeZoneInfo.FindSystemTimeZoneById(StringTable.Get(32813));
                                                     mctz = new Aspose.Email.Mapi.MapiCalendarTimeZone(tztzZone);
                                                     acal.StartDateTimeZone = mctz;
+                                                    acal.EndDateTimeZone = mctz;
                                                 }
 
                                                 try
@@ -1075,9 +1076,9 @@ namespace PSTConverterWizard
                 blEOF = true;
                 return null;
             }
-            catch
+            catch (System.Exception ex)
             {
-
+                appendlog("Could not read the rest of the calendar export: " + ex.Message);
             }
 
             blEOF = true;

@@ -85,8 +85,9 @@ namespace PSTConverterWizard
                     }
                 }
             }
-            catch
+            catch (System.Exception ex)
             {
+                MessageBox.Show(ex.Message, c56c81c804346ca0949684bd83bd52006, MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
         }
     }

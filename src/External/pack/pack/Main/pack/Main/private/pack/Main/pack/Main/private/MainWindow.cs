@@ -15,6 +15,7 @@ namespace PSTConverterWizard
         {
             int strSourceDirLength = strSourceDirectory.Length;
             int i = 0;
+            int intFailedFolders = 0;
             for (i = 0; i <= (srcMboxFiles.Count - 1); i++)
             {
                 try
@@ -36,11 +37,14 @@ namespace PSTConverterWizard
                             {
                                 System.IO.Directory.CreateDirectory(strSourceSubFolder);
                                 cec6aeb7a17aa1438543d9c5a3fbb7719 = cf3e037d4a9c786809e0d1428e98e61cf.Text + "\\" + strSourceFolderName;
-                                System.IO.File.Create(cec6aeb7a17aa1438543d9c5a3fbb7719);
+                                System.IO.File.Create(cec6aeb7a17aa1438543d9c5a3fbb7719).Close();
                             }
                         }
-                        catch
+                        catch (Exception ex)
                         {
+                            cab8833412d4b019a77c02d941f29131f("Could not create the target folder of " + srcMboxFiles[i] + " : " + ex.Message);
+                            intFailedFolders++;
+                            continue;
                         }
                     }
                     else
@@ -54,7 +58,7 @@ namespace PSTConverterWizard
                         if (f_pst_name.Length > 5)
                         {
                             // get rid of ".pst"
-                            string strFileExt = f_pst_name.Substring((f_pst_name.Length - 5), 5);
+                            string strFileExt = f_pst_name.Substring((f_pst_name.Length - 4), 4);
                             if (strFileExt == ".pst")
                                 f_pst_name = f_pst_name.Replace(".pst", "");
                         }
@@ -141,8 +145,10 @@ namespace PSTConverterWizard
                     }
                     ReadFolderStructure(i, 12, null, null, null, strSourceSubFolder, srcMboxFiles[i].ToString(), "", null, null, null, null);
                 }
-                catch
+                catch (Exception ex)
                 {
+                    cab8833412d4b019a77c02d941f29131f("Could not migrate " + srcMboxFiles[i] + " : " + ex.Message);
+                    intFailedFolders++;
                 }
             }
             if ((ced86eefc5a3694616aae1ee06e5f41ea != null))
@@ -153,6 +159,8 @@ namespace PSTConverterWizard
             string InfoMessage;
             if (c0ff6e4ea2cb26e2b704073a5bef41803)
                 InfoMessage = A.cec2b2f7b4abfe4ba32fe564d6e2939d1.c7d3e7ba094ce1bc941e37e14eb1fe365(25783);
+            else if (intFailedFolders > 0)
+                InfoMessage = "Migration Completed with Errors.. " + intFailedFolders + " source folder(s) could not be migrated, see the migration report.";
             else
                 InfoMessage = A.cec2b2f7b4abfe4ba32fe564d6e2939d1.c7d3e7ba094ce1bc941e37e14eb1fe365(25822);
             InfoMessage += A.cec2b2f7b4abfe4ba32fe564d6e2939d1.c7d3e7ba094ce1bc941e37e14eb1fe365(25891) + cf3e037d4a9c786809e0d1428e98e61cf.Text.Trim();
@@ -162,6 +170,8 @@ namespace PSTConverterWizard
                 cab8833412d4b019a77c02d941f29131f(strLogText);
                 if (c0ff6e4ea2cb26e2b704073a5bef41803)
                     cab8833412d4b019a77c02d941f29131f(A.cec2b2f7b4abfe4ba32fe564d6e2939d1.c7d3e7ba094ce1bc941e37e14eb1fe365(25997));
+                else if (intFailedFolders > 0)
+                    cab8833412d4b019a77c02d941f29131f("Status : Migration completed with errors.");
                 else
                     cab8833412d4b019a77c02d941f29131f(A.cec2b2f7b4abfe4ba32fe564d6e2939d1.c7d3e7ba094ce1bc941e37e14eb1fe365(26052));
             }
