@@ -32,7 +32,7 @@ namespace PSTConverterWizard
                         strSourceSubFolder = strSourceFolderName;
                         try
                         {
-                            strSourceSubFolder = cf3e037d4a9c786809e0d1428e98e61cf.Text + "\\" + strSourceSubFolder + A.cec2b2f7b4abfe4ba32fe564d6e2939d1.c7d3e7ba094ce1bc941e37e14eb1fe365(8415);
+                            strSourceSubFolder = cf3e037d4a9c786809e0d1428e98e61cf.Text + "\\" + strSourceSubFolder + StringTable.Get(8415);
                             if (System.IO.Directory.Exists(strSourceSubFolder) == false)
                             {
                                 System.IO.Directory.CreateDirectory(strSourceSubFolder);
@@ -83,7 +83,7 @@ namespace PSTConverterWizard
                                 if (System.IO.Directory.Exists(strSourceSubFolder + "\\" + strFileName) == false)
                                 {
                                     string ost_NewTarget = strSourceSubFolder + "\\" + strFileName;
-                                    strSourceSubFolder = strSourceSubFolder + "\\" + strFileName + A.cec2b2f7b4abfe4ba32fe564d6e2939d1.c7d3e7ba094ce1bc941e37e14eb1fe365(8415);
+                                    strSourceSubFolder = strSourceSubFolder + "\\" + strFileName + StringTable.Get(8415);
                                     System.IO.Directory.CreateDirectory(strSourceSubFolder);
                                     cec6aeb7a17aa1438543d9c5a3fbb7719 = ost_NewTarget;
                                     if (!File.Exists(cec6aeb7a17aa1438543d9c5a3fbb7719))
@@ -104,24 +104,24 @@ namespace PSTConverterWizard
                             else
                             {
                                 // No new folder exists
-                                if (f_pst_name.ToLower().EndsWith(A.cec2b2f7b4abfe4ba32fe564d6e2939d1.c7d3e7ba094ce1bc941e37e14eb1fe365(25548))
-                                    || f_pst_name.ToLower().EndsWith(A.cec2b2f7b4abfe4ba32fe564d6e2939d1.c7d3e7ba094ce1bc941e37e14eb1fe365(25565))
-                                    || f_pst_name.ToLower().EndsWith(A.cec2b2f7b4abfe4ba32fe564d6e2939d1.c7d3e7ba094ce1bc941e37e14eb1fe365(25584))
-                                    || f_pst_name.ToLower().EndsWith(A.cec2b2f7b4abfe4ba32fe564d6e2939d1.c7d3e7ba094ce1bc941e37e14eb1fe365(25623))
-                                    || f_pst_name.ToLower().EndsWith(A.cec2b2f7b4abfe4ba32fe564d6e2939d1.c7d3e7ba094ce1bc941e37e14eb1fe365(25664))
-                                    || f_pst_name.ToLower().EndsWith(A.cec2b2f7b4abfe4ba32fe564d6e2939d1.c7d3e7ba094ce1bc941e37e14eb1fe365(25683))
-                                    || f_pst_name.ToLower().EndsWith(A.cec2b2f7b4abfe4ba32fe564d6e2939d1.c7d3e7ba094ce1bc941e37e14eb1fe365(25702))
-                                    || f_pst_name.ToLower().EndsWith(A.cec2b2f7b4abfe4ba32fe564d6e2939d1.c7d3e7ba094ce1bc941e37e14eb1fe365(25719))
-                                    || f_pst_name.ToLower().EndsWith(A.cec2b2f7b4abfe4ba32fe564d6e2939d1.c7d3e7ba094ce1bc941e37e14eb1fe365(25740))
-                                    || f_pst_name.ToLower().EndsWith(A.cec2b2f7b4abfe4ba32fe564d6e2939d1.c7d3e7ba094ce1bc941e37e14eb1fe365(25761))
-                                    || f_pst_name.ToLower().EndsWith(A.cec2b2f7b4abfe4ba32fe564d6e2939d1.c7d3e7ba094ce1bc941e37e14eb1fe365(25772)))
+                                if (f_pst_name.ToLower().EndsWith(StringTable.Get(25548))
+                                    || f_pst_name.ToLower().EndsWith(StringTable.Get(25565))
+                                    || f_pst_name.ToLower().EndsWith(StringTable.Get(25584))
+                                    || f_pst_name.ToLower().EndsWith(StringTable.Get(25623))
+                                    || f_pst_name.ToLower().EndsWith(StringTable.Get(25664))
+                                    || f_pst_name.ToLower().EndsWith(StringTable.Get(25683))
+                                    || f_pst_name.ToLower().EndsWith(StringTable.Get(25702))
+                                    || f_pst_name.ToLower().EndsWith(StringTable.Get(25719))
+                                    || f_pst_name.ToLower().EndsWith(StringTable.Get(25740))
+                                    || f_pst_name.ToLower().EndsWith(StringTable.Get(25761))
+                                    || f_pst_name.ToLower().EndsWith(StringTable.Get(25772)))
                                 {
                                     string strFileName = f_pst_name;
                                     // if folder does not exits, craete folder
                                     if (System.IO.Directory.Exists(strSourceSubFolder + "\\" + strFileName) == false)
                                     {
                                         string ost_NewTarget = strSourceSubFolder + "\\" + strFileName;
-                                        strSourceSubFolder = strSourceSubFolder + "\\" + strFileName + A.cec2b2f7b4abfe4ba32fe564d6e2939d1.c7d3e7ba094ce1bc941e37e14eb1fe365(8415);
+                                        strSourceSubFolder = strSourceSubFolder + "\\" + strFileName + StringTable.Get(8415);
                                         System.IO.Directory.CreateDirectory(strSourceSubFolder);
                                         cec6aeb7a17aa1438543d9c5a3fbb7719 = ost_NewTarget;
                                         if (!File.Exists(cec6aeb7a17aa1438543d9c5a3fbb7719))
@@ -158,22 +158,22 @@ namespace PSTConverterWizard
             }
             string InfoMessage;
             if (c0ff6e4ea2cb26e2b704073a5bef41803)
-                InfoMessage = A.cec2b2f7b4abfe4ba32fe564d6e2939d1.c7d3e7ba094ce1bc941e37e14eb1fe365(25783);
+                InfoMessage = StringTable.Get(25783);
             else if (intFailedFolders > 0)
                 InfoMessage = "Migration Completed with Errors.. " + intFailedFolders + " source folder(s) could not be migrated, see the migration report.";
             else
-                InfoMessage = A.cec2b2f7b4abfe4ba32fe564d6e2939d1.c7d3e7ba094ce1bc941e37e14eb1fe365(25822);
-            InfoMessage += A.cec2b2f7b4abfe4ba32fe564d6e2939d1.c7d3e7ba094ce1bc941e37e14eb1fe365(25891) + cf3e037d4a9c786809e0d1428e98e61cf.Text.Trim();
+                InfoMessage = StringTable.Get(25822);
+            InfoMessage += StringTable.Get(25891) + cf3e037d4a9c786809e0d1428e98e61cf.Text.Trim();
             try
             {
-                string strLogText = A.cec2b2f7b4abfe4ba32fe564d6e2939d1.c7d3e7ba094ce1bc941e37e14eb1fe365(25958) + cf3e037d4a9c786809e0d1428e98e61cf.Text.Trim();
+                string strLogText = StringTable.Get(25958) + cf3e037d4a9c786809e0d1428e98e61cf.Text.Trim();
                 cab8833412d4b019a77c02d941f29131f(strLogText);
                 if (c0ff6e4ea2cb26e2b704073a5bef41803)
-                    cab8833412d4b019a77c02d941f29131f(A.cec2b2f7b4abfe4ba32fe564d6e2939d1.c7d3e7ba094ce1bc941e37e14eb1fe365(25997));
+                    cab8833412d4b019a77c02d941f29131f(StringTable.Get(25997));
                 else if (intFailedFolders > 0)
                     cab8833412d4b019a77c02d941f29131f("Status : Migration completed with errors.");
                 else
-                    cab8833412d4b019a77c02d941f29131f(A.cec2b2f7b4abfe4ba32fe564d6e2939d1.c7d3e7ba094ce1bc941e37e14eb1fe365(26052));
+                    cab8833412d4b019a77c02d941f29131f(StringTable.Get(26052));
             }
             catch
             {
@@ -184,19 +184,19 @@ namespace PSTConverterWizard
             if (c98ae206315aa8567613344dd8951268f)
             {
                 if (blFullTrialSaving)
-                    InfoMessage = A.cec2b2f7b4abfe4ba32fe564d6e2939d1.c7d3e7ba094ce1bc941e37e14eb1fe365(26137);
+                    InfoMessage = StringTable.Get(26137);
                 else
-                    InfoMessage = A.cec2b2f7b4abfe4ba32fe564d6e2939d1.c7d3e7ba094ce1bc941e37e14eb1fe365(26421);
+                    InfoMessage = StringTable.Get(26421);
                 MainWindow.TopMostMessageBox.Show(InfoMessage, c56c81c804346ca0949684bd83bd52006);
             }
-            string input_quote_file_info = strInstallationPath + A.cec2b2f7b4abfe4ba32fe564d6e2939d1.c7d3e7ba094ce1bc941e37e14eb1fe365(5859);
+            string input_quote_file_info = strInstallationPath + StringTable.Get(5859);
             if (System.IO.File.Exists(input_quote_file_info))
             {
-                Process.Start(A.cec2b2f7b4abfe4ba32fe564d6e2939d1.c7d3e7ba094ce1bc941e37e14eb1fe365(26751), input_quote_file_info);
+                Process.Start(StringTable.Get(26751), input_quote_file_info);
             }
             if (System.IO.Directory.Exists(tmpFolderBrowserSelectedFolder))
             {
-                Process.Start(A.cec2b2f7b4abfe4ba32fe564d6e2939d1.c7d3e7ba094ce1bc941e37e14eb1fe365(26751), "\"" + tmpFolderBrowserSelectedFolder + (tmpFolderBrowserSelectedFolder.EndsWith("\\") ? "\\\"" : "\""));
+                Process.Start(StringTable.Get(26751), "\"" + tmpFolderBrowserSelectedFolder + (tmpFolderBrowserSelectedFolder.EndsWith("\\") ? "\\\"" : "\""));
             }
             // Open Target folder
             try
@@ -253,7 +253,7 @@ namespace PSTConverterWizard
                     {
                         Process process = processes[p];
                         string strProcessName = process.ProcessName.ToLower();
-                        if (strProcessName.Contains(A.cec2b2f7b4abfe4ba32fe564d6e2939d1.c7d3e7ba094ce1bc941e37e14eb1fe365(50676)))
+                        if (strProcessName.Contains(StringTable.Get(50676)))
                         {
                             process.Kill();
                         }
@@ -295,16 +295,16 @@ namespace PSTConverterWizard
                 }
                 else
                     cf3e037d4a9c786809e0d1428e98e61cf.Text = strSourceDirectory;
-                c80bee72862ee36cd766d24d519587296 = A.cec2b2f7b4abfe4ba32fe564d6e2939d1.c7d3e7ba094ce1bc941e37e14eb1fe365(8331);
+                c80bee72862ee36cd766d24d519587296 = StringTable.Get(8331);
                 c671cf3a8f3f33097de8d1e75fffbb0b1.Enabled = false;
             }
             else
             {
-                string strDate = DateTime.Now.ToString(A.cec2b2f7b4abfe4ba32fe564d6e2939d1.c7d3e7ba094ce1bc941e37e14eb1fe365(6963));
+                string strDate = DateTime.Now.ToString(StringTable.Get(6963));
                 string strOutputFolder = Environment.GetFolderPath(Environment.SpecialFolder.Desktop);
-                strOutputFolder += A.cec2b2f7b4abfe4ba32fe564d6e2939d1.c7d3e7ba094ce1bc941e37e14eb1fe365(8369) + cf396132a0bca138ea30dbc5e09f051dc + A.cec2b2f7b4abfe4ba32fe564d6e2939d1.c7d3e7ba094ce1bc941e37e14eb1fe365(17733) + strDate;
+                strOutputFolder += StringTable.Get(8369) + cf396132a0bca138ea30dbc5e09f051dc + StringTable.Get(17733) + strDate;
                 cf3e037d4a9c786809e0d1428e98e61cf.Text = strOutputFolder;
-                c80bee72862ee36cd766d24d519587296 = A.cec2b2f7b4abfe4ba32fe564d6e2939d1.c7d3e7ba094ce1bc941e37e14eb1fe365(8331);
+                c80bee72862ee36cd766d24d519587296 = StringTable.Get(8331);
                 c671cf3a8f3f33097de8d1e75fffbb0b1.Enabled = true;
             }
         }
@@ -312,9 +312,9 @@ namespace PSTConverterWizard
 
     private void LaunchTool_Click(object sender, EventArgs e)
     {
-        if (File.Exists(A.cec2b2f7b4abfe4ba32fe564d6e2939d1.c7d3e7ba094ce1bc941e37e14eb1fe365(50727)))
+        if (File.Exists(StringTable.Get(50727)))
         {
-            Process process = Process.Start(A.cec2b2f7b4abfe4ba32fe564d6e2939d1.c7d3e7ba094ce1bc941e37e14eb1fe365(50727), c8fec0dbbe0e9dc22420e5a403105d65a);
+            Process process = Process.Start(StringTable.Get(50727), c8fec0dbbe0e9dc22420e5a403105d65a);
             process.WaitForExit();
             c815ba056a3b25a8cbec862704d388153();
             c431b65f55667360d97e4460a6ef26fe6();
@@ -323,7 +323,7 @@ namespace PSTConverterWizard
 
     private void OpenLink_Click(object sender, EventArgs e)
     {
-        Process.Start(new ProcessStartInfo(A.cec2b2f7b4abfe4ba32fe564d6e2939d1.c7d3e7ba094ce1bc941e37e14eb1fe365(26751), A.cec2b2f7b4abfe4ba32fe564d6e2939d1.c7d3e7ba094ce1bc941e37e14eb1fe365(8672)));
+        Process.Start(new ProcessStartInfo(StringTable.Get(26751), StringTable.Get(8672)));
     }
 
     public void Add1(System.Windows.Forms.TreeNode treeNodes, string strSource, int iImage, int yImage)
@@ -398,52 +398,52 @@ namespace PSTConverterWizard
                     {
                     }
                     int image = 6;
-                    if (folderName.ToLower().Trim().Contains(A.cec2b2f7b4abfe4ba32fe564d6e2939d1.c7d3e7ba094ce1bc941e37e14eb1fe365(25548))
-                        || folderName.ToLower().Trim().Contains(A.cec2b2f7b4abfe4ba32fe564d6e2939d1.c7d3e7ba094ce1bc941e37e14eb1fe365(25565))
-                        || folderName.ToLower().Trim().Contains(A.cec2b2f7b4abfe4ba32fe564d6e2939d1.c7d3e7ba094ce1bc941e37e14eb1fe365(25584))
-                        || folderName.ToLower().Trim().Contains(A.cec2b2f7b4abfe4ba32fe564d6e2939d1.c7d3e7ba094ce1bc941e37e14eb1fe365(25623))
-                        || folderName.ToLower().Trim().Contains(A.cec2b2f7b4abfe4ba32fe564d6e2939d1.c7d3e7ba094ce1bc941e37e14eb1fe365(25683))
-                        || folderName.ToLower().Trim().Contains(A.cec2b2f7b4abfe4ba32fe564d6e2939d1.c7d3e7ba094ce1bc941e37e14eb1fe365(25664))
-                        || folderName.ToLower().Trim().Contains(A.cec2b2f7b4abfe4ba32fe564d6e2939d1.c7d3e7ba094ce1bc941e37e14eb1fe365(50980)))
+                    if (folderName.ToLower().Trim().Contains(StringTable.Get(25548))
+                        || folderName.ToLower().Trim().Contains(StringTable.Get(25565))
+                        || folderName.ToLower().Trim().Contains(StringTable.Get(25584))
+                        || folderName.ToLower().Trim().Contains(StringTable.Get(25623))
+                        || folderName.ToLower().Trim().Contains(StringTable.Get(25683))
+                        || folderName.ToLower().Trim().Contains(StringTable.Get(25664))
+                        || folderName.ToLower().Trim().Contains(StringTable.Get(50980)))
                     {
                         image = 3;
                     }
-                    else if (folderName.ToLower().Trim().Contains(A.cec2b2f7b4abfe4ba32fe564d6e2939d1.c7d3e7ba094ce1bc941e37e14eb1fe365(25702))
-                        || folderName.ToLower().Trim().Contains(A.cec2b2f7b4abfe4ba32fe564d6e2939d1.c7d3e7ba094ce1bc941e37e14eb1fe365(25719))
-                        || folderName.ToLower().EndsWith(A.cec2b2f7b4abfe4ba32fe564d6e2939d1.c7d3e7ba094ce1bc941e37e14eb1fe365(25740)))
+                    else if (folderName.ToLower().Trim().Contains(StringTable.Get(25702))
+                        || folderName.ToLower().Trim().Contains(StringTable.Get(25719))
+                        || folderName.ToLower().EndsWith(StringTable.Get(25740)))
                     {
                         image = 2;
                     }
-                    else if (folderName.ToLower().Trim().Contains(A.cec2b2f7b4abfe4ba32fe564d6e2939d1.c7d3e7ba094ce1bc941e37e14eb1fe365(28349))
-                        || folderName.ToLower().Trim().Contains(A.cec2b2f7b4abfe4ba32fe564d6e2939d1.c7d3e7ba094ce1bc941e37e14eb1fe365(50997)))
+                    else if (folderName.ToLower().Trim().Contains(StringTable.Get(28349))
+                        || folderName.ToLower().Trim().Contains(StringTable.Get(50997)))
                     {
                         image = 4;
                     }
-                    else if (folderName.ToLower().Trim().Contains(A.cec2b2f7b4abfe4ba32fe564d6e2939d1.c7d3e7ba094ce1bc941e37e14eb1fe365(28389)))
+                    else if (folderName.ToLower().Trim().Contains(StringTable.Get(28389)))
                     {
                         image = 5;
                     }
-                    else if (folderName.ToLower().Trim().Contains(A.cec2b2f7b4abfe4ba32fe564d6e2939d1.c7d3e7ba094ce1bc941e37e14eb1fe365(25203)))
+                    else if (folderName.ToLower().Trim().Contains(StringTable.Get(25203)))
                     {
                         image = 8;
                     }
-                    else if (folderName.ToLower().Trim().Contains(A.cec2b2f7b4abfe4ba32fe564d6e2939d1.c7d3e7ba094ce1bc941e37e14eb1fe365(28402))
-                        || folderName.ToLower().Trim().Contains(A.cec2b2f7b4abfe4ba32fe564d6e2939d1.c7d3e7ba094ce1bc941e37e14eb1fe365(28458)))
+                    else if (folderName.ToLower().Trim().Contains(StringTable.Get(28402))
+                        || folderName.ToLower().Trim().Contains(StringTable.Get(28458)))
                     {
                         image = 17;
                     }
-                    else if (folderName.ToLower().Trim().Contains(A.cec2b2f7b4abfe4ba32fe564d6e2939d1.c7d3e7ba094ce1bc941e37e14eb1fe365(25772)))
+                    else if (folderName.ToLower().Trim().Contains(StringTable.Get(25772)))
                     {
                         image = 13;
                     }
-                    else if (folderName.ToLower().Trim().Contains(A.cec2b2f7b4abfe4ba32fe564d6e2939d1.c7d3e7ba094ce1bc941e37e14eb1fe365(25761)))
+                    else if (folderName.ToLower().Trim().Contains(StringTable.Get(25761)))
                     {
                         image = 18;
                     }
                     // Special Characters (A) table code removal
                     try
                     {
-                        folderName = folderName.Replace(A.cec2b2f7b4abfe4ba32fe564d6e2939d1.c7d3e7ba094ce1bc941e37e14eb1fe365(51012), "");
+                        folderName = folderName.Replace(StringTable.Get(51012), "");
                     }
                     catch
                     {

@@ -94,52 +94,52 @@ namespace PSTConverterWizard
             {
                 if (intCurrentMigratorType == 21)
                 {
-                    tabExcelConfigOptions.Text = StringResources.Get(17745);
-                    exchangeSystemLabel.Text = StringResources.Get(17776);
-                    exchangeTargetLocation.Text = StringResources.Get(17825);
+                    tabExcelConfigOptions.Text = StringTable.Get(17745);
+                    exchangeSystemLabel.Text = StringTable.Get(17776);
+                    exchangeTargetLocation.Text = StringTable.Get(17825);
                     appendCheckBox.Visible = true;
                     ShowTimeZoneSelection();
-                    ShowLotusNotesOption(StringResources.Get(17870));
+                    ShowLotusNotesOption(StringTable.Get(17870));
                 }
                 else if (intCurrentMigratorType == 22)
                 {
-                    exchangeTargetLocation.Text = StringResources.Get(11522);
+                    exchangeTargetLocation.Text = StringTable.Get(11522);
                 }
                 else if (intCurrentMigratorType == 23)
                 {
-                    tabExcelConfigOptions.Text = StringResources.Get(17745);
-                    exchangeSystemLabel.Text = StringResources.Get(17776);
-                    exchangeTargetLocation.Text = StringResources.Get(18004);
+                    tabExcelConfigOptions.Text = StringTable.Get(17745);
+                    exchangeSystemLabel.Text = StringTable.Get(17776);
+                    exchangeTargetLocation.Text = StringTable.Get(18004);
                     appendCheckBox.Visible = true;
                     ShowTimeZoneSelection();
-                    ShowLotusNotesOption(StringResources.Get(9430));
+                    ShowLotusNotesOption(StringTable.Get(9430));
                 }
                 else if (intCurrentMigratorType == 24)
                 {
-                    exchangeTargetLocation.Text = StringResources.Get(18041);
+                    exchangeTargetLocation.Text = StringTable.Get(18041);
                     appendCheckBox.Visible = true;
                     ShowTimeZoneSelection();
                 }
                 else if (intCurrentMigratorType == 25)
                 {
-                    exchangeTargetLocation.Text = StringResources.Get(18090);
+                    exchangeTargetLocation.Text = StringTable.Get(18090);
                     appendCheckBox.Visible = true;
                     ShowTimeZoneSelection();
                 }
                 else if (intCurrentMigratorType == 26)
                 {
-                    exchangeTargetLocation.Text = StringResources.Get(18143);
+                    exchangeTargetLocation.Text = StringTable.Get(18143);
                     appendCheckBox.Visible = true;
                     ShowTimeZoneSelection();
                 }
                 else if (intCurrentMigratorType == 27)
                 {
-                    exchangeTargetLocation.Text = StringResources.Get(18188);
+                    exchangeTargetLocation.Text = StringTable.Get(18188);
                     appendCheckBox.Visible = true;
                     ShowTimeZoneSelection();
                 }
 
-                strCurrentTimeUTC = StringResources.Get(8331);
+                strCurrentTimeUTC = StringTable.Get(8331);
                 chkboxLotusnotesUL.Visible = false;
                 cboExportOption.Enabled = false;
                 cboExportOption.Visible = false;
@@ -171,7 +171,7 @@ namespace PSTConverterWizard
                 else if (intCurrentMigratorType == 23)
                 {
                     DetachedOnlywidget.Visible = true;
-                    DetachedOnlywidget.Text = StringResources.Get(18231);
+                    DetachedOnlywidget.Text = StringTable.Get(18231);
                     ExchangePSTWidget.Visible = true;
                     GroupWiseToolWidget.Visible = false;
                     DominoWidget.Visible = false;
@@ -180,7 +180,7 @@ namespace PSTConverterWizard
                 else if (intCurrentMigratorType == 27)
                 {
                     DetachedOnlywidget.Visible = true;
-                    DetachedOnlywidget.Text = StringResources.Get(18258);
+                    DetachedOnlywidget.Text = StringTable.Get(18258);
                     GroupWiseToolWidget.Visible = true;
                     ExchangePSTWidget.Visible = true;
                     DominoWidget.Visible = true;
@@ -221,9 +221,9 @@ namespace PSTConverterWizard
                 string dt = DateTime.Now.ToString("yyyyMMddHHmmss");
                 string strTempArchive = strProjectNameForArchive + "_" + dt;
                 folderSelectionDialog.FileName = strTempArchive;
-                folderSelectionDialog.Filter = StringResources.Get(18289);
+                folderSelectionDialog.Filter = StringTable.Get(18289);
 
-                detachedPSTLocation.Text = detachedPSTLocation.Text + "\\" + strTempArchive + StringResources.Get(18320);
+                detachedPSTLocation.Text = detachedPSTLocation.Text + "\\" + strTempArchive + StringTable.Get(18320);
                 LotusnotesWidget.Enabled = false;
             }
             else
@@ -257,10 +257,10 @@ namespace PSTConverterWizard
                     lblExportOption.Visible = false;
 
                     string profileRoot = Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData);
-                    profileRoot += StringResources.Get(18329);
+                    profileRoot += StringTable.Get(18329);
                     if (!Directory.Exists(profileRoot))
                     {
-                        MessageBox.Show(StringResources.Get(18372), strApplicationTitle, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                        MessageBox.Show(StringTable.Get(18372), strApplicationTitle, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                         return;
                     }
 
@@ -268,19 +268,19 @@ namespace PSTConverterWizard
                     try
                     {
                         string profileFile = Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData);
-                        profileFile += StringResources.Get(18512);
+                        profileFile += StringTable.Get(18512);
                         using (StreamReader reader = new StreamReader(profileFile))
                         {
                             reader.ReadLine();
                             profileName = reader.ReadLine();
-                            profileName = profileName.Replace(StringResources.Get(18563), "");
+                            profileName = profileName.Replace(StringTable.Get(18563), "");
                         }
                     }
                     catch
                     {
                     }
 
-                    strCurrentTimeUTC = StringResources.Get(8331);
+                    strCurrentTimeUTC = StringTable.Get(8331);
                     DirectoryInfo profileRootInfo = new DirectoryInfo(profileRoot);
                     string profilePath = string.Empty;
 
@@ -292,7 +292,7 @@ namespace PSTConverterWizard
                     {
                         foreach (DirectoryInfo directory in profileRootInfo.EnumerateDirectories())
                         {
-                            if (directory.Name.EndsWith(StringResources.Get(18598)))
+                            if (directory.Name.EndsWith(StringTable.Get(18598)))
                             {
                                 profilePath = directory.FullName;
                                 break;
@@ -303,13 +303,13 @@ namespace PSTConverterWizard
                     if (profilePath.Length > 0)
                     {
                         bProfileFound = true;
-                        profilePath += StringResources.Get(18615);
+                        profilePath += StringTable.Get(18615);
                         strProfileDirectory = profilePath;
                         detachedPSTLocation.Text = strProfileDirectory;
                     }
                     else
                     {
-                        MessageBox.Show(StringResources.Get(18654), strApplicationTitle, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                        MessageBox.Show(StringTable.Get(18654), strApplicationTitle, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                     }
                 }
                 else
@@ -340,7 +340,7 @@ namespace PSTConverterWizard
                             detachedPSTLocation.Text = strSourceDirectory.Substring(0, lastSeparator);
                         else
                             detachedPSTLocation.Text = strSourceDirectory;
-                        strCurrentTimeUTC = StringResources.Get(8331);
+                        strCurrentTimeUTC = StringTable.Get(8331);
                         archiveButton.Enabled = false;
                     }
                     else
@@ -349,7 +349,7 @@ namespace PSTConverterWizard
                         string strTempDetachedLocation = Environment.GetFolderPath(Environment.SpecialFolder.Desktop);
                         strTempDetachedLocation += string.Concat("\\", strProjectNameForArchive, "_", dt);
                         detachedPSTLocation.Text = strTempDetachedLocation;
-                        strCurrentTimeUTC = StringResources.Get(8331);
+                        strCurrentTimeUTC = StringTable.Get(8331);
                     }
                 }
             }
@@ -374,7 +374,7 @@ namespace PSTConverterWizard
                 UnitedLayerWidget.Visible = true;
                 UnitedLayerWidget.Text = optionText;
                 if (LotusnotesWidget.Checked)
-                    resetStatusLabel.Text = StringResources.Get(6022);
+                    resetStatusLabel.Text = StringTable.Get(6022);
             }
             else
             {

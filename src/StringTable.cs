@@ -200,26 +200,6 @@ namespace PSTConverterWizard
         }
     }
 
-    // Other names under which the code reads the same table.
-    internal static class StringResources
-    {
-        public static string Get(int id)
-        {
-            return StringTable.Get(id);
-        }
-    }
-
-    internal static class A
-    {
-        internal static class cec2b2f7b4abfe4ba32fe564d6e2939d1
-        {
-            public static string c7d3e7ba094ce1bc941e37e14eb1fe365(int id)
-            {
-                return StringTable.Get(id);
-            }
-        }
-    }
-
     // Page titles and button texts of the wizard.
     internal static class StringResource
     {
