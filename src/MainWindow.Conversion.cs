@@ -32,11 +32,11 @@ namespace PSTConverterWizard
                         strSourceSubFolder = strSourceFolderName;
                         try
                         {
-                            strSourceSubFolder = cf3e037d4a9c786809e0d1428e98e61cf.Text + "\\" + strSourceSubFolder + StringTable.Get(8415);
+                            strSourceSubFolder = txtDestinationPath.Text + "\\" + strSourceSubFolder + StringTable.Get(8415);
                             if (System.IO.Directory.Exists(strSourceSubFolder) == false)
                             {
                                 System.IO.Directory.CreateDirectory(strSourceSubFolder);
-                                cec6aeb7a17aa1438543d9c5a3fbb7719 = cf3e037d4a9c786809e0d1428e98e61cf.Text + "\\" + strSourceFolderName;
+                                cec6aeb7a17aa1438543d9c5a3fbb7719 = txtDestinationPath.Text + "\\" + strSourceFolderName;
                                 System.IO.File.Create(cec6aeb7a17aa1438543d9c5a3fbb7719).Close();
                             }
                         }
@@ -49,7 +49,7 @@ namespace PSTConverterWizard
                     }
                     else
                     {
-                        strSourceSubFolder = cf3e037d4a9c786809e0d1428e98e61cf.Text;
+                        strSourceSubFolder = txtDestinationPath.Text;
                     }
                     string f_pst_name = string.Empty;
                     try
@@ -163,10 +163,10 @@ namespace PSTConverterWizard
                 InfoMessage = "Migration Completed with Errors.. " + intFailedFolders + " source folder(s) could not be migrated, see the migration report.";
             else
                 InfoMessage = StringTable.Get(25822);
-            InfoMessage += StringTable.Get(25891) + cf3e037d4a9c786809e0d1428e98e61cf.Text.Trim();
+            InfoMessage += StringTable.Get(25891) + txtDestinationPath.Text.Trim();
             try
             {
-                string strLogText = StringTable.Get(25958) + cf3e037d4a9c786809e0d1428e98e61cf.Text.Trim();
+                string strLogText = StringTable.Get(25958) + txtDestinationPath.Text.Trim();
                 cab8833412d4b019a77c02d941f29131f(strLogText);
                 if (c0ff6e4ea2cb26e2b704073a5bef41803)
                     cab8833412d4b019a77c02d941f29131f(StringTable.Get(25997));
@@ -178,7 +178,7 @@ namespace PSTConverterWizard
             catch
             {
             }
-            string tmpFolderBrowserSelectedFolder = cf3e037d4a9c786809e0d1428e98e61cf.Text;
+            string tmpFolderBrowserSelectedFolder = txtDestinationPath.Text;
             c7c91c2e16162fd78795c1e018a4f595a();
             MainWindow.TopMostMessageBox.Show(InfoMessage, c56c81c804346ca0949684bd83bd52006);
             if (c98ae206315aa8567613344dd8951268f)
@@ -201,7 +201,7 @@ namespace PSTConverterWizard
             // Open Target folder
             try
             {
-                Process.Start(GetDirectoryName(cf3e037d4a9c786809e0d1428e98e61cf.Text.Trim()));
+                Process.Start(GetDirectoryName(txtDestinationPath.Text.Trim()));
             }
             catch
             {
@@ -284,28 +284,28 @@ namespace PSTConverterWizard
 
     private void SaveInSourceFolder_CheckedChanged(object sender, EventArgs e)
     {
-        if (ca683ecb804a47b72158aa5c087227c61.Visible)
+        if (chkSaveInSourceFolder.Visible)
         {
-            if (ca683ecb804a47b72158aa5c087227c61.Checked)
+            if (chkSaveInSourceFolder.Checked)
             {
                 int intLastIndex = strSourceDirectory.ToString().LastIndexOf('\\');
                 if (intLastIndex != -1)
                 {
-                    cf3e037d4a9c786809e0d1428e98e61cf.Text = strSourceDirectory.Substring(0, intLastIndex);
+                    txtDestinationPath.Text = strSourceDirectory.Substring(0, intLastIndex);
                 }
                 else
-                    cf3e037d4a9c786809e0d1428e98e61cf.Text = strSourceDirectory;
+                    txtDestinationPath.Text = strSourceDirectory;
                 c80bee72862ee36cd766d24d519587296 = StringTable.Get(8331);
-                c671cf3a8f3f33097de8d1e75fffbb0b1.Enabled = false;
+                outputFolderBrowseButton.Enabled = false;
             }
             else
             {
                 string strDate = DateTime.Now.ToString(StringTable.Get(6963));
                 string strOutputFolder = Environment.GetFolderPath(Environment.SpecialFolder.Desktop);
                 strOutputFolder += StringTable.Get(8369) + cf396132a0bca138ea30dbc5e09f051dc + StringTable.Get(17733) + strDate;
-                cf3e037d4a9c786809e0d1428e98e61cf.Text = strOutputFolder;
+                txtDestinationPath.Text = strOutputFolder;
                 c80bee72862ee36cd766d24d519587296 = StringTable.Get(8331);
-                c671cf3a8f3f33097de8d1e75fffbb0b1.Enabled = true;
+                outputFolderBrowseButton.Enabled = true;
             }
         }
     }
@@ -328,12 +328,12 @@ namespace PSTConverterWizard
 
     public void Add1(System.Windows.Forms.TreeNode treeNodes, string strSource, int iImage, int yImage)
     {
-        cf837b19d2edb1c82317f7ea5284c8927.Text = strSource + " sub-folders...";
-        if (c3763abeef054ef5ec40dbed57224a843.Nodes.Count == 0)
+        lblStatus.Text = strSource + " sub-folders...";
+        if (treeSourceFolders.Nodes.Count == 0)
         {
-            c2e6f75fe59437a7682c36c4788be87b6 = c3763abeef054ef5ec40dbed57224a843.Nodes.Add(strSource, strSource, iImage, yImage);
-            c3763abeef054ef5ec40dbed57224a843.SelectedNode = c3763abeef054ef5ec40dbed57224a843.Nodes[0];
-            c3763abeef054ef5ec40dbed57224a843.Focus();
+            c2e6f75fe59437a7682c36c4788be87b6 = treeSourceFolders.Nodes.Add(strSource, strSource, iImage, yImage);
+            treeSourceFolders.SelectedNode = treeSourceFolders.Nodes[0];
+            treeSourceFolders.Focus();
         }
         else
         {
@@ -452,7 +452,7 @@ namespace PSTConverterWizard
                     {
                         string strImapSubDirectories = folderName;
                         cec50dd9cb8d46cce148fa571dd850982(ref strImapSubDirectories);
-                        c3763abeef054ef5ec40dbed57224a843.Invoke(new MainWindow.Add(Add1), new object[]
+                        treeSourceFolders.Invoke(new MainWindow.Add(Add1), new object[]
                         {
                             SubLoadNode,
                             strImapSubDirectories,

@@ -12,7 +12,7 @@ namespace PSTConverterWizard
         {
             try
             {
-                string msg = this.txtDestinationFolder.Text.ToString(); ;
+                string msg = this.txtDestinationPath.Text.ToString(); ;
                 string strSourceName = string.Empty;
                 int iSgmtPos = strSourceDirectory.ToString().LastIndexOf(@"\");
                 if (iSgmtPos != -1)
@@ -24,12 +24,12 @@ namespace PSTConverterWizard
                 int srcMboxLen = strSourceDirectory.Length;
                 bool blCreateRootAt = true;
 
-                if (this.chkUseAnchoredFolder.Checked == false)
+                if (this.cbMailboxPerSourceFolder.Checked == false)
                 {
                     Aspose.Email.Clients.Exchange.WebService.IEWSClient Imap = Client;
                     string strParentFolder = objUserMailBox.RootUri;
 
-                    if (this.chkCheckSourceFolders.Checked == true)
+                    if (this.cbNoDestinationFolder.Checked == true)
                     {
                         try
                         {
@@ -87,7 +87,7 @@ namespace PSTConverterWizard
                 {
                     bool blCreateLogin = false;
 
-                    if (this.chkUseAnchoredFolder.Checked == true)
+                    if (this.cbMailboxPerSourceFolder.Checked == true)
                     {
                        
                         if (blLoginPerSourceFolder == true)
@@ -185,7 +185,7 @@ namespace PSTConverterWizard
                                 Aspose.Email.Clients.Exchange.WebService.IEWSClient Imap = Client;
                                 string strParentFolder = objUserMailBox.RootUri;
 
-                                if (this.chkCheckSourceFolders.Checked == true)
+                                if (this.cbNoDestinationFolder.Checked == true)
                                 {
 
                                     try
@@ -338,22 +338,22 @@ namespace PSTConverterWizard
                             }
                         }
 
-                        if (this.chkSelectiveMigration.Checked == true)
+                        if (this.cbFilterItemTypes.Checked == true)
                         {
                             try
                             {
-                                if (this.chkMigrateMail.Checked == true || this.chkMigrateCalendar.Checked == true || this.chkMigrateContacts.Checked == true)
+                                if (this.cbMails.Checked == true || this.cbCalendars.Checked == true || this.cbContacts.Checked == true)
                                 {
                                     bool blMigrateItem = false;
-                                    if (this.chkMigrateMail.Checked == true && !blIsCalendar && !blIsContacts)
+                                    if (this.cbMails.Checked == true && !blIsCalendar && !blIsContacts)
                                     {
                                         blMigrateItem = true;
                                     }
-                                    if (this.chkMigrateCalendar.Checked == true && blIsCalendar)
+                                    if (this.cbCalendars.Checked == true && blIsCalendar)
                                     {
                                         blMigrateItem = true;
                                     }
-                                    if (this.chkMigrateContacts.Checked == true && blIsContacts)
+                                    if (this.cbContacts.Checked == true && blIsContacts)
                                     {
                                         blMigrateItem = true;
                                     }
@@ -377,7 +377,7 @@ namespace PSTConverterWizard
                             Client.UseSlashAsFolderSeparator = true;
                             string currMBFName = strMBFName;
 
-                            if (this.chkCheckSourceFolders.Checked == true)
+                            if (this.cbNoDestinationFolder.Checked == true)
                             {
                                 if (blCreateLogin == true || blIsContacts == true || blIsCalendar == true || blIsNotes == true || blIsTasks == true)
                                 {
@@ -395,7 +395,7 @@ namespace PSTConverterWizard
                                     string strCalendarName = "instruction email";
                                     string strContactsName = "personalfolders";
 
-                                    if (this.chkLocalizedFolderNames.Checked == true)
+                                    if (this.cbLocalizedFolderNames.Checked == true)
                                     {
                                         GetLocalizedFolderNames(ref strDeletedName, ref strInboxName, ref strOutboxName, ref strDraftsName, ref strSentName, ref strCalendarName, ref strContactsName);
                                     }
@@ -962,8 +962,8 @@ namespace PSTConverterWizard
                     toAck = StringTable.Get(25822);
                 }
 
-                string strTargetFolder = this.txtDestinationFolder.Text.Trim();
-                if (this.chkCheckSourceFolders.Checked == true) strTargetFolder = string.Empty;
+                string strTargetFolder = this.txtDestinationPath.Text.Trim();
+                if (this.cbNoDestinationFolder.Checked == true) strTargetFolder = string.Empty;
                 toAck = toAck + string.Concat(StringTable.Get(28954), strTargetFolder);
 
                 try

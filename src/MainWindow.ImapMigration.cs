@@ -30,7 +30,7 @@ namespace PSTConverterWizard
 			{
 				length = strSourceDirectory.Length;
 				
-				if(cd09cd01a24d1c4fb6ff45d43fda05180.Checked)
+				if(cbUseChilkat.Checked)
 				{ 
 					try
 					{
@@ -57,9 +57,9 @@ namespace PSTConverterWizard
 							  
 							try
 							{
-								if(c540dd61019b0ddef77a224c5f385f728.Checked==true)
+								if(cbNoDestinationFolder.Checked==true)
 								{
-									bool success4 = ImapDest.DeleteMailbox(cf3e037d4a9c786809e0d1428e98e61cf.Text.ToString());
+									bool success4 = ImapDest.DeleteMailbox(txtDestinationPath.Text.ToString());
 								}
 							}
 							catch
@@ -80,9 +80,9 @@ namespace PSTConverterWizard
 					ImapDest_Aspose.Timeout = 400000;
 					try
 					{
-						if(c540dd61019b0ddef77a224c5f385f728.Checked==true)
+						if(cbNoDestinationFolder.Checked==true)
 						{
-							ImapDest_Aspose.DeleteFolder(cf3e037d4a9c786809e0d1428e98e61cf.Text.ToString());
+							ImapDest_Aspose.DeleteFolder(txtDestinationPath.Text.ToString());
 						}
 					}
 					catch
@@ -99,7 +99,7 @@ namespace PSTConverterWizard
 						string destrelPath=string.Empty;
 						int lastindex_par;
 						//show reconver structure-------------------
-						if(c540dd61019b0ddef77a224c5f385f728.Checked==true)
+						if(cbNoDestinationFolder.Checked==true)
 						{
 							destFolder= string.Empty;
 						}
@@ -114,7 +114,7 @@ namespace PSTConverterWizard
 								destFolder = foldername;
 								try
 								{
-									destFolder= cf3e037d4a9c786809e0d1428e98e61cf.Text+'\\'+destFolder;
+									destFolder= txtDestinationPath.Text+'\\'+destFolder;
 									if(destFolder.Length>5)
 									{
 										string checkout;
@@ -128,13 +128,13 @@ namespace PSTConverterWizard
 							}
 							else
 							{
-								destFolder= cf3e037d4a9c786809e0d1428e98e61cf.Text;
+								destFolder= txtDestinationPath.Text;
 							}
 						}
 						try
 						{
 							destrelPath= srcMboxFiles[i].ToString().Substring(length+1);
-							if (c80b83dc1d0ea83268e4581e293db384b.Count == 1 && c540dd61019b0ddef77a224c5f385f728.Checked==true)
+							if (c80b83dc1d0ea83268e4581e293db384b.Count == 1 && cbNoDestinationFolder.Checked==true)
 							{
 								lastindex_par = destrelPath.IndexOf('\\');
 								if(lastindex_par!=-1)
@@ -194,7 +194,7 @@ namespace PSTConverterWizard
 					}
 					
 					
-					if(cd09cd01a24d1c4fb6ff45d43fda05180.Checked==true)
+					if(cbUseChilkat.Checked==true)
 					{
 						//-----------------------------------------to make Chlkat----------------------
 						if(blSuccess==true)
@@ -214,11 +214,11 @@ namespace PSTConverterWizard
 							break;
 						try
 						{
-							if(c540dd61019b0ddef77a224c5f385f728.Checked==false)
+							if(cbNoDestinationFolder.Checked==false)
 							{
-								if(!ImapDest_Aspose.ExistFolder(cf3e037d4a9c786809e0d1428e98e61cf.Text.ToString()))
+								if(!ImapDest_Aspose.ExistFolder(txtDestinationPath.Text.ToString()))
 								{
-									ImapDest_Aspose.CreateFolder(cf3e037d4a9c786809e0d1428e98e61cf.Text.ToString());
+									ImapDest_Aspose.CreateFolder(txtDestinationPath.Text.ToString());
 								}
 							}
 						}
@@ -238,7 +238,7 @@ namespace PSTConverterWizard
 				
 				// Final Convert..
 				
-				if(cd09cd01a24d1c4fb6ff45d43fda05180.Checked==true)
+				if(cbUseChilkat.Checked==true)
 				{
 					
 					try
@@ -262,8 +262,8 @@ namespace PSTConverterWizard
 				if(c0ff6e4ea2cb26e2b704073a5bef41803) strFinal = "Migration Stopped..\n\nMigration Summary:\n";
 				else strFinal = "Migration Done..\n\nMigration Summary:\n";
 				
-				string strfname = cf3e037d4a9c786809e0d1428e98e61cf.Text.Trim();
-				if(c540dd61019b0ddef77a224c5f385f728.Checked==true)
+				string strfname = txtDestinationPath.Text.Trim();
+				if(cbNoDestinationFolder.Checked==true)
 				{
 					strfname = "" ;
 					if(c4ba8e5d54037d01876abd8d0f470f4a7==24) strFinal = strFinal + "Emails are migrated from Source Folder to Gmail Mailbox.\nRoot Folder is \"" + strfname;

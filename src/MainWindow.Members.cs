@@ -109,25 +109,6 @@ namespace PSTConverterWizard
         private bool blLoginPerSourceFolder => blUserMailboxes;
         private List<string> strSelectedLogins => folderList;
         private List<string> strChLoginId => namesList;
-        private TabControl tabControl1 => ca33b33dcc0ff199158564cbf5962f625;
-        private TabPage tabExcelConfigOptions => c99206758af37012de77f9bf5960a76af;
-        private ComboBox cboMigrationType => caaa1054856862ecbd157da903c013e52;
-        private TextBox detachedPSTLocation => cf3e037d4a9c786809e0d1428e98e61cf;
-        private TextBox txtDestinationPath => cf3e037d4a9c786809e0d1428e98e61cf;
-        private TextBox txtDestinationFolder => cf3e037d4a9c786809e0d1428e98e61cf;
-        private SaveFileDialog folderSelectionDialog => c1f111a22c83dadd74563ddcd998ed725;
-        private CheckBox chkAdjustTimeZone => c12148cb3b404e0cab7e513fb692a5c27;
-        private CheckBox chkboxLotusnotesUL => ca683ecb804a47b72158aa5c087227c61;
-        private Button archiveButton => c671cf3a8f3f33097de8d1e75fffbb0b1;
-        private ComboBox cboExportOption => ce6e4403292ee9e5cdeeed454e9dcc6ef;
-        private CheckBox cbNoDestinationFolder => c540dd61019b0ddef77a224c5f385f728;
-        private CheckBox chkCheckSourceFolders => c540dd61019b0ddef77a224c5f385f728;
-        private CheckBox chkUseAnchoredFolder => raNonMultiple;
-        private CheckBox chkSelectiveMigration => cbFilterItemTypes;
-        private CheckBox chkMigrateMail => cbMails;
-        private CheckBox chkMigrateCalendar => cbCalendars;
-        private CheckBox chkMigrateContacts => cbContacts;
-        private CheckBox chkLocalizedFolderNames => cbLocalizedFolderNames;
         private void ConversionDone() { c7c91c2e16162fd78795c1e018a4f595a(); }
         private void RestoreControls() { c7c91c2e16162fd78795c1e018a4f595a(); }
         private void ExitMe() { c7c91c2e16162fd78795c1e018a4f595a(); }
@@ -163,32 +144,32 @@ namespace PSTConverterWizard
         private void AddRootNodeToTreeView()
         {
             cb9a1b17166150202f6d3e355ebfe2294.Tag = cb9a1b17166150202f6d3e355ebfe2294.Text;
-            c3763abeef054ef5ec40dbed57224a843.Nodes.Add(cb9a1b17166150202f6d3e355ebfe2294);
+            treeSourceFolders.Nodes.Add(cb9a1b17166150202f6d3e355ebfe2294);
         }
 
         private void loadTree()
         {
-            c80b83dc1d0ea83268e4581e293db384b = CheckedNodes(c3763abeef054ef5ec40dbed57224a843.Nodes);
+            c80b83dc1d0ea83268e4581e293db384b = CheckedNodes(treeSourceFolders.Nodes);
             srcMboxFiles = new List<string>(c80b83dc1d0ea83268e4581e293db384b);
         }
 
         private void sourceFolderBrowseButton_Click(object sender, EventArgs e)
         {
-            if (c1f554408cb832b2530e5a01c6e538d64.ShowDialog() == DialogResult.OK)
-                c3b2980338e05470c51fcf34350baa74b.Text = c1f554408cb832b2530e5a01c6e538d64.SelectedPath;
+            if (folderBrowserDialog.ShowDialog() == DialogResult.OK)
+                txtSourceFolder.Text = folderBrowserDialog.SelectedPath;
         }
 
         // The main button: Next on the first two pages, Migrate on the destination page, Stop while a run goes on.
         private void nextButton_Click(object sender, EventArgs e)
         {
-            string strPage = ca33b33dcc0ff199158564cbf5962f625.TabPages[0].Text;
+            string strPage = tabWizard.TabPages[0].Text;
             if (c423707f7a4c313bf24d0be90d1acafc0 != null || bwMigration.IsBusy)
             {
                 c0ff6e4ea2cb26e2b704073a5bef41803 = true;
             }
             else if (strPage == StringResource.Migrate_GUIText)
             {
-                string strSource = c3b2980338e05470c51fcf34350baa74b.Text.Trim().Replace('/', '\\').TrimEnd('\\');
+                string strSource = txtSourceFolder.Text.Trim().Replace('/', '\\').TrimEnd('\\');
                 string message = string.Empty;
                 if (strSource.Length == 0)
                     message = "Source Folder cannot be empty.";
@@ -201,19 +182,19 @@ namespace PSTConverterWizard
                     MessageBox.Show(message, c56c81c804346ca0949684bd83bd52006, MessageBoxButtons.OK, MessageBoxIcon.Warning);
                     return;
                 }
-                c3b2980338e05470c51fcf34350baa74b.Text = strSource;
+                txtSourceFolder.Text = strSource;
                 strSourceDirectory = strSource;
                 setLabelText(3);
-                c3763abeef054ef5ec40dbed57224a843.Nodes.Clear();
+                treeSourceFolders.Nodes.Clear();
                 AddFoldersTreeViewTarget();
                 TreeNode sourceNode = cb9a1b17166150202f6d3e355ebfe2294.Nodes[0];
                 sourceNode.Nodes.Clear();
                 ReadFolderStructuresss(strSourceDirectory, sourceNode);
-                c3763abeef054ef5ec40dbed57224a843.ExpandAll();
+                treeSourceFolders.ExpandAll();
             }
             else if (strPage == StringResource.SelectMigratedData_GUIText)
             {
-                if (CheckedNodes(c3763abeef054ef5ec40dbed57224a843.Nodes).Count == 0)
+                if (CheckedNodes(treeSourceFolders.Nodes).Count == 0)
                 {
                     MessageBox.Show("Please select the folders to migrate.", c56c81c804346ca0949684bd83bd52006, MessageBoxButtons.OK, MessageBoxIcon.Warning);
                     return;
@@ -225,7 +206,7 @@ namespace PSTConverterWizard
                 c0ff6e4ea2cb26e2b704073a5bef41803 = false;
                 if (c4ba8e5d54037d01876abd8d0f470f4a7 >= 21 && c4ba8e5d54037d01876abd8d0f470f4a7 <= 27)
                 {
-                    ca043ded36363f1f3172821b8d2a1aa63.Enabled = false;
+                    nextButton.Enabled = false;
                     bwMigration.RunWorkerAsync();
                 }
                 else
@@ -263,8 +244,8 @@ namespace PSTConverterWizard
                 return;
             }
             ResetForm();
-            ca043ded36363f1f3172821b8d2a1aa63.Text = StringResource.Next;
-            c3763abeef054ef5ec40dbed57224a843.Nodes.Clear();
+            nextButton.Text = StringResource.Next;
+            treeSourceFolders.Nodes.Clear();
             setLabelText(2);
         }
 
@@ -277,13 +258,13 @@ namespace PSTConverterWizard
                 return;
             }
             c423707f7a4c313bf24d0be90d1acafc0 = null;
-            ca043ded36363f1f3172821b8d2a1aa63.Text = StringResource.Migrate;
-            ca043ded36363f1f3172821b8d2a1aa63.Enabled = true;
-            c671cf3a8f3f33097de8d1e75fffbb0b1.Enabled = !ca683ecb804a47b72158aa5c087227c61.Checked;
-            c176e0f24c58dbba818dbef24f3d9d694.Enabled = true;
-            c72918abdd38c93657c75cb4dc036a431.Enabled = true;
-            c66ad8e5a0a735227e2eda964d03ba4c2.Enabled = true;
-            cd993666c3b2dd744839a0050545051f7.Enabled = true;
+            nextButton.Text = StringResource.Migrate;
+            nextButton.Enabled = true;
+            outputFolderBrowseButton.Enabled = !chkSaveInSourceFolder.Checked;
+            txtAccountName.Enabled = true;
+            txtPassword.Enabled = true;
+            txtServer.Enabled = true;
+            txtPort.Enabled = true;
         }
 
         private void TrayProgress(int iRunning)
@@ -307,7 +288,7 @@ namespace PSTConverterWizard
                 Invoke(new MethodInvoker(delegate { SetTargetFolder(strFolder); }));
                 return;
             }
-            cf3e037d4a9c786809e0d1428e98e61cf.Text = strFolder;
+            txtDestinationPath.Text = strFolder;
         }
 
         // After the tool has run: the type's settings are read again and the first page shows.
@@ -339,7 +320,7 @@ namespace PSTConverterWizard
         private DateTime ConvertToSystemTimeZone(DateTime dtItem)
         {
             TimeZoneInfo zone = cboTimeZone.SelectedItem as TimeZoneInfo;
-            if (!c12148cb3b404e0cab7e513fb692a5c27.Checked || zone == null)
+            if (!chkAdjustTimeZone.Checked || zone == null)
                 return dtItem;
             return TimeZoneInfo.ConvertTime(DateTime.SpecifyKind(dtItem, DateTimeKind.Unspecified), zone, TimeZoneInfo.Local);
         }

@@ -20,18 +20,18 @@ namespace PSTConverterWizard
             LotusnotesWidget.Visible = false;
 
             // textbox
-            detachedPSTLocation.Text = "";
+            txtDestinationPath.Text = "";
 
             // button
-            archiveButton.Enabled = true;
+            outputFolderBrowseButton.Enabled = true;
 
             // checkbox
-            chkboxLotusnotesUL.Checked = false;
+            chkSaveInSourceFolder.Checked = false;
             // Display to Choose to append CSV data
             appendCheckBox.Visible = false;
             chkAppendCSVData.Visible = false;
             // remove tabpage if it exist
-            tabControl1.TabPages.Remove(tabExcelConfigOptions);
+            tabWizard.TabPages.Remove(tabPageOptions);
 
             intCurrentMigratorType = cboMigrationType.SelectedIndex;
 
@@ -39,8 +39,8 @@ namespace PSTConverterWizard
             {
                 // we show ...
                 detachedPSTLabel.Visible = true;
-                detachedPSTLocation.Visible = true;
-                archiveButton.Visible = true;
+                txtDestinationPath.Visible = true;
+                outputFolderBrowseButton.Visible = true;
 
                 // we hide the following
                 exchangeTargetLocation.Visible = false;
@@ -55,22 +55,22 @@ namespace PSTConverterWizard
                 extractionDecisionArea.Visible = true;
                 ShowTimeZoneSelection();
 
-                chkboxLotusnotesUL.Visible = false;
+                chkSaveInSourceFolder.Visible = false;
                 cboExportOption.Enabled = false;
                 cboExportOption.Visible = false;
                 lblExportOption.Visible = false;
 
-                detachedPSTLocation.Text = Environment.GetFolderPath(Environment.SpecialFolder.Desktop);
-                folderSelectionDialog.InitialDirectory = detachedPSTLocation.Text;
+                txtDestinationPath.Text = Environment.GetFolderPath(Environment.SpecialFolder.Desktop);
+                outputFileDialog.InitialDirectory = txtDestinationPath.Text;
 
                 strCurrentTimeUTC = Constants.project;
-                folderSelectionDialog.Filter = Constants.foldersFilter;
+                outputFileDialog.Filter = Constants.foldersFilter;
 
                 string dt = DateTime.Now.ToString("yyyyMMddHHmmss");
                 string strTempArchive = strProjectNameForArchive + "_" + dt;
-                folderSelectionDialog.FileName = strTempArchive;
+                outputFileDialog.FileName = strTempArchive;
 
-                detachedPSTLocation.Text = detachedPSTLocation.Text + "\\" + strTempArchive + "\\";
+                txtDestinationPath.Text = txtDestinationPath.Text + "\\" + strTempArchive + "\\";
 
                 extractionDecisionArea.Enabled = true;
                 radButtonExtractBasic.Enabled = true;
@@ -94,7 +94,7 @@ namespace PSTConverterWizard
             {
                 if (intCurrentMigratorType == 21)
                 {
-                    tabExcelConfigOptions.Text = StringTable.Get(17745);
+                    tabPageOptions.Text = StringTable.Get(17745);
                     exchangeSystemLabel.Text = StringTable.Get(17776);
                     exchangeTargetLocation.Text = StringTable.Get(17825);
                     appendCheckBox.Visible = true;
@@ -107,7 +107,7 @@ namespace PSTConverterWizard
                 }
                 else if (intCurrentMigratorType == 23)
                 {
-                    tabExcelConfigOptions.Text = StringTable.Get(17745);
+                    tabPageOptions.Text = StringTable.Get(17745);
                     exchangeSystemLabel.Text = StringTable.Get(17776);
                     exchangeTargetLocation.Text = StringTable.Get(18004);
                     appendCheckBox.Visible = true;
@@ -140,7 +140,7 @@ namespace PSTConverterWizard
                 }
 
                 strCurrentTimeUTC = StringTable.Get(8331);
-                chkboxLotusnotesUL.Visible = false;
+                chkSaveInSourceFolder.Visible = false;
                 cboExportOption.Enabled = false;
                 cboExportOption.Visible = false;
                 lblExportOption.Visible = false;
@@ -151,8 +151,8 @@ namespace PSTConverterWizard
                     chkAppendCSVData.Visible = true;
 
                 detachedPSTLabel.Visible = false;
-                detachedPSTLocation.Visible = false;
-                archiveButton.Visible = false;
+                txtDestinationPath.Visible = false;
+                outputFolderBrowseButton.Visible = false;
 
                 // we show ...
                 exchangeTargetLocation.Visible = true;
@@ -161,7 +161,7 @@ namespace PSTConverterWizard
                 selectBtn.Visible = true;
 
                 string projectTime = DateTime.Now.ToString("yyyyMMddHHmmss");
-                detachedPSTLocation.Text = projectTime;
+                txtDestinationPath.Text = projectTime;
 
                 LotusnotesWidget.Enabled = false;
                 if (intCurrentMigratorType == 21)
@@ -197,8 +197,8 @@ namespace PSTConverterWizard
             {
                 // we show ...
                 detachedPSTLabel.Visible = true;
-                detachedPSTLocation.Visible = true;
-                archiveButton.Visible = true;
+                txtDestinationPath.Visible = true;
+                outputFolderBrowseButton.Visible = true;
 
                 // we hide the following
                 exchangeTargetLocation.Visible = false;
@@ -209,21 +209,21 @@ namespace PSTConverterWizard
                 GroupWiseToolWidget.Visible = false;
                 ExchangePSTWidget.Visible = false;
                 DominoWidget.Visible = false;
-                chkboxLotusnotesUL.Visible = false;
+                chkSaveInSourceFolder.Visible = false;
                 cboExportOption.Enabled = false;
                 cboExportOption.Visible = false;
                 lblExportOption.Visible = false;
 
-                detachedPSTLocation.Text = Environment.GetFolderPath(Environment.SpecialFolder.Desktop);
-                folderSelectionDialog.InitialDirectory = detachedPSTLocation.Text;
+                txtDestinationPath.Text = Environment.GetFolderPath(Environment.SpecialFolder.Desktop);
+                outputFileDialog.InitialDirectory = txtDestinationPath.Text;
                 strCurrentTimeUTC = Constants.project;
 
                 string dt = DateTime.Now.ToString("yyyyMMddHHmmss");
                 string strTempArchive = strProjectNameForArchive + "_" + dt;
-                folderSelectionDialog.FileName = strTempArchive;
-                folderSelectionDialog.Filter = StringTable.Get(18289);
+                outputFileDialog.FileName = strTempArchive;
+                outputFileDialog.Filter = StringTable.Get(18289);
 
-                detachedPSTLocation.Text = detachedPSTLocation.Text + "\\" + strTempArchive + StringTable.Get(18320);
+                txtDestinationPath.Text = txtDestinationPath.Text + "\\" + strTempArchive + StringTable.Get(18320);
                 LotusnotesWidget.Enabled = false;
             }
             else
@@ -234,8 +234,8 @@ namespace PSTConverterWizard
 
                 // we show ...
                 detachedPSTLabel.Visible = true;
-                detachedPSTLocation.Visible = true;
-                archiveButton.Visible = true;
+                txtDestinationPath.Visible = true;
+                outputFolderBrowseButton.Visible = true;
 
                 // we hide the following
                 exchangeTargetLocation.Visible = false;
@@ -250,7 +250,7 @@ namespace PSTConverterWizard
                 if (intCurrentMigratorType == 19)
                 {
                     LotusnotesWidget.Enabled = false;
-                    chkboxLotusnotesUL.Visible = false;
+                    chkSaveInSourceFolder.Visible = false;
                     bProfileFound = false;
                     cboExportOption.Enabled = false;
                     cboExportOption.Visible = false;
@@ -305,7 +305,7 @@ namespace PSTConverterWizard
                         bProfileFound = true;
                         profilePath += StringTable.Get(18615);
                         strProfileDirectory = profilePath;
-                        detachedPSTLocation.Text = strProfileDirectory;
+                        txtDestinationPath.Text = strProfileDirectory;
                     }
                     else
                     {
@@ -320,35 +320,35 @@ namespace PSTConverterWizard
                         cboExportOption.Enabled = true;
                         cboExportOption.Visible = true;
                         lblExportOption.Visible = true;
-                        chkboxLotusnotesUL.Visible = true;
+                        chkSaveInSourceFolder.Visible = true;
                     }
                     else
                     {
                         cboExportOption.Enabled = false;
                         cboExportOption.Visible = false;
                         lblExportOption.Visible = false;
-                        chkboxLotusnotesUL.Visible = false;
+                        chkSaveInSourceFolder.Visible = false;
                     }
 
                     if (intCurrentMigratorType == 18)
-                        chkboxLotusnotesUL.Visible = false;
+                        chkSaveInSourceFolder.Visible = false;
 
-                    if (chkboxLotusnotesUL.Checked)
+                    if (chkSaveInSourceFolder.Checked)
                     {
                         int lastSeparator = strSourceDirectory.ToString().LastIndexOf('\\');
                         if (lastSeparator != -1)
-                            detachedPSTLocation.Text = strSourceDirectory.Substring(0, lastSeparator);
+                            txtDestinationPath.Text = strSourceDirectory.Substring(0, lastSeparator);
                         else
-                            detachedPSTLocation.Text = strSourceDirectory;
+                            txtDestinationPath.Text = strSourceDirectory;
                         strCurrentTimeUTC = StringTable.Get(8331);
-                        archiveButton.Enabled = false;
+                        outputFolderBrowseButton.Enabled = false;
                     }
                     else
                     {
                         string dt = DateTime.Now.ToString("yyyyMMddHHmmss");
                         string strTempDetachedLocation = Environment.GetFolderPath(Environment.SpecialFolder.Desktop);
                         strTempDetachedLocation += string.Concat("\\", strProjectNameForArchive, "_", dt);
-                        detachedPSTLocation.Text = strTempDetachedLocation;
+                        txtDestinationPath.Text = strTempDetachedLocation;
                         strCurrentTimeUTC = StringTable.Get(8331);
                     }
                 }

@@ -25,7 +25,7 @@ namespace PSTConverterWizard
                 int dir_strt = strSourceDirectory.Length;
                 bool upload_dir = true;
 
-                if (raNonMultiple.Checked == false)
+                if (cbMailboxPerSourceFolder.Checked == false)
                 {
                     if (cbNoDestinationFolder.Checked == true)
                     {
@@ -44,7 +44,7 @@ namespace PSTConverterWizard
                 for (int i = 0; i < srcMboxFiles.Count; i++)
                 {
                     bool isUserFolder = false;
-                    if (raNonMultiple.Checked == true)
+                    if (cbMailboxPerSourceFolder.Checked == true)
                     {
                         if (blUserMailboxes == true)
                         {

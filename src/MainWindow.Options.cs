@@ -12,7 +12,7 @@ namespace PSTConverterWizard
             string message;
             try
             {
-                if ((c176e0f24c58dbba818dbef24f3d9d694.Text.Trim() == "") || (c72918abdd38c93657c75cb4dc036a431.Text.Trim() == ""))
+                if ((txtAccountName.Text.Trim() == "") || (txtPassword.Text.Trim() == ""))
                 {
                     message = string.Empty;
                     if (c4ba8e5d54037d01876abd8d0f470f4a7 == 24)
@@ -30,9 +30,9 @@ namespace PSTConverterWizard
                 SetPort(-1);
                 if (c4ba8e5d54037d01876abd8d0f470f4a7 == 27)
                 {
-                    if ((c66ad8e5a0a735227e2eda964d03ba4c2.Text.Trim() == "") || (cd993666c3b2dd744839a0050545051f7.Text.Trim() == ""))
+                    if ((txtServer.Text.Trim() == "") || (txtPort.Text.Trim() == ""))
                     {
-                        if (c66ad8e5a0a735227e2eda964d03ba4c2.Text.Trim() == "")
+                        if (txtServer.Text.Trim() == "")
                             message = "Server Host Name cannot be empty.";
                         else
                             message = "Port cannot be empty.";
@@ -40,8 +40,8 @@ namespace PSTConverterWizard
                         ResetForm();
                         return;
                     }
-                    cbff025533d892d633cff3ed4b5fe5426 = c66ad8e5a0a735227e2eda964d03ba4c2.Text;
-                    if (!int.TryParse(cd993666c3b2dd744839a0050545051f7.Text, out c56c71b16db5ee1b1c84e6c9aeb994566))
+                    cbff025533d892d633cff3ed4b5fe5426 = txtServer.Text;
+                    if (!int.TryParse(txtPort.Text, out c56c71b16db5ee1b1c84e6c9aeb994566))
                     {
                         MessageBox.Show("Port must be a number.", c56c81c804346ca0949684bd83bd52006, MessageBoxButtons.OK, MessageBoxIcon.Warning);
                         ResetForm();
@@ -53,8 +53,8 @@ namespace PSTConverterWizard
                     cbff025533d892d633cff3ed4b5fe5426 = (c4ba8e5d54037d01876abd8d0f470f4a7 == 26) ? "imap.yahoo.com" : "imap.gmail.com";
                     c56c71b16db5ee1b1c84e6c9aeb994566 = 993;
                 }
-                ce237b2dcf2bffee464d02f6e9d8160af = c176e0f24c58dbba818dbef24f3d9d694.Text;
-                c50779eff60653f16e337f6cd793c8c0e = c72918abdd38c93657c75cb4dc036a431.Text;
+                ce237b2dcf2bffee464d02f6e9d8160af = txtAccountName.Text;
+                c50779eff60653f16e337f6cd793c8c0e = txtPassword.Text;
 
                 Chilkat.Imap imap = new Chilkat.Imap();
                 imap.UnlockComponent("CHILKAT_UNLOCK_CODE");
@@ -84,13 +84,13 @@ namespace PSTConverterWizard
 
         public void ExchangeServerOption()
         {
-            if (c66ad8e5a0a735227e2eda964d03ba4c2.Text.Trim() == "")
+            if (txtServer.Text.Trim() == "")
             {
                 MessageBox.Show("Exchange Server Name cannot be empty.", c56c81c804346ca0949684bd83bd52006, MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 ResetForm();
                 return;
             }
-            ExchangeOption("Exchange", "https://" + c66ad8e5a0a735227e2eda964d03ba4c2.Text.Trim() + "/EWS/Exchange.asmx");
+            ExchangeOption("Exchange", "https://" + txtServer.Text.Trim() + "/EWS/Exchange.asmx");
         }
 
         // Office 365 and Exchange: GmailOption's checks, the log-in through the EWS client into Client.
@@ -98,14 +98,14 @@ namespace PSTConverterWizard
         {
             try
             {
-                if ((c176e0f24c58dbba818dbef24f3d9d694.Text.Trim() == "") || (c72918abdd38c93657c75cb4dc036a431.Text.Trim() == ""))
+                if ((txtAccountName.Text.Trim() == "") || (txtPassword.Text.Trim() == ""))
                 {
                     MessageBox.Show(strTarget + " Account Name cannot be empty.", c56c81c804346ca0949684bd83bd52006, MessageBoxButtons.OK, MessageBoxIcon.Warning);
                     ResetForm();
                     return;
                 }
-                ce237b2dcf2bffee464d02f6e9d8160af = c176e0f24c58dbba818dbef24f3d9d694.Text.Trim();
-                c50779eff60653f16e337f6cd793c8c0e = c72918abdd38c93657c75cb4dc036a431.Text;
+                ce237b2dcf2bffee464d02f6e9d8160af = txtAccountName.Text.Trim();
+                c50779eff60653f16e337f6cd793c8c0e = txtPassword.Text;
                 try
                 {
                     Client = EWSClient.GetEWSClient(strMailboxUri, ce237b2dcf2bffee464d02f6e9d8160af, c50779eff60653f16e337f6cd793c8c0e);

@@ -19,7 +19,7 @@ namespace PSTConverterWizard
             try
             {
 
-                if ((c176e0f24c58dbba818dbef24f3d9d694.Text.Trim() == "") || (c72918abdd38c93657c75cb4dc036a431.Text.Trim() == ""))
+                if ((txtAccountName.Text.Trim() == "") || (txtPassword.Text.Trim() == ""))
                 {
                     message = string.Empty;
                     if (c4ba8e5d54037d01876abd8d0f470f4a7 == 24)
@@ -36,7 +36,7 @@ namespace PSTConverterWizard
                     ResetForm();
                     return;
                 }
-                string folder = cf3e037d4a9c786809e0d1428e98e61cf.Text;
+                string folder = txtDestinationPath.Text;
 
                 try
                 {
@@ -56,10 +56,10 @@ namespace PSTConverterWizard
                     }
                     else if (c4ba8e5d54037d01876abd8d0f470f4a7 == 27)
                     {
-                        if ((c66ad8e5a0a735227e2eda964d03ba4c2.Text.Trim() == "") || (cd993666c3b2dd744839a0050545051f7.Text.Trim() == ""))
+                        if ((txtServer.Text.Trim() == "") || (txtPort.Text.Trim() == ""))
                         {
                             message = string.Empty;
-                            if (c66ad8e5a0a735227e2eda964d03ba4c2.Text.Trim() == "")
+                            if (txtServer.Text.Trim() == "")
                                 message = "Server Host Name cannot be empty.";
                             else
                                 message = "Port cannot be empty.";
@@ -70,8 +70,8 @@ namespace PSTConverterWizard
                             return;
                         }
                         cao = "";
-                        cbff025533d892d633cff3ed4b5fe5426 = c66ad8e5a0a735227e2eda964d03ba4c2.Text;
-                        if (!int.TryParse(cd993666c3b2dd744839a0050545051f7.Text, out c56c71b16db5ee1b1c84e6c9aeb994566))
+                        cbff025533d892d633cff3ed4b5fe5426 = txtServer.Text;
+                        if (!int.TryParse(txtPort.Text, out c56c71b16db5ee1b1c84e6c9aeb994566))
                         {
                             MessageBox.Show("Port must be a number.", c56c81c804346ca0949684bd83bd52006, MessageBoxButtons.OK, MessageBoxIcon.Warning);
                             ResetForm();
@@ -79,8 +79,8 @@ namespace PSTConverterWizard
                         }
                     }
 
-                    ce237b2dcf2bffee464d02f6e9d8160af = c176e0f24c58dbba818dbef24f3d9d694.Text;
-                    c50779eff60653f16e337f6cd793c8c0e = c72918abdd38c93657c75cb4dc036a431.Text;
+                    ce237b2dcf2bffee464d02f6e9d8160af = txtAccountName.Text;
+                    c50779eff60653f16e337f6cd793c8c0e = txtPassword.Text;
 
                     string emailAddress = ce237b2dcf2bffee464d02f6e9d8160af;
                     if (ce237b2dcf2bffee464d02f6e9d8160af.ToLower().Trim().Contains(cao))
@@ -181,19 +181,19 @@ namespace PSTConverterWizard
         {
             try
             {
-                if (c6c78402c420d470392480eece1ccf05f.InvokeRequired != true)
+                if (panelDestination.InvokeRequired != true)
                 {
-                    ca043ded36363f1f3172821b8d2a1aa63.Enabled = true;
+                    nextButton.Enabled = true;
 
                     c423707f7a4c313bf24d0be90d1acafc0 = new Thread(new ThreadStart(CalculatingRunningMigration));
                     if (c423707f7a4c313bf24d0be90d1acafc0 != null)
                     {
-                        ca043ded36363f1f3172821b8d2a1aa63.Text = "Stop";
-                        c671cf3a8f3f33097de8d1e75fffbb0b1.Enabled = false;
-                        c176e0f24c58dbba818dbef24f3d9d694.Enabled = false;
-                        c72918abdd38c93657c75cb4dc036a431.Enabled = false;
-                        c66ad8e5a0a735227e2eda964d03ba4c2.Enabled = false;
-                        cd993666c3b2dd744839a0050545051f7.Enabled = false;
+                        nextButton.Text = "Stop";
+                        outputFolderBrowseButton.Enabled = false;
+                        txtAccountName.Enabled = false;
+                        txtPassword.Enabled = false;
+                        txtServer.Enabled = false;
+                        txtPort.Enabled = false;
                     }
                     c423707f7a4c313bf24d0be90d1acafc0.Start();
                 }
@@ -212,19 +212,19 @@ namespace PSTConverterWizard
         {
             try
             {
-                if (c6c78402c420d470392480eece1ccf05f.InvokeRequired != true)
+                if (panelDestination.InvokeRequired != true)
                 {
-                    ca043ded36363f1f3172821b8d2a1aa63.Enabled = true;
+                    nextButton.Enabled = true;
 
                     c423707f7a4c313bf24d0be90d1acafc0 = new Thread(new ThreadStart(CalculatingRunningMigration));
                     if (c423707f7a4c313bf24d0be90d1acafc0 != null)
                     {
-                        ca043ded36363f1f3172821b8d2a1aa63.Text = "Stop";
-                        c671cf3a8f3f33097de8d1e75fffbb0b1.Enabled = false;
-                        c176e0f24c58dbba818dbef24f3d9d694.Enabled = false;
-                        c72918abdd38c93657c75cb4dc036a431.Enabled = false;
-                        c66ad8e5a0a735227e2eda964d03ba4c2.Enabled = false;
-                        cd993666c3b2dd744839a0050545051f7.Enabled = false;
+                        nextButton.Text = "Stop";
+                        outputFolderBrowseButton.Enabled = false;
+                        txtAccountName.Enabled = false;
+                        txtPassword.Enabled = false;
+                        txtServer.Enabled = false;
+                        txtPort.Enabled = false;
                     }
                     c423707f7a4c313bf24d0be90d1acafc0.Start();
                 }
@@ -248,7 +248,7 @@ namespace PSTConverterWizard
                 if ((c4ba8e5d54037d01876abd8d0f470f4a7 == 24) || (c4ba8e5d54037d01876abd8d0f470f4a7 == 25)
                     || (c4ba8e5d54037d01876abd8d0f470f4a7 == 26) || (c4ba8e5d54037d01876abd8d0f470f4a7 == 27))
                 {
-                    if (!cd09cd01a24d1c4fb6ff45d43fda05180.Checked)
+                    if (!cbUseChilkat.Checked)
                         GmailOption();
                     else
                         IMAPOption();
@@ -274,11 +274,11 @@ namespace PSTConverterWizard
             if (!((c4ba8e5d54037d01876abd8d0f470f4a7 == 0)
                 || (c4ba8e5d54037d01876abd8d0f470f4a7 == 16)))
             {
-                if (c1f554408cb832b2530e5a01c6e538d64.ShowDialog() == DialogResult.OK)
+                if (folderBrowserDialog.ShowDialog() == DialogResult.OK)
                 {
                     DateTime time = DateTime.Now;
                     string timeStamp = time.ToString("_dd-MM-yyyy_HH-mm-ss");
-                    var fullPath = c1f554408cb832b2530e5a01c6e538d64.SelectedPath;
+                    var fullPath = folderBrowserDialog.SelectedPath;
                     fullPath = fullPath + "\\" + cf396132a0bca138ea30dbc5e09f051dc + "_Outlook_" + timeStamp;
                     if (c4ba8e5d54037d01876abd8d0f470f4a7 == 19)
                     {
@@ -286,16 +286,16 @@ namespace PSTConverterWizard
                         File.Create(cec6aeb7a17aa1438543d9c5a3fbb7719).Close();
                         cec6aeb7a17aa1438543d9c5a3fbb7719 = fullPath + StringTable.Get(8415) + "\\";
                         Directory.CreateDirectory(cec6aeb7a17aa1438543d9c5a3fbb7719);
-                        cf3e037d4a9c786809e0d1428e98e61cf.Text = cec6aeb7a17aa1438543d9c5a3fbb7719;
+                        txtDestinationPath.Text = cec6aeb7a17aa1438543d9c5a3fbb7719;
                     }
                     else
                     {
                         var PATHS = Directory.CreateDirectory(fullPath);
-                        cf3e037d4a9c786809e0d1428e98e61cf.Text = fullPath;
+                        txtDestinationPath.Text = fullPath;
                         c80bee72862ee36cd766d24d519587296 = "\\";
                     }
                     if (c4ba8e5d54037d01876abd8d0f470f4a7 == 19)
-                        cfca5f5fb9cf9645b1cba474de0887ced = cf3e037d4a9c786809e0d1428e98e61cf.Text;
+                        cfca5f5fb9cf9645b1cba474de0887ced = txtDestinationPath.Text;
 
                 }
             }
@@ -306,12 +306,12 @@ namespace PSTConverterWizard
                     DateTime time = DateTime.Now;
                     string timeStamp = time.ToString("_dd-MM-yyyy_HH-mm-ss");
                     string fileName = cf396132a0bca138ea30dbc5e09f051dc + "_Outlook_" + timeStamp;
-                    c1f111a22c83dadd74563ddcd998ed725.FileName = fileName;
-                    if (c1f111a22c83dadd74563ddcd998ed725.ShowDialog() == DialogResult.OK)
+                    outputFileDialog.FileName = fileName;
+                    if (outputFileDialog.ShowDialog() == DialogResult.OK)
                     {
-                        cf3e037d4a9c786809e0d1428e98e61cf.Text = c1f111a22c83dadd74563ddcd998ed725.FileName;
+                        txtDestinationPath.Text = outputFileDialog.FileName;
                         c80bee72862ee36cd766d24d519587296 = "";
-                        c1f111a22c83dadd74563ddcd998ed725.FileName = fileName;
+                        outputFileDialog.FileName = fileName;
                     }
                 }
                 else
@@ -321,11 +321,11 @@ namespace PSTConverterWizard
                         DateTime time = DateTime.Now;
                         string timeStamp = time.ToString("_dd-MM-yyyy_HH-mm-ss");
                         string fileName = cf396132a0bca138ea30dbc5e09f051dc + "_Outlook_" + timeStamp;
-                        c1f111a22c83dadd74563ddcd998ed725.FileName = fileName;
-                        c1f111a22c83dadd74563ddcd998ed725.Filter = "PST Files (.pst)|*.pst|MSG Files (.msg)|*.msg|EML Files (.eml)|*.eml|EMLX Files (.emlx)|*.emlx|MBOX Files (.mbox)|*.mbox|PDF Files (.pdf)|*.pdf|HTML Files (.html)|*.html|OLM Files (.olm)|*.olm";
-                        if (c1f111a22c83dadd74563ddcd998ed725.ShowDialog() == DialogResult.OK)
+                        outputFileDialog.FileName = fileName;
+                        outputFileDialog.Filter = "PST Files (.pst)|*.pst|MSG Files (.msg)|*.msg|EML Files (.eml)|*.eml|EMLX Files (.emlx)|*.emlx|MBOX Files (.mbox)|*.mbox|PDF Files (.pdf)|*.pdf|HTML Files (.html)|*.html|OLM Files (.olm)|*.olm";
+                        if (outputFileDialog.ShowDialog() == DialogResult.OK)
                         {
-                            cf3e037d4a9c786809e0d1428e98e61cf.Text = c1f111a22c83dadd74563ddcd998ed725.FileName;
+                            txtDestinationPath.Text = outputFileDialog.FileName;
                             c80bee72862ee36cd766d24d519587296 = "";
                         }
                     }
@@ -338,68 +338,68 @@ namespace PSTConverterWizard
             try
             {
                 cf396132a0bca138ea30dbc5e09f051dc = "Sytemex";
-                if (ccab31fa140ddc14c7d35ff411b949970.Checked)
+                if (cbCustomName.Checked)
                 {
-                    if (c8f7e4fdb409ffff3eaaea4f2963c0d0e.Checked)
+                    if (cbUseProjectName.Checked)
                     {
-                        if (c34785e5c660ce1f81af9857b4830e60e.Text.Length > 0)
+                        if (txtProjectName.Text.Length > 0)
                         {
-                            cf396132a0bca138ea30dbc5e09f051dc = c34785e5c660ce1f81af9857b4830e60e.Text;
+                            cf396132a0bca138ea30dbc5e09f051dc = txtProjectName.Text;
                         }
                     }
                 }
-                c326b0cd66450b96570ca0314635be5a0.SelectedIndex = 0;
+                cboItemFilter.SelectedIndex = 0;
                 c22808c172bc369e32689b4ce57814837 = 0;
-                c037948262ecf1d70bf4ecc130c629123.SelectedIndex = 0;
-                caaa1054856862ecbd157da903c013e52.SelectedIndex = 0;
+                cboProfile.SelectedIndex = 0;
+                cboMigrationType.SelectedIndex = 0;
                 c4ba8e5d54037d01876abd8d0f470f4a7 = 0;
-                c037948262ecf1d70bf4ecc130c629123.Enabled = false;
-                c037948262ecf1d70bf4ecc130c629123.Visible = false;
-                ca67e1d045e4334ab005675fa97df1fd8.Visible = false;
-                cf3e037d4a9c786809e0d1428e98e61cf.Text = System.Environment.GetFolderPath(System.Environment.SpecialFolder.Desktop);
-                c1f111a22c83dadd74563ddcd998ed725.InitialDirectory = cf3e037d4a9c786809e0d1428e98e61cf.Text;
+                cboProfile.Enabled = false;
+                cboProfile.Visible = false;
+                lblProfile.Visible = false;
+                txtDestinationPath.Text = System.Environment.GetFolderPath(System.Environment.SpecialFolder.Desktop);
+                outputFileDialog.InitialDirectory = txtDestinationPath.Text;
                 c80bee72862ee36cd766d24d519587296 = "\\";
                 string timeStamp = DateTime.Now.ToString("_dd-MM-yyyy_HH-mm-ss");
                 string fileName = cf396132a0bca138ea30dbc5e09f051dc + "_Outlook_" + timeStamp;
-                c1f111a22c83dadd74563ddcd998ed725.FileName = fileName;
-                cf3e037d4a9c786809e0d1428e98e61cf.Text = cf3e037d4a9c786809e0d1428e98e61cf.Text + "\\" + fileName + "\\";
-                c12148cb3b404e0cab7e513fb692a5c27.Enabled = true;
-                c1979a70874b3279853fd65759a22c021.Enabled = true;
-                c4c013573491bda221b4560974085d84a.Enabled = false;
-                ce6e4403292ee9e5cdeeed454e9dcc6ef.Enabled = false;
+                outputFileDialog.FileName = fileName;
+                txtDestinationPath.Text = txtDestinationPath.Text + "\\" + fileName + "\\";
+                chkAdjustTimeZone.Enabled = true;
+                launchToolButton.Enabled = true;
+                backButton.Enabled = false;
+                cboExportOption.Enabled = false;
                 if ((ca72bafae113a3b822482c05cad23d5b5 == true) && (cf00cd4a429b409f1a338b43f5b33a930 == false))
                 {
-                    caaa1054856862ecbd157da903c013e52.Items.RemoveAt(21);
-                    caaa1054856862ecbd157da903c013e52.Items.RemoveAt(21);
-                    caaa1054856862ecbd157da903c013e52.Items.RemoveAt(21);
-                    caaa1054856862ecbd157da903c013e52.Items.RemoveAt(21);
-                    caaa1054856862ecbd157da903c013e52.Items.RemoveAt(21);
-                    caaa1054856862ecbd157da903c013e52.Items.RemoveAt(21);
-                    caaa1054856862ecbd157da903c013e52.Items.RemoveAt(21);
+                    cboMigrationType.Items.RemoveAt(21);
+                    cboMigrationType.Items.RemoveAt(21);
+                    cboMigrationType.Items.RemoveAt(21);
+                    cboMigrationType.Items.RemoveAt(21);
+                    cboMigrationType.Items.RemoveAt(21);
+                    cboMigrationType.Items.RemoveAt(21);
+                    cboMigrationType.Items.RemoveAt(21);
                 }
                 else
                 {
                     if (!ca72bafae113a3b822482c05cad23d5b5)
                     {
-                        caaa1054856862ecbd157da903c013e52.Items.RemoveAt(15);
-                        caaa1054856862ecbd157da903c013e52.Items.RemoveAt(15);
-                        caaa1054856862ecbd157da903c013e52.Items.RemoveAt(15);
-                        caaa1054856862ecbd157da903c013e52.Items.RemoveAt(15);
-                        caaa1054856862ecbd157da903c013e52.Items.RemoveAt(15);
-                        caaa1054856862ecbd157da903c013e52.Items.RemoveAt(15);
-                        caaa1054856862ecbd157da903c013e52.Items.RemoveAt(15);
-                        caaa1054856862ecbd157da903c013e52.Items.RemoveAt(15);
-                        caaa1054856862ecbd157da903c013e52.Items.RemoveAt(15);
-                        caaa1054856862ecbd157da903c013e52.Items.RemoveAt(15);
-                        caaa1054856862ecbd157da903c013e52.Items.RemoveAt(15);
-                        caaa1054856862ecbd157da903c013e52.Items.RemoveAt(15);
-                        caaa1054856862ecbd157da903c013e52.Items.RemoveAt(15);
+                        cboMigrationType.Items.RemoveAt(15);
+                        cboMigrationType.Items.RemoveAt(15);
+                        cboMigrationType.Items.RemoveAt(15);
+                        cboMigrationType.Items.RemoveAt(15);
+                        cboMigrationType.Items.RemoveAt(15);
+                        cboMigrationType.Items.RemoveAt(15);
+                        cboMigrationType.Items.RemoveAt(15);
+                        cboMigrationType.Items.RemoveAt(15);
+                        cboMigrationType.Items.RemoveAt(15);
+                        cboMigrationType.Items.RemoveAt(15);
+                        cboMigrationType.Items.RemoveAt(15);
+                        cboMigrationType.Items.RemoveAt(15);
+                        cboMigrationType.Items.RemoveAt(15);
                     }
                 }
             }
             catch
             { }
-            ce6e4403292ee9e5cdeeed454e9dcc6ef.SelectedIndex = 0;
+            cboExportOption.SelectedIndex = 0;
             return true;
         }
 

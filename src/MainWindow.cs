@@ -67,11 +67,11 @@ namespace PSTConverterWizard
 
 
             ///Insert a child node of root node.
-            TreeNode childNode = new TreeNode(c3b2980338e05470c51fcf34350baa74b.Text, 2, 2);
-            childNode.Tag = c3b2980338e05470c51fcf34350baa74b.Text;
+            TreeNode childNode = new TreeNode(txtSourceFolder.Text, 2, 2);
+            childNode.Tag = txtSourceFolder.Text;
 
             ///Add a sub node to childnode of root node.
-            childNode.Text = c3b2980338e05470c51fcf34350baa74b.Text;
+            childNode.Text = txtSourceFolder.Text;
             childNode.Nodes.Add("Temp node");
 
             ///Insert a chidnode at the root.
@@ -232,9 +232,9 @@ namespace PSTConverterWizard
         //Dispose mainwindow.
         protected override void Dispose(bool disposing)
         {
-            if (disposing && (cb64847aae17ba1e9fdec800097a931cd != null))
+            if (disposing && (components != null))
             {
-                cb64847aae17ba1e9fdec800097a931cd.Dispose();
+                components.Dispose();
             }
             base.Dispose(disposing);
         }

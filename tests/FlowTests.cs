@@ -19,7 +19,7 @@ namespace PSTConverterWizard.Tests
                 wizard.WalkToDestination(1, source, "Inbox");
 
                 Assert.Equal("Select Destination", wizard.Page);
-                Assert.True(wizard.Get<Panel>("c6c78402c420d470392480eece1ccf05f").Visible);
+                Assert.True(wizard.Get<Panel>("panelDestination").Visible);
                 Assert.Equal("Migrate", wizard.Get<Button>(Wizard.MainButton).Text);
                 List<string> sources = wizard.Get<List<string>>("srcMboxFiles");
                 Assert.Single(sources);
@@ -60,7 +60,7 @@ namespace PSTConverterWizard.Tests
             using (Wizard wizard = new Wizard())
             {
                 wizard.WalkToDestination(1, Sources.Make(), "Inbox");
-                wizard.Get<Button>("c1979a70874b3279853fd65759a22c021").PerformClick();
+                wizard.Get<Button>("launchToolButton").PerformClick();
 
                 Assert.Equal(new[] { "PSTConverterWizard-Helper.exe: " }, File.ReadAllLines(log));
                 Assert.Equal(Wizard.FirstPage, wizard.Page);

@@ -73,7 +73,7 @@ namespace PSTConverterWizard.Tests
                 wizard.SetText(Wizard.ServerBox, "127.0.0.1");
                 wizard.Migrate(1);
                 wizard.SetText(Wizard.ServerBox, "localhost");
-                wizard.Get<System.Windows.Forms.CheckBox>("cd09cd01a24d1c4fb6ff45d43fda05180").Checked = true;
+                wizard.Get<System.Windows.Forms.CheckBox>("cbUseChilkat").Checked = true;
                 wizard.Migrate(1);
 
                 Assert.Equal(Enumerable.Repeat("Could not access mailbox, please check your credentials", 3), wizard.Messages);

@@ -26,7 +26,7 @@ namespace PSTConverterWizard.Tests
                 // The zone list opens when the box is ticked; the creation time is read in the zone chosen.
                 ComboBox zones = wizard.Get<ComboBox>("cboTimeZone");
                 Assert.False(zones.Enabled);
-                wizard.Get<CheckBox>("c12148cb3b404e0cab7e513fb692a5c27").Checked = true;
+                wizard.Get<CheckBox>("chkAdjustTimeZone").Checked = true;
                 Assert.True(zones.Enabled);
                 TimeZoneInfo zone = zones.Items.Cast<TimeZoneInfo>().First(z => z.BaseUtcOffset != TimeZoneInfo.Local.BaseUtcOffset);
                 zones.SelectedItem = zone;
@@ -83,7 +83,7 @@ namespace PSTConverterWizard.Tests
             using (Wizard wizard = new Wizard())
             {
                 wizard.WalkToDestination(19, Sources.Make(), "Inbox");
-                wizard.Get<FolderBrowserDialog>("c1f554408cb832b2530e5a01c6e538d64").SelectedPath = output;
+                wizard.Get<FolderBrowserDialog>("folderBrowserDialog").SelectedPath = output;
                 Timer answer = new Timer { Interval = 100 };
                 answer.Tick += delegate
                 {
@@ -95,7 +95,7 @@ namespace PSTConverterWizard.Tests
                     }
                 };
                 answer.Start();
-                wizard.Get<Button>("c671cf3a8f3f33097de8d1e75fffbb0b1").PerformClick();
+                wizard.Get<Button>("outputFolderBrowseButton").PerformClick();
 
                 string folder = Directory.GetFiles(output).Single();
                 Assert.Equal(folder + ".sbd/", wizard.Get<TextBox>(Wizard.DestinationBox).Text.Replace('\\', '/'));

@@ -14,7 +14,7 @@ namespace PSTConverterWizard.Tests
                 Assert.Equal(28, wizard.Get<ComboBox>(Wizard.TypeList).Items.Count);
                 Assert.True(wizard.Get<TextBox>(Wizard.SourceBox).Visible);
                 Assert.False(wizard.Get<TreeView>(Wizard.Tree).Visible);
-                Assert.False(wizard.Get<Panel>("c6c78402c420d470392480eece1ccf05f").Visible);
+                Assert.False(wizard.Get<Panel>("panelDestination").Visible);
             }
         }
     }

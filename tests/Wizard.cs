@@ -14,16 +14,16 @@ namespace PSTConverterWizard.Tests
     // names, the main button, and the message boxes it shows, answered and kept in Messages.
     internal sealed class Wizard : IDisposable
     {
-        public const string MainButton = "ca043ded36363f1f3172821b8d2a1aa63";
-        public const string TypeList = "caaa1054856862ecbd157da903c013e52";
-        public const string SourceBox = "c3b2980338e05470c51fcf34350baa74b";
-        public const string DestinationBox = "cf3e037d4a9c786809e0d1428e98e61cf";
-        public const string Tree = "c3763abeef054ef5ec40dbed57224a843";
-        public const string AccountBox = "c176e0f24c58dbba818dbef24f3d9d694";
-        public const string PasswordBox = "c72918abdd38c93657c75cb4dc036a431";
-        public const string ServerBox = "c66ad8e5a0a735227e2eda964d03ba4c2";
-        public const string PortBox = "cd993666c3b2dd744839a0050545051f7";
-        public const string NoDestinationFolderBox = "c540dd61019b0ddef77a224c5f385f728";
+        public const string MainButton = "nextButton";
+        public const string TypeList = "cboMigrationType";
+        public const string SourceBox = "txtSourceFolder";
+        public const string DestinationBox = "txtDestinationPath";
+        public const string Tree = "treeSourceFolders";
+        public const string AccountBox = "txtAccountName";
+        public const string PasswordBox = "txtPassword";
+        public const string ServerBox = "txtServer";
+        public const string PortBox = "txtPort";
+        public const string NoDestinationFolderBox = "cbNoDestinationFolder";
         public const string FirstPage = "Select Migration Type and Source";
 
         public readonly MainWindow Window;
@@ -69,7 +69,7 @@ namespace PSTConverterWizard.Tests
 
         public string Page
         {
-            get { return Get<TabControl>("ca33b33dcc0ff199158564cbf5962f625").TabPages[0].Text; }
+            get { return Get<TabControl>("tabWizard").TabPages[0].Text; }
         }
 
         public void Click()
