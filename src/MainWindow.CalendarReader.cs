@@ -1078,7 +1078,7 @@ namespace PSTConverterWizard
             }
             catch (System.Exception ex)
             {
-                appendlog("Could not read the rest of the calendar export: " + ex.Message);
+                AppendToReport("Could not read the rest of the calendar export: " + ex.Message);
             }
 
             blEOF = true;

@@ -16,11 +16,11 @@ namespace PSTConverterWizard
             int strSourceDirLength = strSourceDirectory.Length;
             int i = 0;
             int intFailedFolders = 0;
-            for (i = 0; i <= (srcMboxFiles.Count - 1); i++)
+            for (i = 0; i <= (sourceFolders.Count - 1); i++)
             {
                 try
                 {
-                    if (c0ff6e4ea2cb26e2b704073a5bef41803)
+                    if (blCancelMigration)
                         break;
                     // Get target root name
                     string strSourceSubFolder = string.Empty;
@@ -36,13 +36,13 @@ namespace PSTConverterWizard
                             if (System.IO.Directory.Exists(strSourceSubFolder) == false)
                             {
                                 System.IO.Directory.CreateDirectory(strSourceSubFolder);
-                                cec6aeb7a17aa1438543d9c5a3fbb7719 = txtDestinationPath.Text + "\\" + strSourceFolderName;
-                                System.IO.File.Create(cec6aeb7a17aa1438543d9c5a3fbb7719).Close();
+                                strTargetPath = txtDestinationPath.Text + "\\" + strSourceFolderName;
+                                System.IO.File.Create(strTargetPath).Close();
                             }
                         }
                         catch (Exception ex)
                         {
-                            cab8833412d4b019a77c02d941f29131f("Could not create the target folder of " + srcMboxFiles[i] + " : " + ex.Message);
+                            AppendToReport("Could not create the target folder of " + sourceFolders[i] + " : " + ex.Message);
                             intFailedFolders++;
                             continue;
                         }
@@ -54,7 +54,7 @@ namespace PSTConverterWizard
                     string f_pst_name = string.Empty;
                     try
                     {
-                        f_pst_name = srcMboxFiles[i].ToString().Substring((strSourceDirLength + 1));
+                        f_pst_name = sourceFolders[i].ToString().Substring((strSourceDirLength + 1));
                         if (f_pst_name.Length > 5)
                         {
                             // get rid of ".pst"
@@ -78,22 +78,22 @@ namespace PSTConverterWizard
                             {
                                 // New folder exists
                                 string strFileName = f_pst_name.Substring(0, intLastIndex);
-                                cec50dd9cb8d46cce148fa571dd850982(ref strFileName);
+                                RemoveInvalidCharacters(ref strFileName);
                                 // if folder does not exits, craete folder
                                 if (System.IO.Directory.Exists(strSourceSubFolder + "\\" + strFileName) == false)
                                 {
                                     string ost_NewTarget = strSourceSubFolder + "\\" + strFileName;
                                     strSourceSubFolder = strSourceSubFolder + "\\" + strFileName + StringTable.Get(8415);
                                     System.IO.Directory.CreateDirectory(strSourceSubFolder);
-                                    cec6aeb7a17aa1438543d9c5a3fbb7719 = ost_NewTarget;
-                                    if (!File.Exists(cec6aeb7a17aa1438543d9c5a3fbb7719))
+                                    strTargetPath = ost_NewTarget;
+                                    if (!File.Exists(strTargetPath))
                                     {
-                                        if ((ced86eefc5a3694616aae1ee06e5f41ea != null))
+                                        if ((mboxWriter != null))
                                         {
-                                            ced86eefc5a3694616aae1ee06e5f41ea.Dispose();
-                                            ced86eefc5a3694616aae1ee06e5f41ea = null;
+                                            mboxWriter.Dispose();
+                                            mboxWriter = null;
                                         }
-                                        ced86eefc5a3694616aae1ee06e5f41ea = new MboxrdStorageWriter(cec6aeb7a17aa1438543d9c5a3fbb7719, false);
+                                        mboxWriter = new MboxrdStorageWriter(strTargetPath, false);
                                     }
                                 }
                                 else
@@ -123,15 +123,15 @@ namespace PSTConverterWizard
                                         string ost_NewTarget = strSourceSubFolder + "\\" + strFileName;
                                         strSourceSubFolder = strSourceSubFolder + "\\" + strFileName + StringTable.Get(8415);
                                         System.IO.Directory.CreateDirectory(strSourceSubFolder);
-                                        cec6aeb7a17aa1438543d9c5a3fbb7719 = ost_NewTarget;
-                                        if (!File.Exists(cec6aeb7a17aa1438543d9c5a3fbb7719))
+                                        strTargetPath = ost_NewTarget;
+                                        if (!File.Exists(strTargetPath))
                                         {
-                                            if ((ced86eefc5a3694616aae1ee06e5f41ea != null))
+                                            if ((mboxWriter != null))
                                             {
-                                                ced86eefc5a3694616aae1ee06e5f41ea.Dispose();
-                                                ced86eefc5a3694616aae1ee06e5f41ea = null;
+                                                mboxWriter.Dispose();
+                                                mboxWriter = null;
                                             }
-                                            ced86eefc5a3694616aae1ee06e5f41ea = new MboxrdStorageWriter(cec6aeb7a17aa1438543d9c5a3fbb7719, false);
+                                            mboxWriter = new MboxrdStorageWriter(strTargetPath, false);
                                         }
                                     }
                                     else
@@ -143,21 +143,21 @@ namespace PSTConverterWizard
                             }
                         }
                     }
-                    ReadFolderStructure(i, 12, null, null, null, strSourceSubFolder, srcMboxFiles[i].ToString(), "", null, null, null, null);
+                    ReadFolderStructure(i, 12, null, null, null, strSourceSubFolder, sourceFolders[i].ToString(), "", null, null, null, null);
                 }
                 catch (Exception ex)
                 {
-                    cab8833412d4b019a77c02d941f29131f("Could not migrate " + srcMboxFiles[i] + " : " + ex.Message);
+                    AppendToReport("Could not migrate " + sourceFolders[i] + " : " + ex.Message);
                     intFailedFolders++;
                 }
             }
-            if ((ced86eefc5a3694616aae1ee06e5f41ea != null))
+            if ((mboxWriter != null))
             {
-                ced86eefc5a3694616aae1ee06e5f41ea.Dispose();
-                ced86eefc5a3694616aae1ee06e5f41ea = null;
+                mboxWriter.Dispose();
+                mboxWriter = null;
             }
             string InfoMessage;
-            if (c0ff6e4ea2cb26e2b704073a5bef41803)
+            if (blCancelMigration)
                 InfoMessage = StringTable.Get(25783);
             else if (intFailedFolders > 0)
                 InfoMessage = "Migration Completed with Errors.. " + intFailedFolders + " source folder(s) could not be migrated, see the migration report.";
@@ -167,27 +167,27 @@ namespace PSTConverterWizard
             try
             {
                 string strLogText = StringTable.Get(25958) + txtDestinationPath.Text.Trim();
-                cab8833412d4b019a77c02d941f29131f(strLogText);
-                if (c0ff6e4ea2cb26e2b704073a5bef41803)
-                    cab8833412d4b019a77c02d941f29131f(StringTable.Get(25997));
+                AppendToReport(strLogText);
+                if (blCancelMigration)
+                    AppendToReport(StringTable.Get(25997));
                 else if (intFailedFolders > 0)
-                    cab8833412d4b019a77c02d941f29131f("Status : Migration completed with errors.");
+                    AppendToReport("Status : Migration completed with errors.");
                 else
-                    cab8833412d4b019a77c02d941f29131f(StringTable.Get(26052));
+                    AppendToReport(StringTable.Get(26052));
             }
             catch
             {
             }
             string tmpFolderBrowserSelectedFolder = txtDestinationPath.Text;
-            c7c91c2e16162fd78795c1e018a4f595a();
-            MainWindow.TopMostMessageBox.Show(InfoMessage, c56c81c804346ca0949684bd83bd52006);
+            ConversionDone();
+            MainWindow.TopMostMessageBox.Show(InfoMessage, strApplicationTitle);
             if (c98ae206315aa8567613344dd8951268f)
             {
                 if (blFullTrialSaving)
                     InfoMessage = StringTable.Get(26137);
                 else
                     InfoMessage = StringTable.Get(26421);
-                MainWindow.TopMostMessageBox.Show(InfoMessage, c56c81c804346ca0949684bd83bd52006);
+                MainWindow.TopMostMessageBox.Show(InfoMessage, strApplicationTitle);
             }
             string input_quote_file_info = strInstallationPath + StringTable.Get(5859);
             if (System.IO.File.Exists(input_quote_file_info))
@@ -229,21 +229,21 @@ namespace PSTConverterWizard
         try
         {
           //If user Close the App
-            if (c423707f7a4c313bf24d0be90d1acafc0 != null)
+            if (migrationThread != null)
             {
-                if (c423707f7a4c313bf24d0be90d1acafc0 != null)
-                    c423707f7a4c313bf24d0be90d1acafc0.Suspend();
+                if (migrationThread != null)
+                    migrationThread.Suspend();
                 MessageBox.Show("Conversion is in progress. Are you sure you want to terminate current convertion?",
-                    c56c81c804346ca0949684bd83bd52006,
+                    strApplicationTitle,
                 MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
-                if (c423707f7a4c313bf24d0be90d1acafc0 != null)
-                    c423707f7a4c313bf24d0be90d1acafc0.Resume();
+                if (migrationThread != null)
+                    migrationThread.Resume();
                 e.Cancel = true;
             }
             else
             {
                 DialogResult dre = MessageBox.Show("Are you sure you want to close the application?",
-                    c56c81c804346ca0949684bd83bd52006,
+                    strApplicationTitle,
                 MessageBoxButtons.YesNo, MessageBoxIcon.Question);
                 if (dre == DialogResult.Yes)
                 {
@@ -270,15 +270,15 @@ namespace PSTConverterWizard
         }
     }
 
-    private void NoActionHandler1(object sender, EventArgs e)
+    private void selectBtn_Click(object sender, EventArgs e)
     {
     }
 
-    private void NoActionHandler2(object sender, EventArgs e)
+    private void backButton_Click(object sender, EventArgs e)
     {
     }
 
-    private void NoActionHandler3(object sender, EventArgs e)
+    private void cboItemFilter_SelectedIndexChanged(object sender, EventArgs e)
     {
     }
 
@@ -295,16 +295,16 @@ namespace PSTConverterWizard
                 }
                 else
                     txtDestinationPath.Text = strSourceDirectory;
-                c80bee72862ee36cd766d24d519587296 = StringTable.Get(8331);
+                strPathSeparator = StringTable.Get(8331);
                 outputFolderBrowseButton.Enabled = false;
             }
             else
             {
                 string strDate = DateTime.Now.ToString(StringTable.Get(6963));
                 string strOutputFolder = Environment.GetFolderPath(Environment.SpecialFolder.Desktop);
-                strOutputFolder += StringTable.Get(8369) + cf396132a0bca138ea30dbc5e09f051dc + StringTable.Get(17733) + strDate;
+                strOutputFolder += StringTable.Get(8369) + strProjectName + StringTable.Get(17733) + strDate;
                 txtDestinationPath.Text = strOutputFolder;
-                c80bee72862ee36cd766d24d519587296 = StringTable.Get(8331);
+                strPathSeparator = StringTable.Get(8331);
                 outputFolderBrowseButton.Enabled = true;
             }
         }
@@ -314,10 +314,10 @@ namespace PSTConverterWizard
     {
         if (File.Exists(StringTable.Get(50727)))
         {
-            Process process = Process.Start(StringTable.Get(50727), c8fec0dbbe0e9dc22420e5a403105d65a);
+            Process process = Process.Start(StringTable.Get(50727), strToolArguments);
             process.WaitForExit();
-            c815ba056a3b25a8cbec862704d388153();
-            c431b65f55667360d97e4460a6ef26fe6();
+            ReloadMigrationType();
+            ShowFirstPage();
         }
     }
 
@@ -326,36 +326,36 @@ namespace PSTConverterWizard
         Process.Start(new ProcessStartInfo(StringTable.Get(26751), StringTable.Get(8672)));
     }
 
-    public void Add1(System.Windows.Forms.TreeNode treeNodes, string strSource, int iImage, int yImage)
+    public void AddTreeNode(System.Windows.Forms.TreeNode treeNodes, string strSource, int iImage, int yImage)
     {
         lblStatus.Text = strSource + " sub-folders...";
         if (treeSourceFolders.Nodes.Count == 0)
         {
-            c2e6f75fe59437a7682c36c4788be87b6 = treeSourceFolders.Nodes.Add(strSource, strSource, iImage, yImage);
+            lastAddedNode = treeSourceFolders.Nodes.Add(strSource, strSource, iImage, yImage);
             treeSourceFolders.SelectedNode = treeSourceFolders.Nodes[0];
             treeSourceFolders.Focus();
         }
         else
         {
-            if (caf38c1975518ec2a24cfa3a05dc76ce6)
+            if (blMarkFirstLevelNodes)
             {
                 if (treeNodes.Level == 1)
                 {
-                    c2e6f75fe59437a7682c36c4788be87b6 = treeNodes.Nodes.Add(strSource, strSource, 22, 22);
+                    lastAddedNode = treeNodes.Nodes.Add(strSource, strSource, 22, 22);
                 }
                 else
                 {
-                    c2e6f75fe59437a7682c36c4788be87b6 = treeNodes.Nodes.Add(strSource, strSource, iImage, yImage);
+                    lastAddedNode = treeNodes.Nodes.Add(strSource, strSource, iImage, yImage);
                 }
             }
             else
             {
-                c2e6f75fe59437a7682c36c4788be87b6 = treeNodes.Nodes.Add(strSource, strSource, iImage, yImage);
+                lastAddedNode = treeNodes.Nodes.Add(strSource, strSource, iImage, yImage);
             }
         }
     }
 
-    private void ReadFolderStructuresss(string strSourceSubFolder, System.Windows.Forms.TreeNode SubLoadNode)
+    private void AddSubFoldersToTree(string strSourceSubFolder, System.Windows.Forms.TreeNode SubLoadNode)
     {
         try
         {
@@ -366,7 +366,7 @@ namespace PSTConverterWizard
             {
                 try
                 {
-                    if (c8690e7e0ba28be8b6db6cbd8b7bce1aa)
+                    if (blStopReadingFolders)
                         break;
                     strFolderPath = strSubDirectories[pFiles].Replace('/', '\\');
                     // get rid of the windows system files, folders
@@ -451,17 +451,17 @@ namespace PSTConverterWizard
                     if (folderName.Length > 0)
                     {
                         string strImapSubDirectories = folderName;
-                        cec50dd9cb8d46cce148fa571dd850982(ref strImapSubDirectories);
-                        treeSourceFolders.Invoke(new MainWindow.Add(Add1), new object[]
+                        RemoveInvalidCharacters(ref strImapSubDirectories);
+                        treeSourceFolders.Invoke(new MainWindow.AddTreeNodeDelegate(AddTreeNode), new object[]
                         {
                             SubLoadNode,
                             strImapSubDirectories,
                             image,
                             image
                         });
-                        System.Windows.Forms.TreeNode treeNodes = c2e6f75fe59437a7682c36c4788be87b6;
+                        System.Windows.Forms.TreeNode treeNodes = lastAddedNode;
                         treeNodes.Tag = folderName;
-                        ReadFolderStructuresss(strFolderPath, treeNodes);
+                        AddSubFoldersToTree(strFolderPath, treeNodes);
                     }
                 }
                 catch

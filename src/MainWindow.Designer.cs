@@ -161,7 +161,7 @@ namespace PSTConverterWizard
             "Mail folders to Outlook.com (IMAP)",
             "Mail folders to Yahoo Mail (IMAP)",
             "Mail folders to an IMAP server"});
-            this.cboMigrationType.SelectedIndexChanged += new System.EventHandler(this.buttonReset_Click);
+            this.cboMigrationType.SelectedIndexChanged += new System.EventHandler(this.cboMigrationType_SelectedIndexChanged);
             this.lblSourceFolder.Location = new System.Drawing.Point(10, 120);
             this.lblSourceFolder.Size = new System.Drawing.Size(110, 20);
             this.lblSourceFolder.Text = "Source folder:";
@@ -177,7 +177,7 @@ namespace PSTConverterWizard
             this.treeSourceFolders.CheckBoxes = true;
             this.treeSourceFolders.Location = new System.Drawing.Point(10, 64);
             this.treeSourceFolders.Size = new System.Drawing.Size(710, 320);
-            this.treeSourceFolders.AfterSelect += new System.Windows.Forms.TreeViewEventHandler(this.treeView1_AfterSelect);
+            this.treeSourceFolders.AfterSelect += new System.Windows.Forms.TreeViewEventHandler(this.treeSourceFolders_AfterSelect);
             this.lblReadingFolders.Location = new System.Drawing.Point(10, 360);
             this.lblReadingFolders.Size = new System.Drawing.Size(350, 20);
             this.lblReadingFolders.Text = "Reading the source folders...";
@@ -245,7 +245,7 @@ namespace PSTConverterWizard
             this.selectBtn.Size = new System.Drawing.Size(90, 24);
             this.selectBtn.Text = "Select...";
             this.selectBtn.Visible = false;
-            this.selectBtn.Click += new System.EventHandler(this.NoActionHandler1);
+            this.selectBtn.Click += new System.EventHandler(this.selectBtn_Click);
             this.exchangePSTArea.Controls.Add(this.lblAccountName);
             this.exchangePSTArea.Controls.Add(this.txtAccountName);
             this.exchangePSTArea.Controls.Add(this.lblPassword);
@@ -404,7 +404,7 @@ namespace PSTConverterWizard
             this.cboItemFilter.Location = new System.Drawing.Point(10, 200);
             this.cboItemFilter.Size = new System.Drawing.Size(300, 21);
             this.cboItemFilter.Items.AddRange(new object[] { "All items" });
-            this.cboItemFilter.SelectedIndexChanged += new System.EventHandler(this.NoActionHandler3);
+            this.cboItemFilter.SelectedIndexChanged += new System.EventHandler(this.cboItemFilter_SelectedIndexChanged);
             this.lblProfile.Location = new System.Drawing.Point(10, 230);
             this.lblProfile.Size = new System.Drawing.Size(110, 20);
             this.lblProfile.Text = "Profile:";
@@ -438,7 +438,7 @@ namespace PSTConverterWizard
             this.backButton.Size = new System.Drawing.Size(90, 26);
             this.backButton.Text = "Back";
             this.backButton.Anchor = System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right;
-            this.backButton.Click += new System.EventHandler(this.NoActionHandler2);
+            this.backButton.Click += new System.EventHandler(this.backButton_Click);
             this.nextButton.Location = new System.Drawing.Point(565, 440);
             this.nextButton.Size = new System.Drawing.Size(90, 26);
             this.nextButton.Text = StringResource.Next;
@@ -465,7 +465,7 @@ namespace PSTConverterWizard
             this.Controls.Add(this.closeButton);
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
             this.Text = "PST Converter Wizard";
-            this.Load += new System.EventHandler(this.MoveLoader);
+            this.Load += new System.EventHandler(this.MainWindow_Load);
             this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.MainWindow_FormClosing);
             this.panelDestination.ResumeLayout(false);
             this.tabPageWizard.ResumeLayout(false);

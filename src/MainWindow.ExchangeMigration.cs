@@ -20,14 +20,14 @@ namespace PSTConverterWizard
                     strSourceName = strSourceDirectory.ToString().Substring(iSgmtPos + 1);
                 }
                 msg = msg + "~" + strSourceName;
-                fs_TargetRootFolderPath = msg;
+                strTargetRootFolder = msg;
                 int srcMboxLen = strSourceDirectory.Length;
                 bool blCreateRootAt = true;
 
                 if (this.cbMailboxPerSourceFolder.Checked == false)
                 {
                     Aspose.Email.Clients.Exchange.WebService.IEWSClient Imap = Client;
-                    string strParentFolder = objUserMailBox.RootUri;
+                    string strParentFolder = mailboxInfo.RootUri;
 
                     if (this.cbNoDestinationFolder.Checked == true)
                     {
@@ -37,12 +37,12 @@ namespace PSTConverterWizard
                             string strAnchoredRoot = String.Empty;
                             string strAnchoredPath = String.Empty;
 
-                            for (int mbCount = 0; mbCount < srcMboxFiles.Count; mbCount++)
+                            for (int mbCount = 0; mbCount < sourceFolders.Count; mbCount++)
                             {
-                                iSgmtPos = srcMboxFiles[mbCount].ToString().IndexOf(@"\", srcMboxLen);
+                                iSgmtPos = sourceFolders[mbCount].ToString().IndexOf(@"\", srcMboxLen);
                                 if (iSgmtPos != -1)
                                 {
-                                    strAnchoredRoot = srcMboxFiles[mbCount].ToString().Substring(iSgmtPos + 1);
+                                    strAnchoredRoot = sourceFolders[mbCount].ToString().Substring(iSgmtPos + 1);
                                     if (mbCount > 0)
                                     {
                                         if ((strAnchoredRoot + @"\").IndexOf(strAnchoredPath + @"\", 0) != 0)
@@ -68,12 +68,12 @@ namespace PSTConverterWizard
                         {
                         }
 
-                        objCurrFInfo = Imap.GetFolderInfo(strParentFolder);
+                        rootFolderInfo = Imap.GetFolderInfo(strParentFolder);
 
                     }
                     else
                     {
-                        objCurrFInfo = Imap.CreateFolder(strParentFolder, msg);
+                        rootFolderInfo = Imap.CreateFolder(strParentFolder, msg);
                     }
 
                 }
@@ -83,14 +83,14 @@ namespace PSTConverterWizard
                 string strCapMailBox = string.Empty;
                 int iFailedFolders = 0;
 
-                for (int mbCount = 0; mbCount < srcMboxFiles.Count; mbCount++)
+                for (int mbCount = 0; mbCount < sourceFolders.Count; mbCount++)
                 {
                     bool blCreateLogin = false;
 
                     if (this.cbMailboxPerSourceFolder.Checked == true)
                     {
                        
-                        if (blLoginPerSourceFolder == true)
+                        if (blUserMailboxes == true)
                         {
 
                             try
@@ -98,7 +98,7 @@ namespace PSTConverterWizard
                                 blCreateLogin = true;
 
                                 string strLoginPST = string.Empty;
-                                string loginPST = srcMboxFiles[mbCount].ToString();
+                                string loginPST = sourceFolders[mbCount].ToString();
 
                                 loginPST = loginPST.Substring(strSourceDirectory.Length + 1);
 
@@ -108,15 +108,15 @@ namespace PSTConverterWizard
                                     loginPST = loginPST.Substring(0, iSgmtPos);
                                 }
 
-                                for (int pstCnt = 0; pstCnt < strSelectedLogins.Count; pstCnt++)
+                                for (int pstCnt = 0; pstCnt < userFolderNames.Count; pstCnt++)
                                 {
                                     try
                                     {
-                                        if (loginPST.IndexOf(strSelectedLogins[pstCnt], 0, loginPST.Length, StringComparison.OrdinalIgnoreCase) == 0 || strSelectedLogins[pstCnt].IndexOf(loginPST, 0, loginPST.Length, StringComparison.OrdinalIgnoreCase) == 0 )
+                                        if (loginPST.IndexOf(userFolderNames[pstCnt], 0, loginPST.Length, StringComparison.OrdinalIgnoreCase) == 0 || userFolderNames[pstCnt].IndexOf(loginPST, 0, loginPST.Length, StringComparison.OrdinalIgnoreCase) == 0 )
                                         {
-                                            if (strSelectedLogins[pstCnt].Length == loginPST.Length)
+                                            if (userFolderNames[pstCnt].Length == loginPST.Length)
                                             {
-                                                strLoginPST = strChLoginId[pstCnt];
+                                                strLoginPST = userMailboxAddresses[pstCnt];
                                                 break;
                                             }
                                         }
@@ -139,7 +139,7 @@ namespace PSTConverterWizard
                                         {
                                         }
                                         Aspose.Email.Clients.Exchange.ExchangeMailboxInfo userMBInfo = Client.GetMailboxInfo(strLoginPST);
-                                        objUserMailBox = userMBInfo;
+                                        mailboxInfo = userMBInfo;
 
                                         string strLogin = strLoginPST;
                                         if (strLogin != strCapMailBox)
@@ -153,10 +153,10 @@ namespace PSTConverterWizard
                                                     string Msg3 = String.Empty;
 
                                                     Msg3 = "\r\n   -- Logon to " + " >> " + loginPST;
-                                                    LogMsg(Msg3);
+                                                    AppendToReport(Msg3);
 
                                                     Msg3 = "\r\n   -- Mail WIll be Redirected to " + " >> " + strLoginPST;
-                                                    LogMsg(Msg3);
+                                                    AppendToReport(Msg3);
                                                 }
                                                 catch
                                                 {
@@ -170,7 +170,7 @@ namespace PSTConverterWizard
                                     {
                                         MessageBoxButtons mbstl2 = MessageBoxButtons.OK;
                                         string StrMessage = "Unable to Logon to User Mailbox :" + strLoginPST + "\r\n" + " >> " + ex.Message + ".";
-                                        MessageBox.Show(StrMessage, strMessageBoxCaption, mbstl2, MessageBoxIcon.Exclamation);
+                                        MessageBox.Show(StrMessage, strApplicationTitle, mbstl2, MessageBoxIcon.Exclamation);
                                         continue;
                                     }
 
@@ -183,7 +183,7 @@ namespace PSTConverterWizard
 
 
                                 Aspose.Email.Clients.Exchange.WebService.IEWSClient Imap = Client;
-                                string strParentFolder = objUserMailBox.RootUri;
+                                string strParentFolder = mailboxInfo.RootUri;
 
                                 if (this.cbNoDestinationFolder.Checked == true)
                                 {
@@ -193,12 +193,12 @@ namespace PSTConverterWizard
                                         string strAnchoredRoot = String.Empty;
                                         string strAnchoredPath = String.Empty;
 
-                                        for (int mbCount1 = 0; mbCount1 < srcMboxFiles.Count; mbCount1++)
+                                        for (int mbCount1 = 0; mbCount1 < sourceFolders.Count; mbCount1++)
                                         {
-                                            iSgmtPos = srcMboxFiles[mbCount1].ToString().IndexOf(@"\", srcMboxLen);
+                                            iSgmtPos = sourceFolders[mbCount1].ToString().IndexOf(@"\", srcMboxLen);
                                             if (iSgmtPos != -1)
                                             {
-                                                strAnchoredRoot = srcMboxFiles[mbCount1].ToString().Substring(iSgmtPos + 1);
+                                                strAnchoredRoot = sourceFolders[mbCount1].ToString().Substring(iSgmtPos + 1);
                                                 if (mbCount1 > 0)
                                                 {
                                                     if ((strAnchoredRoot + @"\").IndexOf(strAnchoredPath + @"\", 0) != 0)
@@ -224,12 +224,12 @@ namespace PSTConverterWizard
                                     {
                                     }
 
-                                    objCurrFInfo = Imap.GetFolderInfo(strParentFolder);
+                                    rootFolderInfo = Imap.GetFolderInfo(strParentFolder);
                                 }
                                 else
                                 {
-                                    Imap.FolderExists(strParentFolder, msg, out objCurrFInfo);
-                                    if (objCurrFInfo == null) objCurrFInfo = Imap.CreateFolder(strParentFolder, msg);
+                                    Imap.FolderExists(strParentFolder, msg, out rootFolderInfo);
+                                    if (rootFolderInfo == null) rootFolderInfo = Imap.CreateFolder(strParentFolder, msg);
                                 }
                             }
                             catch
@@ -238,9 +238,9 @@ namespace PSTConverterWizard
 
                         }
                     }
-                    else if (blLoginPerSourceFolder == true && blCreateRootAt == true)
+                    else if (blUserMailboxes == true && blCreateRootAt == true)
                     {
-                        strPersonalMailBox = srcMboxFiles[mbCount].ToString();
+                        strPersonalMailBox = sourceFolders[mbCount].ToString();
                         strPersonalMailBox = strPersonalMailBox.Substring(strSourceDirectory.Length + 1);
 
                         iSgmtPos = strPersonalMailBox.IndexOf(@"\");
@@ -251,7 +251,7 @@ namespace PSTConverterWizard
                             blCreateLogin = true;
                         }
                     }
-                    else if (blLoginPerSourceFolder == false && blCreateRootAt == true)
+                    else if (blUserMailboxes == false && blCreateRootAt == true)
                     {
                         blCreateLogin = true;
                     }
@@ -272,7 +272,7 @@ namespace PSTConverterWizard
 
                         try
                         {
-                            strSplitFolder = srcMboxFiles[mbCount].ToString().Substring(srcMboxLen + 1);
+                            strSplitFolder = sourceFolders[mbCount].ToString().Substring(srcMboxLen + 1);
                             if (strSplitFolder.Length > 5)
                             {
                                 strSplitFolder = strSplitFolder.Replace(@".pst", "");
@@ -367,7 +367,7 @@ namespace PSTConverterWizard
                         }
 
                         NormalizeFolderPath(ref strMBFName);
-                        fs_RootFolderName = strMBFName;
+                        strCurrentFolderPath = strMBFName;
 
                         Aspose.Email.Clients.Exchange.ExchangeFolderInfo objBlankFinfo = new Aspose.Email.Clients.Exchange.ExchangeFolderInfo();
                         Aspose.Email.Clients.Exchange.ExchangeFolderInfo objArchiveFInfo = new Aspose.Email.Clients.Exchange.ExchangeFolderInfo();
@@ -545,47 +545,47 @@ namespace PSTConverterWizard
                                         {
                                             if (strOrigName.ToLower().EndsWith("conflicts"))
                                             {
-                                                objBlankFinfo = Client.GetFolderInfo(objUserMailBox.NotesUri);
+                                                objBlankFinfo = Client.GetFolderInfo(mailboxInfo.NotesUri);
                                             }
                                             else if (strOrigName.ToLower().EndsWith("photos"))
                                             {
-                                                objBlankFinfo = Client.GetFolderInfo(objUserMailBox.TasksUri);
+                                                objBlankFinfo = Client.GetFolderInfo(mailboxInfo.TasksUri);
                                             }
                                             else if (strOrigName.ToLower().EndsWith(StringTable.Get(25203)))
                                             {
-                                                objBlankFinfo = Client.GetFolderInfo(objUserMailBox.InboxUri);
+                                                objBlankFinfo = Client.GetFolderInfo(mailboxInfo.InboxUri);
                                             }
                                             else if (strOrigName.ToLower().EndsWith(StringTable.Get(28349)))
                                             {
-                                                objBlankFinfo = Client.GetFolderInfo(objUserMailBox.DeletedItemsUri);
+                                                objBlankFinfo = Client.GetFolderInfo(mailboxInfo.DeletedItemsUri);
                                             }
                                             else if (strOrigName.ToLower().EndsWith(StringTable.Get(28389)))
                                             {
-                                                objBlankFinfo = Client.GetFolderInfo(objUserMailBox.DraftsUri);
+                                                objBlankFinfo = Client.GetFolderInfo(mailboxInfo.DraftsUri);
                                             }
                                             else if (strOrigName.ToLower().EndsWith(StringTable.Get(28402)) || strOrigName.ToLower().EndsWith(StringTable.Get(28458)))
                                             {
-                                                objBlankFinfo = Client.GetFolderInfo(objUserMailBox.SentItemsUri);
+                                                objBlankFinfo = Client.GetFolderInfo(mailboxInfo.SentItemsUri);
                                             }
                                             else if (strOrigName.ToLower().EndsWith(StringTable.Get(28376)))
                                             {
-                                                objBlankFinfo = Client.GetFolderInfo(objUserMailBox.OutboxUri);
+                                                objBlankFinfo = Client.GetFolderInfo(mailboxInfo.OutboxUri);
                                             }
                                             else if (strOrigName.ToLower().EndsWith(StringTable.Get(28467)))
                                             {
-                                                objBlankFinfo = Client.GetFolderInfo(objUserMailBox.JournalUri);
+                                                objBlankFinfo = Client.GetFolderInfo(mailboxInfo.JournalUri);
                                             }
                                             else if (strOrigName.ToLower().EndsWith(StringTable.Get(28482)))
                                             {
-                                                objBlankFinfo = Client.GetFolderInfo(objUserMailBox.JunkeMailsUri);
+                                                objBlankFinfo = Client.GetFolderInfo(mailboxInfo.JunkeMailsUri);
                                             }
                                             else if (strOrigName.ToLower().EndsWith("instruction email") && !strOrigName.ToLower().EndsWith(StringTable.Get(28505)))
                                             {
-                                                objBlankFinfo = Client.GetFolderInfo(objUserMailBox.CalendarUri);
+                                                objBlankFinfo = Client.GetFolderInfo(mailboxInfo.CalendarUri);
                                             }
                                             else if (strOrigName.ToLower().EndsWith("personalfolders") && !strOrigName.ToLower().EndsWith(StringTable.Get(28524)))
                                             {
-                                                objBlankFinfo = Client.GetFolderInfo(objUserMailBox.ContactsUri);
+                                                objBlankFinfo = Client.GetFolderInfo(mailboxInfo.ContactsUri);
                                             }
                                             else if (currMBFName.IndexOf(StringTable.Get(28543), System.StringComparison.OrdinalIgnoreCase) != -1)
                                             {
@@ -596,8 +596,8 @@ namespace PSTConverterWizard
                                                 }
                                                 currMBFName = currMBFName.Replace(StringTable.Get(28556), "");
                                                 string strFName = currMBFName.Replace(@"\", "~");
-                                                Client.FolderExists(objUserMailBox.NotesUri, strFName, out objBlankFinfo);
-                                                if (objBlankFinfo == null) objBlankFinfo = Client.CreateFolder(objUserMailBox.NotesUri, strFName);
+                                                Client.FolderExists(mailboxInfo.NotesUri, strFName, out objBlankFinfo);
+                                                if (objBlankFinfo == null) objBlankFinfo = Client.CreateFolder(mailboxInfo.NotesUri, strFName);
                                             }
                                             else if (currMBFName.IndexOf(StringTable.Get(28569), System.StringComparison.OrdinalIgnoreCase) != -1)
                                             {
@@ -608,8 +608,8 @@ namespace PSTConverterWizard
                                                 }
                                                 currMBFName = currMBFName.Replace(StringTable.Get(28582), "");
                                                 string strFName = currMBFName.Replace(@"\", "~");
-                                                Client.FolderExists(objUserMailBox.TasksUri, strFName, out objBlankFinfo);
-                                                if (objBlankFinfo == null) objBlankFinfo = Client.CreateFolder(objUserMailBox.TasksUri, strFName);
+                                                Client.FolderExists(mailboxInfo.TasksUri, strFName, out objBlankFinfo);
+                                                if (objBlankFinfo == null) objBlankFinfo = Client.CreateFolder(mailboxInfo.TasksUri, strFName);
                                             }
                                             else if (currMBFName.IndexOf(StringTable.Get(28595), System.StringComparison.OrdinalIgnoreCase) != -1 || currMBFName.IndexOf(strInboxName + @"\", System.StringComparison.OrdinalIgnoreCase) != -1)
                                             {
@@ -625,8 +625,8 @@ namespace PSTConverterWizard
                                                 }
                                                 currMBFName = currMBFName.Replace(StringTable.Get(28608), "");
                                                 string strFName = currMBFName.Replace(@"\", "~");
-                                                Client.FolderExists(objUserMailBox.InboxUri, strFName, out objBlankFinfo);
-                                                if (objBlankFinfo == null) objBlankFinfo = Client.CreateFolder(objUserMailBox.InboxUri, strFName);
+                                                Client.FolderExists(mailboxInfo.InboxUri, strFName, out objBlankFinfo);
+                                                if (objBlankFinfo == null) objBlankFinfo = Client.CreateFolder(mailboxInfo.InboxUri, strFName);
                                             }
                                             else if (currMBFName.IndexOf(StringTable.Get(28621), System.StringComparison.OrdinalIgnoreCase) != -1 || currMBFName.IndexOf(strDeletedName + @"\", System.StringComparison.OrdinalIgnoreCase) != -1)
                                             {
@@ -642,8 +642,8 @@ namespace PSTConverterWizard
                                                 }
                                                 currMBFName = currMBFName.Replace(StringTable.Get(28650), "");
                                                 string strFName = currMBFName.Replace(@"\", "~");
-                                                Client.FolderExists(objUserMailBox.DeletedItemsUri, strFName, out objBlankFinfo);
-                                                if (objBlankFinfo == null) objBlankFinfo = Client.CreateFolder(objUserMailBox.DeletedItemsUri, strFName);
+                                                Client.FolderExists(mailboxInfo.DeletedItemsUri, strFName, out objBlankFinfo);
+                                                if (objBlankFinfo == null) objBlankFinfo = Client.CreateFolder(mailboxInfo.DeletedItemsUri, strFName);
                                             }
                                             else if (currMBFName.IndexOf(StringTable.Get(28679), System.StringComparison.OrdinalIgnoreCase) != -1 || currMBFName.IndexOf(strDraftsName + @"\", System.StringComparison.OrdinalIgnoreCase) != -1)
                                             {
@@ -659,8 +659,8 @@ namespace PSTConverterWizard
                                                 }
                                                 currMBFName = currMBFName.Replace(StringTable.Get(28694), "");
                                                 string strFName = currMBFName.Replace(@"\", "~");
-                                                Client.FolderExists(objUserMailBox.DraftsUri, strFName, out objBlankFinfo);
-                                                if (objBlankFinfo == null) objBlankFinfo = Client.CreateFolder(objUserMailBox.DraftsUri, strFName);
+                                                Client.FolderExists(mailboxInfo.DraftsUri, strFName, out objBlankFinfo);
+                                                if (objBlankFinfo == null) objBlankFinfo = Client.CreateFolder(mailboxInfo.DraftsUri, strFName);
                                             }
                                             else if (currMBFName.IndexOf(StringTable.Get(28709), System.StringComparison.OrdinalIgnoreCase) != -1 || currMBFName.IndexOf(StringTable.Get(28732), System.StringComparison.OrdinalIgnoreCase) != -1 || currMBFName.IndexOf(strSentName + @"\", System.StringComparison.OrdinalIgnoreCase) != -1)
                                             {
@@ -681,8 +681,8 @@ namespace PSTConverterWizard
                                                 }
                                                 currMBFName = currMBFName.Replace(StringTable.Get(28743), "");
                                                 string strFName = currMBFName.Replace(@"\", "~");
-                                                Client.FolderExists(objUserMailBox.SentItemsUri, strFName, out objBlankFinfo);
-                                                if (objBlankFinfo == null) objBlankFinfo = Client.CreateFolder(objUserMailBox.SentItemsUri, strFName);
+                                                Client.FolderExists(mailboxInfo.SentItemsUri, strFName, out objBlankFinfo);
+                                                if (objBlankFinfo == null) objBlankFinfo = Client.CreateFolder(mailboxInfo.SentItemsUri, strFName);
                                             }
                                             else if (currMBFName.IndexOf(StringTable.Get(28766), System.StringComparison.OrdinalIgnoreCase) != -1)
                                             {
@@ -693,8 +693,8 @@ namespace PSTConverterWizard
                                                 }
                                                 currMBFName = currMBFName.Replace(StringTable.Get(28781), "");
                                                 string strFName = currMBFName.Replace(@"\", "~");
-                                                Client.FolderExists(objUserMailBox.OutboxUri, strFName, out objBlankFinfo);
-                                                if (objBlankFinfo == null) objBlankFinfo = Client.CreateFolder(objUserMailBox.OutboxUri, strFName);
+                                                Client.FolderExists(mailboxInfo.OutboxUri, strFName, out objBlankFinfo);
+                                                if (objBlankFinfo == null) objBlankFinfo = Client.CreateFolder(mailboxInfo.OutboxUri, strFName);
                                             }
                                             else if (currMBFName.IndexOf(StringTable.Get(28796), System.StringComparison.OrdinalIgnoreCase) != -1)
                                             {
@@ -705,8 +705,8 @@ namespace PSTConverterWizard
                                                 }
                                                 currMBFName = currMBFName.Replace(StringTable.Get(28813), "");
                                                 string strFName = currMBFName.Replace(@"\", "~");
-                                                Client.FolderExists(objUserMailBox.JournalUri, strFName, out objBlankFinfo);
-                                                if (objBlankFinfo == null) objBlankFinfo = Client.CreateFolder(objUserMailBox.JournalUri, strFName);
+                                                Client.FolderExists(mailboxInfo.JournalUri, strFName, out objBlankFinfo);
+                                                if (objBlankFinfo == null) objBlankFinfo = Client.CreateFolder(mailboxInfo.JournalUri, strFName);
                                             }
                                             else if (currMBFName.IndexOf(StringTable.Get(28830), System.StringComparison.OrdinalIgnoreCase) != -1)
                                             {
@@ -717,8 +717,8 @@ namespace PSTConverterWizard
                                                 }
                                                 currMBFName = currMBFName.Replace(StringTable.Get(28855), "");
                                                 string strFName = currMBFName.Replace(@"\", "~");
-                                                Client.FolderExists(objUserMailBox.JunkeMailsUri, strFName, out objBlankFinfo);
-                                                if (objBlankFinfo == null) objBlankFinfo = Client.CreateFolder(objUserMailBox.JunkeMailsUri, strFName);
+                                                Client.FolderExists(mailboxInfo.JunkeMailsUri, strFName, out objBlankFinfo);
+                                                if (objBlankFinfo == null) objBlankFinfo = Client.CreateFolder(mailboxInfo.JunkeMailsUri, strFName);
                                             }
                                             else if (currMBFName.IndexOf(StringTable.Get(28878), System.StringComparison.OrdinalIgnoreCase) != -1 || currMBFName.IndexOf(strCalendarName + @"\", System.StringComparison.OrdinalIgnoreCase) != -1)
                                             {
@@ -734,11 +734,11 @@ namespace PSTConverterWizard
                                                 }
                                                 currMBFName = currMBFName.Replace(StringTable.Get(28897), "");
                                                 string strFName = currMBFName.Replace(@"\", "~");
-                                                Client.FolderExists(objUserMailBox.CalendarUri, strFName, out objBlankFinfo);
+                                                Client.FolderExists(mailboxInfo.CalendarUri, strFName, out objBlankFinfo);
                                                 if (objBlankFinfo == null)
                                                 {
                                                     Client.UseSlashAsFolderSeparator = false;
-                                                    objBlankFinfo = Client.CreateFolder(objUserMailBox.CalendarUri, strFName, Aspose.Email.Clients.Exchange.ExchangeFolderType.Appointment);
+                                                    objBlankFinfo = Client.CreateFolder(mailboxInfo.CalendarUri, strFName, Aspose.Email.Clients.Exchange.ExchangeFolderType.Appointment);
                                                     Client.UseSlashAsFolderSeparator = true;
                                                 }
                                             }
@@ -756,11 +756,11 @@ namespace PSTConverterWizard
                                                 }
                                                 currMBFName = currMBFName.Replace(StringTable.Get(28935), "");
                                                 string strFName = currMBFName.Replace(@"\", "~");
-                                                Client.FolderExists(objUserMailBox.ContactsUri, strFName, out objBlankFinfo);
+                                                Client.FolderExists(mailboxInfo.ContactsUri, strFName, out objBlankFinfo);
                                                 if (objBlankFinfo == null)
                                                 {
                                                     Client.UseSlashAsFolderSeparator = false;
-                                                    objBlankFinfo = Client.CreateFolder(objUserMailBox.ContactsUri, strFName, Aspose.Email.Clients.Exchange.ExchangeFolderType.Contact);
+                                                    objBlankFinfo = Client.CreateFolder(mailboxInfo.ContactsUri, strFName, Aspose.Email.Clients.Exchange.ExchangeFolderType.Contact);
                                                     Client.UseSlashAsFolderSeparator = true;
                                                 }
                                             }
@@ -772,34 +772,34 @@ namespace PSTConverterWizard
                                                 {
                                                     try
                                                     {
-                                                        Client.FolderExists(objUserMailBox.RootUri, strFName, out objBlankFinfo);
-                                                        if (objBlankFinfo == null) objBlankFinfo = Client.CreateFolder(objUserMailBox.RootUri, strFName);
+                                                        Client.FolderExists(mailboxInfo.RootUri, strFName, out objBlankFinfo);
+                                                        if (objBlankFinfo == null) objBlankFinfo = Client.CreateFolder(mailboxInfo.RootUri, strFName);
                                                     }
                                                     catch
                                                     {
-                                                        Client.FolderExists(objUserMailBox.RootUri, strDefaultFolderName, out objBlankFinfo);
-                                                        if (objBlankFinfo == null) objBlankFinfo = Client.CreateFolder(objUserMailBox.RootUri, strDefaultFolderName);
+                                                        Client.FolderExists(mailboxInfo.RootUri, strDefaultFolderName, out objBlankFinfo);
+                                                        if (objBlankFinfo == null) objBlankFinfo = Client.CreateFolder(mailboxInfo.RootUri, strDefaultFolderName);
                                                     }
                                                 }
                                                 else if (blIsContacts == true)
                                                 {
                                                     try
                                                     {
-                                                        Client.FolderExists(objUserMailBox.RootUri, strFName, out objBlankFinfo);
+                                                        Client.FolderExists(mailboxInfo.RootUri, strFName, out objBlankFinfo);
                                                         if (objBlankFinfo == null)
                                                         {
                                                             Client.UseSlashAsFolderSeparator = false;
-                                                            objBlankFinfo = Client.CreateFolder(objUserMailBox.RootUri, strFName, Aspose.Email.Clients.Exchange.ExchangeFolderType.Contact);
+                                                            objBlankFinfo = Client.CreateFolder(mailboxInfo.RootUri, strFName, Aspose.Email.Clients.Exchange.ExchangeFolderType.Contact);
                                                             Client.UseSlashAsFolderSeparator = true;
                                                         }
                                                     }
                                                     catch
                                                     {
-                                                        Client.FolderExists(objUserMailBox.RootUri, strDefaultFolderName, out objBlankFinfo);
+                                                        Client.FolderExists(mailboxInfo.RootUri, strDefaultFolderName, out objBlankFinfo);
                                                         if (objBlankFinfo == null)
                                                         {
                                                             Client.UseSlashAsFolderSeparator = false;
-                                                            objBlankFinfo = Client.CreateFolder(objUserMailBox.RootUri, strDefaultFolderName, Aspose.Email.Clients.Exchange.ExchangeFolderType.Contact);
+                                                            objBlankFinfo = Client.CreateFolder(mailboxInfo.RootUri, strDefaultFolderName, Aspose.Email.Clients.Exchange.ExchangeFolderType.Contact);
                                                             Client.UseSlashAsFolderSeparator = true;
                                                         }
                                                     }
@@ -808,21 +808,21 @@ namespace PSTConverterWizard
                                                 {
                                                     try
                                                     {
-                                                        Client.FolderExists(objUserMailBox.RootUri, strFName, out objBlankFinfo);
+                                                        Client.FolderExists(mailboxInfo.RootUri, strFName, out objBlankFinfo);
                                                         if (objBlankFinfo == null)
                                                         {
                                                             Client.UseSlashAsFolderSeparator = false;
-                                                            objBlankFinfo = Client.CreateFolder(objUserMailBox.RootUri, strFName, Aspose.Email.Clients.Exchange.ExchangeFolderType.Appointment);
+                                                            objBlankFinfo = Client.CreateFolder(mailboxInfo.RootUri, strFName, Aspose.Email.Clients.Exchange.ExchangeFolderType.Appointment);
                                                             Client.UseSlashAsFolderSeparator = true;
                                                         }
                                                     }
                                                     catch
                                                     {
-                                                        Client.FolderExists(objUserMailBox.RootUri, strDefaultFolderName, out objBlankFinfo);
+                                                        Client.FolderExists(mailboxInfo.RootUri, strDefaultFolderName, out objBlankFinfo);
                                                         if (objBlankFinfo == null)
                                                         {
                                                             Client.UseSlashAsFolderSeparator = false;
-                                                            objBlankFinfo = Client.CreateFolder(objUserMailBox.RootUri, strDefaultFolderName, Aspose.Email.Clients.Exchange.ExchangeFolderType.Appointment);
+                                                            objBlankFinfo = Client.CreateFolder(mailboxInfo.RootUri, strDefaultFolderName, Aspose.Email.Clients.Exchange.ExchangeFolderType.Appointment);
                                                             Client.UseSlashAsFolderSeparator = true;
                                                         }
                                                     }
@@ -831,21 +831,21 @@ namespace PSTConverterWizard
                                                 {
                                                     try
                                                     {
-                                                        Client.FolderExists(objUserMailBox.RootUri, strFName, out objBlankFinfo);
+                                                        Client.FolderExists(mailboxInfo.RootUri, strFName, out objBlankFinfo);
                                                         if (objBlankFinfo == null)
                                                         {
                                                             Client.UseSlashAsFolderSeparator = false;
-                                                            objBlankFinfo = Client.CreateFolder(objUserMailBox.RootUri, strFName, Aspose.Email.Clients.Exchange.ExchangeFolderType.Note);
+                                                            objBlankFinfo = Client.CreateFolder(mailboxInfo.RootUri, strFName, Aspose.Email.Clients.Exchange.ExchangeFolderType.Note);
                                                             Client.UseSlashAsFolderSeparator = true;
                                                         }
                                                     }
                                                     catch
                                                     {
-                                                        Client.FolderExists(objUserMailBox.RootUri, strDefaultFolderName, out objBlankFinfo);
+                                                        Client.FolderExists(mailboxInfo.RootUri, strDefaultFolderName, out objBlankFinfo);
                                                         if (objBlankFinfo == null)
                                                         {
                                                             Client.UseSlashAsFolderSeparator = false;
-                                                            objBlankFinfo = Client.CreateFolder(objUserMailBox.RootUri, strDefaultFolderName, Aspose.Email.Clients.Exchange.ExchangeFolderType.Note);
+                                                            objBlankFinfo = Client.CreateFolder(mailboxInfo.RootUri, strDefaultFolderName, Aspose.Email.Clients.Exchange.ExchangeFolderType.Note);
                                                             Client.UseSlashAsFolderSeparator = true;
                                                         }
                                                     }
@@ -854,21 +854,21 @@ namespace PSTConverterWizard
                                                 {
                                                     try
                                                     {
-                                                        Client.FolderExists(objUserMailBox.RootUri, strFName, out objBlankFinfo);
+                                                        Client.FolderExists(mailboxInfo.RootUri, strFName, out objBlankFinfo);
                                                         if (objBlankFinfo == null)
                                                         {
                                                             Client.UseSlashAsFolderSeparator = false;
-                                                            objBlankFinfo = Client.CreateFolder(objUserMailBox.RootUri, strFName, Aspose.Email.Clients.Exchange.ExchangeFolderType.Task);
+                                                            objBlankFinfo = Client.CreateFolder(mailboxInfo.RootUri, strFName, Aspose.Email.Clients.Exchange.ExchangeFolderType.Task);
                                                             Client.UseSlashAsFolderSeparator = true;
                                                         }
                                                     }
                                                     catch
                                                     {
-                                                        Client.FolderExists(objUserMailBox.RootUri, strDefaultFolderName, out objBlankFinfo);
+                                                        Client.FolderExists(mailboxInfo.RootUri, strDefaultFolderName, out objBlankFinfo);
                                                         if (objBlankFinfo == null)
                                                         {
                                                             Client.UseSlashAsFolderSeparator = false;
-                                                            objBlankFinfo = Client.CreateFolder(objUserMailBox.RootUri, strDefaultFolderName, Aspose.Email.Clients.Exchange.ExchangeFolderType.Task);
+                                                            objBlankFinfo = Client.CreateFolder(mailboxInfo.RootUri, strDefaultFolderName, Aspose.Email.Clients.Exchange.ExchangeFolderType.Task);
                                                             Client.UseSlashAsFolderSeparator = true;
                                                         }
                                                     }
@@ -886,64 +886,64 @@ namespace PSTConverterWizard
                                     string strFName = currMBFName.Replace(@"\", "~");
                                     try
                                     {
-                                        Client.FolderExists(objUserMailBox.RootUri, strFName, out objBlankFinfo);
-                                        if (objBlankFinfo == null) objBlankFinfo = Client.CreateFolder(objUserMailBox.RootUri, strFName);
+                                        Client.FolderExists(mailboxInfo.RootUri, strFName, out objBlankFinfo);
+                                        if (objBlankFinfo == null) objBlankFinfo = Client.CreateFolder(mailboxInfo.RootUri, strFName);
                                     }
                                     catch
                                     {
-                                        Client.FolderExists(objUserMailBox.RootUri, strDefaultFolderName, out objBlankFinfo);
-                                        if (objBlankFinfo == null) objBlankFinfo = Client.CreateFolder(objUserMailBox.RootUri, strDefaultFolderName);
+                                        Client.FolderExists(mailboxInfo.RootUri, strDefaultFolderName, out objBlankFinfo);
+                                        if (objBlankFinfo == null) objBlankFinfo = Client.CreateFolder(mailboxInfo.RootUri, strDefaultFolderName);
                                     }
                                 }
                             }
                             else
                             {
                                 string strFName = currMBFName.Replace(@"\", "~");
-                                string strConData = fs_TargetRootFolderPath + "~" + strFName;
+                                string strConData = strTargetRootFolder + "~" + strFName;
 
                                 if (blIsContacts == true)
                                 {
                                     Client.UseSlashAsFolderSeparator = false;
-                                    objBlankFinfo = Client.CreateFolder(objUserMailBox.ContactsUri, strConData, Aspose.Email.Clients.Exchange.ExchangeFolderType.Contact);
+                                    objBlankFinfo = Client.CreateFolder(mailboxInfo.ContactsUri, strConData, Aspose.Email.Clients.Exchange.ExchangeFolderType.Contact);
                                     Client.UseSlashAsFolderSeparator = true;
                                 }
                                 else if (blIsCalendar == true)
                                 {
                                     Client.UseSlashAsFolderSeparator = false;
-                                    objBlankFinfo = Client.CreateFolder(objUserMailBox.CalendarUri, strConData, Aspose.Email.Clients.Exchange.ExchangeFolderType.Appointment);
+                                    objBlankFinfo = Client.CreateFolder(mailboxInfo.CalendarUri, strConData, Aspose.Email.Clients.Exchange.ExchangeFolderType.Appointment);
                                     Client.UseSlashAsFolderSeparator = true;
                                 }
                                 else if (blIsNotes == true)
                                 {
                                     Client.UseSlashAsFolderSeparator = false;
-                                    objBlankFinfo = Client.CreateFolder(objUserMailBox.NotesUri, strConData, Aspose.Email.Clients.Exchange.ExchangeFolderType.Note);
+                                    objBlankFinfo = Client.CreateFolder(mailboxInfo.NotesUri, strConData, Aspose.Email.Clients.Exchange.ExchangeFolderType.Note);
                                     Client.UseSlashAsFolderSeparator = true;
                                 }
                                 else if (blIsTasks == true)
                                 {
                                     Client.UseSlashAsFolderSeparator = false;
-                                    objBlankFinfo = Client.CreateFolder(objUserMailBox.TasksUri, strConData, Aspose.Email.Clients.Exchange.ExchangeFolderType.Task);
+                                    objBlankFinfo = Client.CreateFolder(mailboxInfo.TasksUri, strConData, Aspose.Email.Clients.Exchange.ExchangeFolderType.Task);
                                     Client.UseSlashAsFolderSeparator = true;
                                 }
                                 else
                                 {
-                                    objBlankFinfo = Client.CreateFolder(objUserMailBox.RootUri, strConData);
+                                    objBlankFinfo = Client.CreateFolder(mailboxInfo.RootUri, strConData);
                                 }
                             }
 
                         }
                         catch (Exception ex)
                         {
-                            LogMsg("Could not create the target folder of " + srcMboxFiles[mbCount] + " : " + ex.Message);
+                            AppendToReport("Could not create the target folder of " + sourceFolders[mbCount] + " : " + ex.Message);
                             iFailedFolders++;
                             continue;
                         }
 
-                        ReadFolderStructure(mbCount, 11, null, null, null, strMBFName, srcMboxFiles[mbCount].ToString(), "", null, null, null, objBlankFinfo);
+                        ReadFolderStructure(mbCount, 11, null, null, null, strMBFName, sourceFolders[mbCount].ToString(), "", null, null, null, objBlankFinfo);
                     }
                     catch (Exception ex)
                     {
-                        LogMsg("Could not migrate " + srcMboxFiles[mbCount] + " : " + ex.Message);
+                        AppendToReport("Could not migrate " + sourceFolders[mbCount] + " : " + ex.Message);
                         iFailedFolders++;
                     }
                 }
@@ -969,27 +969,27 @@ namespace PSTConverterWizard
                 try
                 {
                     string Msg3 = StringTable.Get(29096) + strTargetFolder;
-                    LogMsg(Msg3);
+                    AppendToReport(Msg3);
                     if (blCancelMigration)
                     {
-                        LogMsg(StringTable.Get(25997));
+                        AppendToReport(StringTable.Get(25997));
                     }
                     else if (iFailedFolders > 0)
                     {
-                        LogMsg("Status : Migration completed with errors.");
+                        AppendToReport("Status : Migration completed with errors.");
                     }
                     else
                     {
-                        LogMsg(StringTable.Get(26052));
+                        AppendToReport(StringTable.Get(26052));
                     }
                 }
                 catch
                 {
                 }
 
-                ExitMe();
+                ConversionDone();
                 DialogResult mbr;
-                mbr = MainWindow.TopMostMessageBox.Show(toAck, strMessageBoxCaption);
+                mbr = MainWindow.TopMostMessageBox.Show(toAck, strApplicationTitle);
 
                 if (chkShowPermissionWarning == true)
                 {
@@ -1004,7 +1004,7 @@ namespace PSTConverterWizard
                         StrMessage2 = "WARNING: This version of the program saves the output to an MSG file. Check that access to the output folder has been granted to the user account that will open it." + "Based on permissions, you might get an access denied error when Outlook tries to write to the output file" + "\r\n" + "If the converted data missing from the output file, please contact support@migrator.example for assistance.";
                     }
 
-                    DialogResult mbr3 = MainWindow.TopMostMessageBox.Show(StrMessage2, strMessageBoxCaption);
+                    DialogResult mbr3 = MainWindow.TopMostMessageBox.Show(StrMessage2, strApplicationTitle);
                 }
 
                 string strExpFilePath = strInstallationPath + "\\rp.txt";
@@ -1016,7 +1016,7 @@ namespace PSTConverterWizard
             catch (Exception e)
             {
                 DialogResult r = MessageBox.Show(e.Message);
-                ExitMe();
+                ConversionDone();
             }
         }
     }

@@ -40,18 +40,18 @@ namespace PSTConverterWizard
 					catch
 					{ 
 						MessageBoxButtons command = MessageBoxButtons.OK;
-						DialogResult result = MessageBox.Show("Error in Component",c56c81c804346ca0949684bd83bd52006, command, MessageBoxIcon.Error);  
+						DialogResult result = MessageBox.Show("Error in Component",strApplicationTitle, command, MessageBoxIcon.Error);  
 						return;
 					} 
 					
 					ImapDest.Ssl = true;
-					ImapDest.Port = c56c71b16db5ee1b1c84e6c9aeb994566;
+					ImapDest.Port = intPort;
 					
-					bool success2 = ImapDest.Connect(cbff025533d892d633cff3ed4b5fe5426);
+					bool success2 = ImapDest.Connect(strHostName);
 					if (success2 == true) 
 					{ 
 						// Connect Test Login ..
-						blSuccess = ImapDest.Login(ce237b2dcf2bffee464d02f6e9d8160af, c50779eff60653f16e337f6cd793c8c0e);
+						blSuccess = ImapDest.Login(strAccountName, strPassword);
 						if (blSuccess == true) 
 						{
 							  
@@ -69,14 +69,14 @@ namespace PSTConverterWizard
 					if(blSuccess==false)
 					{
 						ImapDest.Disconnect();
-						MessageBox.Show("Could not access mailbox, please check your credentials",c56c81c804346ca0949684bd83bd52006, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+						MessageBox.Show("Could not access mailbox, please check your credentials",strApplicationTitle, MessageBoxButtons.OK, MessageBoxIcon.Warning);
 						ConversionDone();
 						return;
 					}
 				}
 				else
 				{
-					ImapDest_Aspose = new ImapClient(cbff025533d892d633cff3ed4b5fe5426, c56c71b16db5ee1b1c84e6c9aeb994566, ce237b2dcf2bffee464d02f6e9d8160af, c50779eff60653f16e337f6cd793c8c0e);
+					ImapDest_Aspose = new ImapClient(strHostName, intPort, strAccountName, strPassword);
 					ImapDest_Aspose.Timeout = 400000;
 					try
 					{
@@ -91,7 +91,7 @@ namespace PSTConverterWizard
 				
 				string destFolder = string.Empty;
 				
-				for (int i = 0; i < srcMboxFiles.Count; i++)
+				for (int i = 0; i < sourceFolders.Count; i++)
 				{
 					try
 					{
@@ -133,8 +133,8 @@ namespace PSTConverterWizard
 						}
 						try
 						{
-							destrelPath= srcMboxFiles[i].ToString().Substring(length+1);
-							if (c80b83dc1d0ea83268e4581e293db384b.Count == 1 && cbNoDestinationFolder.Checked==true)
+							destrelPath= sourceFolders[i].ToString().Substring(length+1);
+							if (checkedSourceFolders.Count == 1 && cbNoDestinationFolder.Checked==true)
 							{
 								lastindex_par = destrelPath.IndexOf('\\');
 								if(lastindex_par!=-1)
@@ -164,7 +164,7 @@ namespace PSTConverterWizard
 							while(destrelPath.IndexOf('\\')!=-1)
 							{
 								string tess = destrelPath.Substring(0,destrelPath.IndexOf('\\'));
-								rem_dest_part(ref tess);
+								RemoveInvalidCharacters(ref tess);
 								if(destFolder.Length==0)
 									destFolder +=  tess;
 								else
@@ -199,18 +199,18 @@ namespace PSTConverterWizard
 						//-----------------------------------------to make Chlkat----------------------
 						if(blSuccess==true)
 						{
-							if(c0ff6e4ea2cb26e2b704073a5bef41803)
+							if(blCancelMigration)
 								break;
-							c167ab0f48ab7c5c0d41e1f0c55b80224=ImapDest;
+							activeChilkatImap=ImapDest;
 							destFolder = destFolder.Replace("[SEP]",string.Empty);
-							ReadFolderStructure(i,21,null,null,null,destFolder,srcMboxFiles[i].ToString(),string.Empty,null,null,ImapDest,null);
+							ReadFolderStructure(i,21,null,null,null,destFolder,sourceFolders[i].ToString(),string.Empty,null,null,ImapDest,null);
 							
 						}
 						//------------------------------end of chilkat------------------------------
 					}
 					else
 					{
-						if(c0ff6e4ea2cb26e2b704073a5bef41803)
+						if(blCancelMigration)
 							break;
 						try
 						{
@@ -224,10 +224,10 @@ namespace PSTConverterWizard
 						}
 						catch
 						{}
-						c022f5a1e65331f9af60687415f6a5686 = ImapDest_Aspose;
-						c3b6b64dc851f81f473c5af10dd824339 = srcMboxFiles[i].ToString();
+						activeImapClient = ImapDest_Aspose;
+						strCurrentSourceFolder = sourceFolders[i].ToString();
 						destFolder = destFolder.Replace("[SEP]",string.Empty);
-						ReadFolderStructure(i,21,null,null,null,destFolder,srcMboxFiles[i].ToString(),string.Empty,cba1d7295d0684d26f171bce25b577894,ImapDest_Aspose,null,null);
+						ReadFolderStructure(i,21,null,null,null,destFolder,sourceFolders[i].ToString(),string.Empty,objImapOptions,ImapDest_Aspose,null,null);
 					}
 					
 					
@@ -259,42 +259,42 @@ namespace PSTConverterWizard
 				}
 				string strFinal;
 				
-				if(c0ff6e4ea2cb26e2b704073a5bef41803) strFinal = "Migration Stopped..\n\nMigration Summary:\n";
+				if(blCancelMigration) strFinal = "Migration Stopped..\n\nMigration Summary:\n";
 				else strFinal = "Migration Done..\n\nMigration Summary:\n";
 				
 				string strfname = txtDestinationPath.Text.Trim();
 				if(cbNoDestinationFolder.Checked==true)
 				{
 					strfname = "" ;
-					if(c4ba8e5d54037d01876abd8d0f470f4a7==24) strFinal = strFinal + "Emails are migrated from Source Folder to Gmail Mailbox.\nRoot Folder is \"" + strfname;
-					else if(c4ba8e5d54037d01876abd8d0f470f4a7==25) strFinal = strFinal + "Emails are migrated from Source Folder to Yahoo Mailbox.\nRoot Folder is \"" + strfname;
-					else if(c4ba8e5d54037d01876abd8d0f470f4a7==26) strFinal = strFinal + "Emails are migrated from Source Folder to Outlook.com Mailbox.\nRoot Folder is \"" + strfname;
-					else if(c4ba8e5d54037d01876abd8d0f470f4a7==27) strFinal = strFinal + "Emails are migrated from Source Folder to Yandex Mailbox.\nRoot Folder is \"" + strfname;
+					if(intMigrationType==24) strFinal = strFinal + "Emails are migrated from Source Folder to Gmail Mailbox.\nRoot Folder is \"" + strfname;
+					else if(intMigrationType==25) strFinal = strFinal + "Emails are migrated from Source Folder to Yahoo Mailbox.\nRoot Folder is \"" + strfname;
+					else if(intMigrationType==26) strFinal = strFinal + "Emails are migrated from Source Folder to Outlook.com Mailbox.\nRoot Folder is \"" + strfname;
+					else if(intMigrationType==27) strFinal = strFinal + "Emails are migrated from Source Folder to Yandex Mailbox.\nRoot Folder is \"" + strfname;
 				} 
 				else 
 				{
-					if(c4ba8e5d54037d01876abd8d0f470f4a7==24) strFinal = strFinal + "Emails are migrated from Source Folder(s) to Gmail IMAP Mailbox(s).\nRoot Folder is \"" + strfname;
-					else if(c4ba8e5d54037d01876abd8d0f470f4a7==25) strFinal = strFinal + "Emails are migrated from Source Folder(s) to Yahoo IMAP Mailbox(s).\nRoot Folder is \"" + strfname;
-					else if(c4ba8e5d54037d01876abd8d0f470f4a7==26) strFinal = strFinal + "Emails are migrated from Source Folder(s) to Outlook.com IMAP Mailbox(s).\nRoot Folder is \"" + strfname;
-					else if(c4ba8e5d54037d01876abd8d0f470f4a7==27) strFinal = strFinal + "Emails are migrated from Source Folder(s) to Yandex IMAP Mailbox(s).\nRoot Folder is \"" + strfname;
+					if(intMigrationType==24) strFinal = strFinal + "Emails are migrated from Source Folder(s) to Gmail IMAP Mailbox(s).\nRoot Folder is \"" + strfname;
+					else if(intMigrationType==25) strFinal = strFinal + "Emails are migrated from Source Folder(s) to Yahoo IMAP Mailbox(s).\nRoot Folder is \"" + strfname;
+					else if(intMigrationType==26) strFinal = strFinal + "Emails are migrated from Source Folder(s) to Outlook.com IMAP Mailbox(s).\nRoot Folder is \"" + strfname;
+					else if(intMigrationType==27) strFinal = strFinal + "Emails are migrated from Source Folder(s) to Yandex IMAP Mailbox(s).\nRoot Folder is \"" + strfname;
 				} 
 				
 				
 				try
 				{
 					string strDestn = string.Empty;
-					if(c4ba8e5d54037d01876abd8d0f470f4a7==24) strDestn = "Destination : Gmail" + strfname;
-					else if(c4ba8e5d54037d01876abd8d0f470f4a7==25) strDestn = "Destination : Yahoo" + strfname;
-					else if(c4ba8e5d54037d01876abd8d0f470f4a7==26) strDestn = "Destination : Outlook.com" + strfname;
-					else if(c4ba8e5d54037d01876abd8d0f470f4a7==27) strDestn = "Destination : Yandex" + strfname;
-					appendlog(strDestn);
-					if(c0ff6e4ea2cb26e2b704073a5bef41803)
+					if(intMigrationType==24) strDestn = "Destination : Gmail" + strfname;
+					else if(intMigrationType==25) strDestn = "Destination : Yahoo" + strfname;
+					else if(intMigrationType==26) strDestn = "Destination : Outlook.com" + strfname;
+					else if(intMigrationType==27) strDestn = "Destination : Yandex" + strfname;
+					AppendToReport(strDestn);
+					if(blCancelMigration)
 					{
-						appendlog("Mode : Direct Migration Without Folder Structure");
+						AppendToReport("Mode : Direct Migration Without Folder Structure");
 					} 
 					else 
 					{
-						appendlog("Mode : Migration with Mailbox Structure");
+						AppendToReport("Mode : Migration with Mailbox Structure");
 					}
 				}
 				catch{}
@@ -305,13 +305,13 @@ namespace PSTConverterWizard
 				
 				
 				
-				DialogResult result1 = MainWindow.TopMostMessageBox.Show(strFinal, c56c81c804346ca0949684bd83bd52006);
+				DialogResult result1 = MainWindow.TopMostMessageBox.Show(strFinal, strApplicationTitle);
 				if(c98ae206315aa8567613344dd8951268f)
 				{
 					string strLbls;
 					if(blFullTrialSaving) strLbls = "Kindly recheck labels on the server as Full Version of software is needed to save labels on the server.";
 					else strLbls = "If not older than Gmail 50K Labels Online Limit, then Labels will be automatically saved on the server.";
-					DialogResult result2 = MainWindow.TopMostMessageBox.Show(strLbls, c56c81c804346ca0949684bd83bd52006);
+					DialogResult result2 = MainWindow.TopMostMessageBox.Show(strLbls, strApplicationTitle);
 				}
 				string strLogFile = strInstallationPath + "\\MigrationReport.html";
 				if(File.Exists(strLogFile))

@@ -7,7 +7,7 @@ namespace PSTConverterWizard
 {
     public partial class MainWindow : System.Windows.Forms.Form
     {
-        private void buttonReset_Click(object sender, EventArgs e)
+        private void cboMigrationType_SelectedIndexChanged(object sender, EventArgs e)
         {
             resetStatusLabel.Text = Constants.waitingForAction;
 
@@ -33,9 +33,9 @@ namespace PSTConverterWizard
             // remove tabpage if it exist
             tabWizard.TabPages.Remove(tabPageOptions);
 
-            intCurrentMigratorType = cboMigrationType.SelectedIndex;
+            intMigrationType = cboMigrationType.SelectedIndex;
 
-            if (intCurrentMigratorType == 0)
+            if (intMigrationType == 0)
             {
                 // we show ...
                 detachedPSTLabel.Visible = true;
@@ -63,11 +63,11 @@ namespace PSTConverterWizard
                 txtDestinationPath.Text = Environment.GetFolderPath(Environment.SpecialFolder.Desktop);
                 outputFileDialog.InitialDirectory = txtDestinationPath.Text;
 
-                strCurrentTimeUTC = Constants.project;
+                strPathSeparator = Constants.project;
                 outputFileDialog.Filter = Constants.foldersFilter;
 
                 string dt = DateTime.Now.ToString("yyyyMMddHHmmss");
-                string strTempArchive = strProjectNameForArchive + "_" + dt;
+                string strTempArchive = strProjectName + "_" + dt;
                 outputFileDialog.FileName = strTempArchive;
 
                 txtDestinationPath.Text = txtDestinationPath.Text + "\\" + strTempArchive + "\\";
@@ -90,9 +90,9 @@ namespace PSTConverterWizard
             radButtonExtractBasic.Enabled = false;
             radButtonExtractFull.Enabled = false;
 
-            if (intCurrentMigratorType >= 21 && intCurrentMigratorType <= 27)
+            if (intMigrationType >= 21 && intMigrationType <= 27)
             {
-                if (intCurrentMigratorType == 21)
+                if (intMigrationType == 21)
                 {
                     tabPageOptions.Text = StringTable.Get(17745);
                     exchangeSystemLabel.Text = StringTable.Get(17776);
@@ -101,11 +101,11 @@ namespace PSTConverterWizard
                     ShowTimeZoneSelection();
                     ShowLotusNotesOption(StringTable.Get(17870));
                 }
-                else if (intCurrentMigratorType == 22)
+                else if (intMigrationType == 22)
                 {
                     exchangeTargetLocation.Text = StringTable.Get(11522);
                 }
-                else if (intCurrentMigratorType == 23)
+                else if (intMigrationType == 23)
                 {
                     tabPageOptions.Text = StringTable.Get(17745);
                     exchangeSystemLabel.Text = StringTable.Get(17776);
@@ -114,38 +114,38 @@ namespace PSTConverterWizard
                     ShowTimeZoneSelection();
                     ShowLotusNotesOption(StringTable.Get(9430));
                 }
-                else if (intCurrentMigratorType == 24)
+                else if (intMigrationType == 24)
                 {
                     exchangeTargetLocation.Text = StringTable.Get(18041);
                     appendCheckBox.Visible = true;
                     ShowTimeZoneSelection();
                 }
-                else if (intCurrentMigratorType == 25)
+                else if (intMigrationType == 25)
                 {
                     exchangeTargetLocation.Text = StringTable.Get(18090);
                     appendCheckBox.Visible = true;
                     ShowTimeZoneSelection();
                 }
-                else if (intCurrentMigratorType == 26)
+                else if (intMigrationType == 26)
                 {
                     exchangeTargetLocation.Text = StringTable.Get(18143);
                     appendCheckBox.Visible = true;
                     ShowTimeZoneSelection();
                 }
-                else if (intCurrentMigratorType == 27)
+                else if (intMigrationType == 27)
                 {
                     exchangeTargetLocation.Text = StringTable.Get(18188);
                     appendCheckBox.Visible = true;
                     ShowTimeZoneSelection();
                 }
 
-                strCurrentTimeUTC = StringTable.Get(8331);
+                strPathSeparator = StringTable.Get(8331);
                 chkSaveInSourceFolder.Visible = false;
                 cboExportOption.Enabled = false;
                 cboExportOption.Visible = false;
                 lblExportOption.Visible = false;
 
-                if (intCurrentMigratorType == 21 || intCurrentMigratorType == 22 || intCurrentMigratorType == 23)
+                if (intMigrationType == 21 || intMigrationType == 22 || intMigrationType == 23)
                     chkAppendCSVData.Visible = false;
                 else
                     chkAppendCSVData.Visible = true;
@@ -164,11 +164,11 @@ namespace PSTConverterWizard
                 txtDestinationPath.Text = projectTime;
 
                 LotusnotesWidget.Enabled = false;
-                if (intCurrentMigratorType == 21)
+                if (intMigrationType == 21)
                 {
                     LotusnotesWidget.Enabled = true;
                 }
-                else if (intCurrentMigratorType == 23)
+                else if (intMigrationType == 23)
                 {
                     DetachedOnlywidget.Visible = true;
                     DetachedOnlywidget.Text = StringTable.Get(18231);
@@ -177,7 +177,7 @@ namespace PSTConverterWizard
                     DominoWidget.Visible = false;
                     LotusnotesWidget.Enabled = true;
                 }
-                else if (intCurrentMigratorType == 27)
+                else if (intMigrationType == 27)
                 {
                     DetachedOnlywidget.Visible = true;
                     DetachedOnlywidget.Text = StringTable.Get(18258);
@@ -193,7 +193,7 @@ namespace PSTConverterWizard
                     DominoWidget.Visible = false;
                 }
             }
-            else if (intCurrentMigratorType == 16)
+            else if (intMigrationType == 16)
             {
                 // we show ...
                 detachedPSTLabel.Visible = true;
@@ -216,10 +216,10 @@ namespace PSTConverterWizard
 
                 txtDestinationPath.Text = Environment.GetFolderPath(Environment.SpecialFolder.Desktop);
                 outputFileDialog.InitialDirectory = txtDestinationPath.Text;
-                strCurrentTimeUTC = Constants.project;
+                strPathSeparator = Constants.project;
 
                 string dt = DateTime.Now.ToString("yyyyMMddHHmmss");
-                string strTempArchive = strProjectNameForArchive + "_" + dt;
+                string strTempArchive = strProjectName + "_" + dt;
                 outputFileDialog.FileName = strTempArchive;
                 outputFileDialog.Filter = StringTable.Get(18289);
 
@@ -247,7 +247,7 @@ namespace PSTConverterWizard
                 ExchangePSTWidget.Visible = false;
                 DominoWidget.Visible = false;
 
-                if (intCurrentMigratorType == 19)
+                if (intMigrationType == 19)
                 {
                     LotusnotesWidget.Enabled = false;
                     chkSaveInSourceFolder.Visible = false;
@@ -280,7 +280,7 @@ namespace PSTConverterWizard
                     {
                     }
 
-                    strCurrentTimeUTC = StringTable.Get(8331);
+                    strPathSeparator = StringTable.Get(8331);
                     DirectoryInfo profileRootInfo = new DirectoryInfo(profileRoot);
                     string profilePath = string.Empty;
 
@@ -314,8 +314,8 @@ namespace PSTConverterWizard
                 }
                 else
                 {
-                    if (intCurrentMigratorType == 5 || intCurrentMigratorType == 12 || intCurrentMigratorType == 13 ||
-                        intCurrentMigratorType == 14 || intCurrentMigratorType == 17 || intCurrentMigratorType == 20)
+                    if (intMigrationType == 5 || intMigrationType == 12 || intMigrationType == 13 ||
+                        intMigrationType == 14 || intMigrationType == 17 || intMigrationType == 20)
                     {
                         cboExportOption.Enabled = true;
                         cboExportOption.Visible = true;
@@ -330,7 +330,7 @@ namespace PSTConverterWizard
                         chkSaveInSourceFolder.Visible = false;
                     }
 
-                    if (intCurrentMigratorType == 18)
+                    if (intMigrationType == 18)
                         chkSaveInSourceFolder.Visible = false;
 
                     if (chkSaveInSourceFolder.Checked)
@@ -340,16 +340,16 @@ namespace PSTConverterWizard
                             txtDestinationPath.Text = strSourceDirectory.Substring(0, lastSeparator);
                         else
                             txtDestinationPath.Text = strSourceDirectory;
-                        strCurrentTimeUTC = StringTable.Get(8331);
+                        strPathSeparator = StringTable.Get(8331);
                         outputFolderBrowseButton.Enabled = false;
                     }
                     else
                     {
                         string dt = DateTime.Now.ToString("yyyyMMddHHmmss");
                         string strTempDetachedLocation = Environment.GetFolderPath(Environment.SpecialFolder.Desktop);
-                        strTempDetachedLocation += string.Concat("\\", strProjectNameForArchive, "_", dt);
+                        strTempDetachedLocation += string.Concat("\\", strProjectName, "_", dt);
                         txtDestinationPath.Text = strTempDetachedLocation;
-                        strCurrentTimeUTC = StringTable.Get(8331);
+                        strPathSeparator = StringTable.Get(8331);
                     }
                 }
             }

@@ -20,7 +20,7 @@ namespace PSTConverterWizard
                     sourceFolderName = strSourceDirectory.ToString().Substring(Counter + 1);
                 }
                 string strFolderPath = txtDestinationPath.Text.ToString() + StringTable.Get(22959) + sourceFolderName;
-                strRootFolderPath = strFolderPath;
+                strTargetRootFolder = strFolderPath;
 
                 int dir_strt = strSourceDirectory.Length;
                 bool upload_dir = true;
@@ -30,18 +30,18 @@ namespace PSTConverterWizard
                     if (cbNoDestinationFolder.Checked == true)
                     {
                         if (SourceFilesShareUserFolder(dir_strt) == false) upload_dir = false;
-                        main_fldrInfo = Client.GetFolderInfo(exgMailboxInfo.RootUri);
+                        rootFolderInfo = Client.GetFolderInfo(mailboxInfo.RootUri);
                     }
                     else
                     {
-                        main_fldrInfo = Client.CreateFolder(exgMailboxInfo.RootUri, strFolderPath);
+                        rootFolderInfo = Client.CreateFolder(mailboxInfo.RootUri, strFolderPath);
                     }
                 }
 
                 string Mail_folderName = string.Empty;
                 string caSubFolderName = string.Empty;
                 int failedFolders = 0;
-                for (int i = 0; i < srcMboxFiles.Count; i++)
+                for (int i = 0; i < sourceFolders.Count; i++)
                 {
                     bool isUserFolder = false;
                     if (cbMailboxPerSourceFolder.Checked == true)
@@ -52,20 +52,20 @@ namespace PSTConverterWizard
                             {
                                 isUserFolder = true;
                                 string subFolderName = string.Empty;
-                                string subfoldername1 = srcMboxFiles[i].ToString();
+                                string subfoldername1 = sourceFolders[i].ToString();
                                 subfoldername1 = subfoldername1.Substring(strSourceDirectory.Length + 1);
                                 int index = subfoldername1.IndexOf('\\');
                                 if (index != -1)
                                 {
                                     subfoldername1 = subfoldername1.Substring(0, index);
                                 }
-                                for (int k = 0; k < folderList.Count; k++)
+                                for (int k = 0; k < userFolderNames.Count; k++)
                                 {
                                     try
                                     {
-                                        if ((subfoldername1.IndexOf(folderList[k], 0, subfoldername1.Length, System.StringComparison.OrdinalIgnoreCase) == 0 || folderList[k].IndexOf(subfoldername1, 0, subfoldername1.Length, System.StringComparison.OrdinalIgnoreCase) == 0) && folderList[k].Length == subfoldername1.Length)
+                                        if ((subfoldername1.IndexOf(userFolderNames[k], 0, subfoldername1.Length, System.StringComparison.OrdinalIgnoreCase) == 0 || userFolderNames[k].IndexOf(subfoldername1, 0, subfoldername1.Length, System.StringComparison.OrdinalIgnoreCase) == 0) && userFolderNames[k].Length == subfoldername1.Length)
                                         {
-                                            subFolderName = namesList[k];
+                                            subFolderName = userMailboxAddresses[k];
                                             break;
                                         }
                                     }
@@ -84,7 +84,7 @@ namespace PSTConverterWizard
                                     catch
                                     {
                                     }
-                                    exgMailboxInfo = Client.GetMailboxInfo(subFolderName);
+                                    mailboxInfo = Client.GetMailboxInfo(subFolderName);
                                     string temp1 = subFolderName;
                                     if (temp1 != caSubFolderName)
                                     {
@@ -96,10 +96,10 @@ namespace PSTConverterWizard
                                                 string logmessage = "";
 
                                                 logmessage = StringTable.Get(28099) + StringTable.Get(19169) + subfoldername1;
-                                                WriteToErrorLog(logmessage);
+                                                AppendToReport(logmessage);
 
                                                 logmessage = StringTable.Get(29161) + StringTable.Get(19169) + temp1;
-                                                WriteToErrorLog(logmessage);
+                                                AppendToReport(logmessage);
                                             }
                                             catch
                                             {
@@ -114,19 +114,19 @@ namespace PSTConverterWizard
                                 {
                                     MessageBoxButtons buttons = MessageBoxButtons.OK;
                                     string msg = "No access to mailbox :  " + subFolderName + "   " + "Error : " + ex.Message + StringTable.Get(1);
-                                    DialogResult result = MessageBox.Show(msg, strAppName, buttons, MessageBoxIcon.Warning);
+                                    DialogResult result = MessageBox.Show(msg, strApplicationTitle, buttons, MessageBoxIcon.Warning);
                                     continue;
                                 }
 
                                 if (cbNoDestinationFolder.Checked == true)
                                 {
                                     if (SourceFilesShareUserFolder(dir_strt) == false) upload_dir = false;
-                                    main_fldrInfo = Client.GetFolderInfo(exgMailboxInfo.RootUri);
+                                    rootFolderInfo = Client.GetFolderInfo(mailboxInfo.RootUri);
                                 }
                                 else
                                 {
-                                    Client.FolderExists(exgMailboxInfo.RootUri, strFolderPath, out main_fldrInfo);
-                                    if (main_fldrInfo == null) main_fldrInfo = Client.CreateFolder(exgMailboxInfo.RootUri, strFolderPath);
+                                    Client.FolderExists(mailboxInfo.RootUri, strFolderPath, out rootFolderInfo);
+                                    if (rootFolderInfo == null) rootFolderInfo = Client.CreateFolder(mailboxInfo.RootUri, strFolderPath);
                                 }
                             }
                             catch
@@ -139,7 +139,7 @@ namespace PSTConverterWizard
                         if (blUserMailboxes == true && upload_dir == true)
                         {
                             // Get folder Name
-                            string user = srcMboxFiles[i].ToString();
+                            string user = sourceFolders[i].ToString();
                             user = user.Substring(strSourceDirectory.Length + 1);
                             Counter = user.IndexOf('\\');
                             if (Counter != -1)
@@ -157,7 +157,7 @@ namespace PSTConverterWizard
 
                     try
                     {
-                        if (bCancel == true) break;
+                        if (blCancelMigration == true) break;
 
                         string dir = string.Empty;
                         bool bDriveRoot = false;
@@ -171,7 +171,7 @@ namespace PSTConverterWizard
                         // Get folder path
                         try
                         {
-                            sPath = srcMboxFiles[i].ToString().Substring(dir_strt + 1);
+                            sPath = sourceFolders[i].ToString().Substring(dir_strt + 1);
                             if (sPath.Length > 5)
                             {
                                 sPath = sPath.Replace(StringTable.Get(25537), "");
@@ -323,7 +323,7 @@ namespace PSTConverterWizard
                                                 }
                                                 catch (Exception)
                                                 {
-                                                    fldrInfo = GetOrCreateUploadFolder(parentFldrInfo.Uri, folderName1, folderType);
+                                                    fldrInfo = GetOrCreateUploadFolder(parentFldrInfo.Uri, strDefaultFolderName, folderType);
                                                 }
                                             }
                                             catch
@@ -336,30 +336,30 @@ namespace PSTConverterWizard
                                         {
                                             string lowerOriginal = originalPath.ToLower();
                                             int index;
-                                            if (lowerOriginal.EndsWith(StringTable.Get(25772))) fldrInfo = Client.GetFolderInfo(exgMailboxInfo.NotesUri);
-                                            else if (lowerOriginal.EndsWith(StringTable.Get(25761))) fldrInfo = Client.GetFolderInfo(exgMailboxInfo.TasksUri);
-                                            else if (lowerOriginal.EndsWith(StringTable.Get(25203))) fldrInfo = Client.GetFolderInfo(exgMailboxInfo.InboxUri);
-                                            else if (lowerOriginal.EndsWith(StringTable.Get(28349))) fldrInfo = Client.GetFolderInfo(exgMailboxInfo.DeletedItemsUri);
-                                            else if (lowerOriginal.EndsWith(StringTable.Get(28389))) fldrInfo = Client.GetFolderInfo(exgMailboxInfo.DraftsUri);
-                                            else if (lowerOriginal.EndsWith(StringTable.Get(28402)) || lowerOriginal.EndsWith(StringTable.Get(28458))) fldrInfo = Client.GetFolderInfo(exgMailboxInfo.SentItemsUri);
-                                            else if (lowerOriginal.EndsWith(StringTable.Get(28376))) fldrInfo = Client.GetFolderInfo(exgMailboxInfo.OutboxUri);
-                                            else if (lowerOriginal.EndsWith(StringTable.Get(28467))) fldrInfo = Client.GetFolderInfo(exgMailboxInfo.JournalUri);
-                                            else if (lowerOriginal.EndsWith(StringTable.Get(28482))) fldrInfo = Client.GetFolderInfo(exgMailboxInfo.JunkeMailsUri);
-                                            else if (lowerOriginal.EndsWith(StringTable.Get(25702)) && !lowerOriginal.EndsWith(StringTable.Get(28505))) fldrInfo = Client.GetFolderInfo(exgMailboxInfo.CalendarUri);
-                                            else if (lowerOriginal.EndsWith(StringTable.Get(25548)) && !lowerOriginal.EndsWith(StringTable.Get(28524))) fldrInfo = Client.GetFolderInfo(exgMailboxInfo.ContactsUri);
+                                            if (lowerOriginal.EndsWith(StringTable.Get(25772))) fldrInfo = Client.GetFolderInfo(mailboxInfo.NotesUri);
+                                            else if (lowerOriginal.EndsWith(StringTable.Get(25761))) fldrInfo = Client.GetFolderInfo(mailboxInfo.TasksUri);
+                                            else if (lowerOriginal.EndsWith(StringTable.Get(25203))) fldrInfo = Client.GetFolderInfo(mailboxInfo.InboxUri);
+                                            else if (lowerOriginal.EndsWith(StringTable.Get(28349))) fldrInfo = Client.GetFolderInfo(mailboxInfo.DeletedItemsUri);
+                                            else if (lowerOriginal.EndsWith(StringTable.Get(28389))) fldrInfo = Client.GetFolderInfo(mailboxInfo.DraftsUri);
+                                            else if (lowerOriginal.EndsWith(StringTable.Get(28402)) || lowerOriginal.EndsWith(StringTable.Get(28458))) fldrInfo = Client.GetFolderInfo(mailboxInfo.SentItemsUri);
+                                            else if (lowerOriginal.EndsWith(StringTable.Get(28376))) fldrInfo = Client.GetFolderInfo(mailboxInfo.OutboxUri);
+                                            else if (lowerOriginal.EndsWith(StringTable.Get(28467))) fldrInfo = Client.GetFolderInfo(mailboxInfo.JournalUri);
+                                            else if (lowerOriginal.EndsWith(StringTable.Get(28482))) fldrInfo = Client.GetFolderInfo(mailboxInfo.JunkeMailsUri);
+                                            else if (lowerOriginal.EndsWith(StringTable.Get(25702)) && !lowerOriginal.EndsWith(StringTable.Get(28505))) fldrInfo = Client.GetFolderInfo(mailboxInfo.CalendarUri);
+                                            else if (lowerOriginal.EndsWith(StringTable.Get(25548)) && !lowerOriginal.EndsWith(StringTable.Get(28524))) fldrInfo = Client.GetFolderInfo(mailboxInfo.ContactsUri);
                                             else if (folderPath.IndexOf(StringTable.Get(28543), System.StringComparison.OrdinalIgnoreCase) != -1)
                                             {
                                                 index = folderPath.IndexOf(StringTable.Get(28556), System.StringComparison.OrdinalIgnoreCase);
                                                 if (index != -1) folderPath = folderPath.Remove(index, 6);
                                                 folderPath = folderPath.Replace(StringTable.Get(28556), "");
-                                                fldrInfo = GetOrCreateUploadFolder(exgMailboxInfo.NotesUri, folderPath.Replace("\\", separator), null);
+                                                fldrInfo = GetOrCreateUploadFolder(mailboxInfo.NotesUri, folderPath.Replace("\\", separator), null);
                                             }
                                             else if (folderPath.IndexOf(StringTable.Get(28569), System.StringComparison.OrdinalIgnoreCase) != -1)
                                             {
                                                 index = folderPath.IndexOf(StringTable.Get(28582), System.StringComparison.OrdinalIgnoreCase);
                                                 if (index != -1) folderPath = folderPath.Remove(index, 6);
                                                 folderPath = folderPath.Replace(StringTable.Get(28582), "");
-                                                fldrInfo = GetOrCreateUploadFolder(exgMailboxInfo.TasksUri, folderPath.Replace("\\", separator), null);
+                                                fldrInfo = GetOrCreateUploadFolder(mailboxInfo.TasksUri, folderPath.Replace("\\", separator), null);
                                             }
                                             else if (folderPath.IndexOf(StringTable.Get(28595), System.StringComparison.OrdinalIgnoreCase) != -1 || folderPath.IndexOf(inboxName + "\\", System.StringComparison.OrdinalIgnoreCase) != -1)
                                             {
@@ -368,7 +368,7 @@ namespace PSTConverterWizard
                                                 index = folderPath.IndexOf(StringTable.Get(28595), System.StringComparison.OrdinalIgnoreCase);
                                                 if (index != -1) folderPath = folderPath.Remove(index, 6);
                                                 folderPath = folderPath.Replace(StringTable.Get(28608), "");
-                                                fldrInfo = GetOrCreateUploadFolder(exgMailboxInfo.InboxUri, folderPath.Replace("\\", separator), null);
+                                                fldrInfo = GetOrCreateUploadFolder(mailboxInfo.InboxUri, folderPath.Replace("\\", separator), null);
                                             }
                                             else if (folderPath.IndexOf(StringTable.Get(28621), System.StringComparison.OrdinalIgnoreCase) != -1 || folderPath.IndexOf(deletedName + "\\", System.StringComparison.OrdinalIgnoreCase) != -1)
                                             {
@@ -377,7 +377,7 @@ namespace PSTConverterWizard
                                                 index = folderPath.IndexOf(StringTable.Get(28621), System.StringComparison.OrdinalIgnoreCase);
                                                 if (index != -1) folderPath = folderPath.Remove(index, 14);
                                                 folderPath = folderPath.Replace(StringTable.Get(28650), "");
-                                                fldrInfo = GetOrCreateUploadFolder(exgMailboxInfo.DeletedItemsUri, folderPath.Replace("\\", separator), null);
+                                                fldrInfo = GetOrCreateUploadFolder(mailboxInfo.DeletedItemsUri, folderPath.Replace("\\", separator), null);
                                             }
                                             else if (folderPath.IndexOf(StringTable.Get(28679), System.StringComparison.OrdinalIgnoreCase) != -1 || folderPath.IndexOf(draftsName + "\\", System.StringComparison.OrdinalIgnoreCase) != -1)
                                             {
@@ -386,7 +386,7 @@ namespace PSTConverterWizard
                                                 index = folderPath.IndexOf(StringTable.Get(28679), System.StringComparison.OrdinalIgnoreCase);
                                                 if (index != -1) folderPath = folderPath.Remove(index, 7);
                                                 folderPath = folderPath.Replace(StringTable.Get(28694), "");
-                                                fldrInfo = GetOrCreateUploadFolder(exgMailboxInfo.DraftsUri, folderPath.Replace("\\", separator), null);
+                                                fldrInfo = GetOrCreateUploadFolder(mailboxInfo.DraftsUri, folderPath.Replace("\\", separator), null);
                                             }
                                             else if (folderPath.IndexOf(StringTable.Get(28709), System.StringComparison.OrdinalIgnoreCase) != -1 || folderPath.IndexOf(StringTable.Get(28732), System.StringComparison.OrdinalIgnoreCase) != -1 ||
                                                      folderPath.IndexOf(sentName + "\\", System.StringComparison.OrdinalIgnoreCase) != -1)
@@ -398,28 +398,28 @@ namespace PSTConverterWizard
                                                 index = folderPath.IndexOf(StringTable.Get(28732), System.StringComparison.OrdinalIgnoreCase);
                                                 if (index != -1) folderPath = folderPath.Remove(index, 5);
                                                 folderPath = folderPath.Replace(StringTable.Get(28743), "");
-                                                fldrInfo = GetOrCreateUploadFolder(exgMailboxInfo.SentItemsUri, folderPath.Replace("\\", separator), null);
+                                                fldrInfo = GetOrCreateUploadFolder(mailboxInfo.SentItemsUri, folderPath.Replace("\\", separator), null);
                                             }
                                             else if (folderPath.IndexOf(StringTable.Get(28766), System.StringComparison.OrdinalIgnoreCase) != -1)
                                             {
                                                 index = folderPath.IndexOf(StringTable.Get(28766), System.StringComparison.OrdinalIgnoreCase);
                                                 if (index != -1) folderPath = folderPath.Remove(index, 7);
                                                 folderPath = folderPath.Replace(StringTable.Get(28781), "");
-                                                fldrInfo = GetOrCreateUploadFolder(exgMailboxInfo.OutboxUri, folderPath.Replace("\\", separator), null);
+                                                fldrInfo = GetOrCreateUploadFolder(mailboxInfo.OutboxUri, folderPath.Replace("\\", separator), null);
                                             }
                                             else if (folderPath.IndexOf(StringTable.Get(28796), System.StringComparison.OrdinalIgnoreCase) != -1)
                                             {
                                                 index = folderPath.IndexOf(StringTable.Get(28796), System.StringComparison.OrdinalIgnoreCase);
                                                 if (index != -1) folderPath = folderPath.Remove(index, 8);
                                                 folderPath = folderPath.Replace(StringTable.Get(28813), "");
-                                                fldrInfo = GetOrCreateUploadFolder(exgMailboxInfo.JournalUri, folderPath.Replace("\\", separator), null);
+                                                fldrInfo = GetOrCreateUploadFolder(mailboxInfo.JournalUri, folderPath.Replace("\\", separator), null);
                                             }
                                             else if (folderPath.IndexOf(StringTable.Get(28830), System.StringComparison.OrdinalIgnoreCase) != -1)
                                             {
                                                 index = folderPath.IndexOf(StringTable.Get(28830), System.StringComparison.OrdinalIgnoreCase);
                                                 if (index != -1) folderPath = folderPath.Remove(index, 12);
                                                 folderPath = folderPath.Replace(StringTable.Get(28855), "");
-                                                fldrInfo = GetOrCreateUploadFolder(exgMailboxInfo.JunkeMailsUri, folderPath.Replace("\\", separator), null);
+                                                fldrInfo = GetOrCreateUploadFolder(mailboxInfo.JunkeMailsUri, folderPath.Replace("\\", separator), null);
                                             }
                                             else if (folderPath.IndexOf(StringTable.Get(28878), System.StringComparison.OrdinalIgnoreCase) != -1 || folderPath.IndexOf(calendarName + "\\", System.StringComparison.OrdinalIgnoreCase) != -1)
                                             {
@@ -428,7 +428,7 @@ namespace PSTConverterWizard
                                                 index = folderPath.IndexOf(StringTable.Get(28878), System.StringComparison.OrdinalIgnoreCase);
                                                 if (index != -1) folderPath = folderPath.Remove(index, 9);
                                                 folderPath = folderPath.Replace(StringTable.Get(28897), "");
-                                                fldrInfo = GetOrCreateUploadFolder(exgMailboxInfo.CalendarUri, folderPath.Replace("\\", separator), ExchangeFolderType.Appointment);
+                                                fldrInfo = GetOrCreateUploadFolder(mailboxInfo.CalendarUri, folderPath.Replace("\\", separator), ExchangeFolderType.Appointment);
                                             }
                                             else if (folderPath.IndexOf(StringTable.Get(28916), System.StringComparison.OrdinalIgnoreCase) != -1 || folderPath.IndexOf(contactsName + "\\", System.StringComparison.OrdinalIgnoreCase) != -1)
                                             {
@@ -437,18 +437,18 @@ namespace PSTConverterWizard
                                                 index = folderPath.IndexOf(StringTable.Get(28916), System.StringComparison.OrdinalIgnoreCase);
                                                 if (index != -1) folderPath = folderPath.Remove(index, 9);
                                                 folderPath = folderPath.Replace(StringTable.Get(28935), "");
-                                                fldrInfo = GetOrCreateUploadFolder(exgMailboxInfo.ContactsUri, folderPath.Replace("\\", separator), ExchangeFolderType.Contact);
+                                                fldrInfo = GetOrCreateUploadFolder(mailboxInfo.ContactsUri, folderPath.Replace("\\", separator), ExchangeFolderType.Contact);
                                             }
                                             else
                                             {
                                                 string folderName = folderPath.Replace("\\", separator);
                                                 try
                                                 {
-                                                    fldrInfo = GetOrCreateUploadFolder(exgMailboxInfo.RootUri, folderName, folderType);
+                                                    fldrInfo = GetOrCreateUploadFolder(mailboxInfo.RootUri, folderName, folderType);
                                                 }
                                                 catch
                                                 {
-                                                    fldrInfo = GetOrCreateUploadFolder(exgMailboxInfo.RootUri, folderName1, folderType);
+                                                    fldrInfo = GetOrCreateUploadFolder(mailboxInfo.RootUri, strDefaultFolderName, folderType);
                                                 }
                                             }
                                         }
@@ -463,65 +463,65 @@ namespace PSTConverterWizard
                                     string folderName = folderPath.Replace("\\", separator);
                                     try
                                     {
-                                        fldrInfo = GetOrCreateUploadFolder(exgMailboxInfo.RootUri, folderName, null);
+                                        fldrInfo = GetOrCreateUploadFolder(mailboxInfo.RootUri, folderName, null);
                                     }
                                     catch
                                     {
-                                        fldrInfo = GetOrCreateUploadFolder(exgMailboxInfo.RootUri, folderName1, null);
+                                        fldrInfo = GetOrCreateUploadFolder(mailboxInfo.RootUri, strDefaultFolderName, null);
                                     }
                                 }
                             }
                             else
                             {
-                                string folderName = strRootFolderPath + separator + folderPath.Replace("\\", separator);
+                                string folderName = strTargetRootFolder + separator + folderPath.Replace("\\", separator);
                                 if (isContactFolder == true)
                                 {
                                     Client.UseSlashAsFolderSeparator = false;
-                                    fldrInfo = Client.CreateFolder(exgMailboxInfo.ContactsUri, folderName, ExchangeFolderType.Contact);
+                                    fldrInfo = Client.CreateFolder(mailboxInfo.ContactsUri, folderName, ExchangeFolderType.Contact);
                                     Client.UseSlashAsFolderSeparator = true;
                                 }
                                 else if (isCalendarFolder == true)
                                 {
                                     Client.UseSlashAsFolderSeparator = false;
-                                    fldrInfo = Client.CreateFolder(exgMailboxInfo.CalendarUri, folderName, ExchangeFolderType.Appointment);
+                                    fldrInfo = Client.CreateFolder(mailboxInfo.CalendarUri, folderName, ExchangeFolderType.Appointment);
                                     Client.UseSlashAsFolderSeparator = true;
                                 }
                                 else if (isNotesFolder == true)
                                 {
                                     Client.UseSlashAsFolderSeparator = false;
-                                    fldrInfo = Client.CreateFolder(exgMailboxInfo.NotesUri, folderName, ExchangeFolderType.Note);
+                                    fldrInfo = Client.CreateFolder(mailboxInfo.NotesUri, folderName, ExchangeFolderType.Note);
                                     Client.UseSlashAsFolderSeparator = true;
                                 }
                                 else if (isTasksFolder == true)
                                 {
                                     Client.UseSlashAsFolderSeparator = false;
-                                    fldrInfo = Client.CreateFolder(exgMailboxInfo.TasksUri, folderName, ExchangeFolderType.Task);
+                                    fldrInfo = Client.CreateFolder(mailboxInfo.TasksUri, folderName, ExchangeFolderType.Task);
                                     Client.UseSlashAsFolderSeparator = true;
                                 }
                                 else
                                 {
-                                    fldrInfo = Client.CreateFolder(exgMailboxInfo.RootUri, folderName);
+                                    fldrInfo = Client.CreateFolder(mailboxInfo.RootUri, folderName);
                                 }
                             }
                         }
                         catch (Exception ex)
                         {
-                            WriteToErrorLog("Could not create the target folder of " + srcMboxFiles[i] + " : " + ex.Message);
+                            AppendToReport("Could not create the target folder of " + sourceFolders[i] + " : " + ex.Message);
                             failedFolders++;
                             continue;
                         }
 
-                        ReadFolderStructure(i, 23, null, null, null, dir, srcMboxFiles[i].ToString(), "", null, null, null, fldrInfo);
+                        ReadFolderStructure(i, 23, null, null, null, dir, sourceFolders[i].ToString(), "", null, null, null, fldrInfo);
                     }
                     catch (Exception ex)
                     {
-                        WriteToErrorLog("Could not migrate " + srcMboxFiles[i] + " : " + ex.Message);
+                        AppendToReport("Could not migrate " + sourceFolders[i] + " : " + ex.Message);
                         failedFolders++;
                     }
                 }
 
                 string str;
-                if (bCancel == true) str = StringTable.Get(25783);
+                if (blCancelMigration == true) str = StringTable.Get(25783);
                 else if (failedFolders > 0) str = "Migration Completed with Errors.. " + failedFolders + " source folder(s) could not be migrated, see the migration report.";
                 else str = StringTable.Get(25822);
                 string destination = txtDestinationPath.Text.Trim();
@@ -529,31 +529,31 @@ namespace PSTConverterWizard
                 str += StringTable.Get(29212) + destination;
                 try
                 {
-                    WriteToErrorLog(StringTable.Get(29364) + destination);
-                    if (bCancel == true)
+                    AppendToReport(StringTable.Get(29364) + destination);
+                    if (blCancelMigration == true)
                     {
-                        WriteToErrorLog(StringTable.Get(25997));
+                        AppendToReport(StringTable.Get(25997));
                     }
                     else if (failedFolders > 0)
                     {
-                        WriteToErrorLog("Status : Migration completed with errors.");
+                        AppendToReport("Status : Migration completed with errors.");
                     }
                     else
                     {
-                        WriteToErrorLog(StringTable.Get(26052));
+                        AppendToReport(StringTable.Get(26052));
                     }
                 }
                 catch
                 {
                 }
 
-                RestoreControls();
-                MainWindow.TopMostMessageBox.Show(str, strAppName);
+                ConversionDone();
+                MainWindow.TopMostMessageBox.Show(str, strApplicationTitle);
                 if (blTrialVersion == true)
                 {
                     if (blFullTrialSaving == true) str = StringTable.Get(26137);
                     else str = StringTable.Get(26421);
-                    MainWindow.TopMostMessageBox.Show(str, strAppName);
+                    MainWindow.TopMostMessageBox.Show(str, strApplicationTitle);
                 }
 
                 string logFilePath = strInstallationPath + StringTable.Get(5859);
@@ -565,7 +565,7 @@ namespace PSTConverterWizard
             catch (Exception ex)
             {
                 MessageBox.Show(ex.Message);
-                RestoreControls();
+                ConversionDone();
             }
         }
 
@@ -575,12 +575,12 @@ namespace PSTConverterWizard
             string main_user = string.Empty;
             try
             {
-                for (int i = 0; i < srcMboxFiles.Count; i++)
+                for (int i = 0; i < sourceFolders.Count; i++)
                 {
-                    int Counter = srcMboxFiles[i].ToString().IndexOf('\\', dir_strt);
+                    int Counter = sourceFolders[i].ToString().IndexOf('\\', dir_strt);
                     if (Counter == -1) continue;
 
-                    string user = srcMboxFiles[i].ToString().Substring(Counter + 1);
+                    string user = sourceFolders[i].ToString().Substring(Counter + 1);
                     if (i > 0)
                     {
                         if ((user + "\\").IndexOf(main_user + "\\", 0) != 0)

@@ -4,14 +4,14 @@ namespace PSTConverterWizard
 {
     public partial class MainWindow : Form
     {
-        private void setLabelText(int value)
+        private void ShowPage(int value)
         {
             try
             {
 
                 if (tabWizard.InvokeRequired)
                 {
-                    Invoke(new MethodInvoker(delegate { setLabelText(value); }));
+                    Invoke(new MethodInvoker(delegate { ShowPage(value); }));
                 }
                 else
                 {
@@ -72,7 +72,7 @@ namespace PSTConverterWizard
                             this.panelDestination.Visible = true;
                             this.treeSourceFolders.Visible = false;
                             this.nextButton.Text = StringResource.Migrate;
-                            if (this.c4ba8e5d54037d01876abd8d0f470f4a7 == 21 || this.c4ba8e5d54037d01876abd8d0f470f4a7 == 23)
+                            if (this.intMigrationType == 21 || this.intMigrationType == 23)
                             {
                                 if (this.chkAdjustTimeZone.Checked)
                                 {
@@ -80,14 +80,14 @@ namespace PSTConverterWizard
                                 }
                             }
                             this.tabWizard.TabPages.Insert(1, this.tabPageOptions);
-                            this.loadTree();
+                            this.CollectCheckedFolders();
                             break;
                     }
                 }
             }
             catch (System.Exception ex)
             {
-                MessageBox.Show(ex.Message, c56c81c804346ca0949684bd83bd52006, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                MessageBox.Show(ex.Message, strApplicationTitle, MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
         }
     }

@@ -20,12 +20,12 @@ namespace PSTConverterWizard
             int iFailed = 0;
             try
             {
-                if (iOperation == 12 && ced86eefc5a3694616aae1ee06e5f41ea == null)
+                if (iOperation == 12 && mboxWriter == null)
                 {
                     string strMboxFile = strDestFolder.TrimEnd('\\');
                     if (strMboxFile.EndsWith(StringTable.Get(8415)))
                         strMboxFile = strMboxFile.Substring(0, strMboxFile.Length - StringTable.Get(8415).Length);
-                    ced86eefc5a3694616aae1ee06e5f41ea = new MboxrdStorageWriter(strMboxFile, false);
+                    mboxWriter = new MboxrdStorageWriter(strMboxFile, false);
                 }
                 if (iOperation == 21)
                 {
@@ -36,7 +36,7 @@ namespace PSTConverterWizard
             }
             catch (Exception ex)
             {
-                appendlog("Could not open the target " + strDestFolder + ": " + ex.Message);
+                AppendToReport("Could not open the target " + strDestFolder + ": " + ex.Message);
                 return;
             }
 
@@ -44,7 +44,7 @@ namespace PSTConverterWizard
             Array.Sort(strFiles, StringComparer.Ordinal);
             foreach (string strFile in strFiles)
             {
-                if (c0ff6e4ea2cb26e2b704073a5bef41803)
+                if (blCancelMigration)
                     break;
                 bool blContactsFolder = false, blCalendarFolder = false, blNotesFolder = false, blTaskFolder = false;
                 CheckFileRawLevel(strSourceFolder, strFile, ref blContactsFolder, ref blCalendarFolder, ref blNotesFolder, ref blTaskFolder);
@@ -56,7 +56,7 @@ namespace PSTConverterWizard
                         bool blEOF = false;
                         using (StreamReader fpRead = new StreamReader(strFile))
                         {
-                            while (!blEOF && !c0ff6e4ea2cb26e2b704073a5bef41803)
+                            while (!blEOF && !blCancelMigration)
                             {
                                 MapiCalendar calendar = CreateCalendarVcfFile(fpRead, iTotalItemsFound, ref iTotalItemsFound, ref blEOF);
                                 if (calendar != null)
@@ -74,7 +74,7 @@ namespace PSTConverterWizard
                                 else if (!blEOF)
                                 {
                                     iFailed++;
-                                    appendlog("Item " + iTotalItemsFound + " of " + strFile + " could not be read.");
+                                    AppendToReport("Item " + iTotalItemsFound + " of " + strFile + " could not be read.");
                                 }
                             }
                         }
@@ -84,7 +84,7 @@ namespace PSTConverterWizard
                         using (MboxrdStorageReader reader = new MboxrdStorageReader(strFile, false))
                         {
                             MailMessage message;
-                            while (!c0ff6e4ea2cb26e2b704073a5bef41803 && (message = reader.ReadNextMessage()) != null)
+                            while (!blCancelMigration && (message = reader.ReadNextMessage()) != null)
                             {
                                 StoreItem(iOperation, message, null, strDestFolder, imapDest, fldrInfo);
                                 iWritten++;
@@ -100,10 +100,10 @@ namespace PSTConverterWizard
                 catch (Exception ex)
                 {
                     iFailed++;
-                    appendlog("Could not read " + strFile + ": " + ex.Message);
+                    AppendToReport("Could not read " + strFile + ": " + ex.Message);
                 }
             }
-            appendlog("Folder " + strSourceFolder + " -> " + strDestFolder + ": " + iWritten + " item(s) migrated, " + iFailed + " failed.");
+            AppendToReport("Folder " + strSourceFolder + " -> " + strDestFolder + ": " + iWritten + " item(s) migrated, " + iFailed + " failed.");
         }
 
         private static string ReadFirstLine(string strFile)
@@ -117,7 +117,7 @@ namespace PSTConverterWizard
         private void StoreItem(int iOperation, MailMessage message, Appointment appointment, string strDestFolder, ImapClient imapDest, ExchangeFolderInfo fldrInfo)
         {
             if (iOperation == 12)
-                ced86eefc5a3694616aae1ee06e5f41ea.WriteMessage(message);
+                mboxWriter.WriteMessage(message);
             else if (iOperation == 21)
                 imapDest.AppendMessage(strDestFolder, message);
             else if (appointment != null)

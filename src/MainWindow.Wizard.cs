@@ -11,7 +11,7 @@ namespace PSTConverterWizard
 {
     public partial class MainWindow : System.Windows.Forms.Form
     {
-        public void GmailOption()
+        public void ImapOption()
         {
             ImapClient imapClient = null;
             string message;
@@ -22,17 +22,17 @@ namespace PSTConverterWizard
                 if ((txtAccountName.Text.Trim() == "") || (txtPassword.Text.Trim() == ""))
                 {
                     message = string.Empty;
-                    if (c4ba8e5d54037d01876abd8d0f470f4a7 == 24)
+                    if (intMigrationType == 24)
                         message = "Gmail Account Name cannot be empty.";
-                    if (c4ba8e5d54037d01876abd8d0f470f4a7 == 25)
+                    if (intMigrationType == 25)
                         message = "Outlook Account Name cannot be empty.";
-                    if (c4ba8e5d54037d01876abd8d0f470f4a7 == 26)
+                    if (intMigrationType == 26)
                         message = "Yahoo Account Name cannot be empty.";
-                    if (c4ba8e5d54037d01876abd8d0f470f4a7 == 27)
+                    if (intMigrationType == 27)
                         message = "Sever Host Name cannot be empty.";
 
                     buttons = MessageBoxButtons.OK;
-                    MessageBox.Show(message, c56c81c804346ca0949684bd83bd52006, buttons, MessageBoxIcon.Warning);
+                    MessageBox.Show(message, strApplicationTitle, buttons, MessageBoxIcon.Warning);
                     ResetForm();
                     return;
                 }
@@ -42,19 +42,19 @@ namespace PSTConverterWizard
                 {
                     SetPort(-1);
                     string cao = string.Empty;
-                    if ((c4ba8e5d54037d01876abd8d0f470f4a7 == 24) || (c4ba8e5d54037d01876abd8d0f470f4a7 == 25))
+                    if ((intMigrationType == 24) || (intMigrationType == 25))
                     {
                         cao = "@gmail.com";
-                        cbff025533d892d633cff3ed4b5fe5426 = "imap.gmail.com";
-                        c56c71b16db5ee1b1c84e6c9aeb994566 = 993;
+                        strHostName = "imap.gmail.com";
+                        intPort = 993;
                     }
-                    else if (c4ba8e5d54037d01876abd8d0f470f4a7 == 26)
+                    else if (intMigrationType == 26)
                     {
                         cao = "@yahoo.com";
-                        cbff025533d892d633cff3ed4b5fe5426 = "imap.yahoo.com";
-                        c56c71b16db5ee1b1c84e6c9aeb994566 = 993;
+                        strHostName = "imap.yahoo.com";
+                        intPort = 993;
                     }
-                    else if (c4ba8e5d54037d01876abd8d0f470f4a7 == 27)
+                    else if (intMigrationType == 27)
                     {
                         if ((txtServer.Text.Trim() == "") || (txtPort.Text.Trim() == ""))
                         {
@@ -65,31 +65,31 @@ namespace PSTConverterWizard
                                 message = "Port cannot be empty.";
 
                             buttons = MessageBoxButtons.OK;
-                            DialogResult result = MessageBox.Show(message, c56c81c804346ca0949684bd83bd52006, buttons, MessageBoxIcon.Warning);
+                            DialogResult result = MessageBox.Show(message, strApplicationTitle, buttons, MessageBoxIcon.Warning);
                             ResetForm();
                             return;
                         }
                         cao = "";
-                        cbff025533d892d633cff3ed4b5fe5426 = txtServer.Text;
-                        if (!int.TryParse(txtPort.Text, out c56c71b16db5ee1b1c84e6c9aeb994566))
+                        strHostName = txtServer.Text;
+                        if (!int.TryParse(txtPort.Text, out intPort))
                         {
-                            MessageBox.Show("Port must be a number.", c56c81c804346ca0949684bd83bd52006, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                            MessageBox.Show("Port must be a number.", strApplicationTitle, MessageBoxButtons.OK, MessageBoxIcon.Warning);
                             ResetForm();
                             return;
                         }
                     }
 
-                    ce237b2dcf2bffee464d02f6e9d8160af = txtAccountName.Text;
-                    c50779eff60653f16e337f6cd793c8c0e = txtPassword.Text;
+                    strAccountName = txtAccountName.Text;
+                    strPassword = txtPassword.Text;
 
-                    string emailAddress = ce237b2dcf2bffee464d02f6e9d8160af;
-                    if (ce237b2dcf2bffee464d02f6e9d8160af.ToLower().Trim().Contains(cao))
+                    string emailAddress = strAccountName;
+                    if (strAccountName.ToLower().Trim().Contains(cao))
                     {
-                        imapClient = new ImapClient(cbff025533d892d633cff3ed4b5fe5426, c56c71b16db5ee1b1c84e6c9aeb994566, emailAddress, c50779eff60653f16e337f6cd793c8c0e);
+                        imapClient = new ImapClient(strHostName, intPort, emailAddress, strPassword);
                     }
                     else
                     {
-                        imapClient = new ImapClient(cbff025533d892d633cff3ed4b5fe5426, c56c71b16db5ee1b1c84e6c9aeb994566, emailAddress + cao, c50779eff60653f16e337f6cd793c8c0e);
+                        imapClient = new ImapClient(strHostName, intPort, emailAddress + cao, strPassword);
                         emailAddress += cao;
                     }
 
@@ -106,11 +106,11 @@ namespace PSTConverterWizard
                             folder = "1" + folder;
                             imapClient.CreateFolder(folder);
                             SetTargetFolder(folder);
-                            c104c026247e6e55e092e50f09d06f5db = true;
+                            blTargetFolderRenamed = true;
                         }
                     }
                     imapClient.Dispose();
-                    ce237b2dcf2bffee464d02f6e9d8160af = emailAddress;
+                    strAccountName = emailAddress;
 
                 }
                 catch
@@ -119,7 +119,7 @@ namespace PSTConverterWizard
                     {
                         if (imapClient != null)
                             imapClient.Dispose();
-                        imapClient = new ImapClient(cbff025533d892d633cff3ed4b5fe5426, c56c71b16db5ee1b1c84e6c9aeb994566, ce237b2dcf2bffee464d02f6e9d8160af, c50779eff60653f16e337f6cd793c8c0e);
+                        imapClient = new ImapClient(strHostName, intPort, strAccountName, strPassword);
                         imapClient.Timeout = 30000;
                         ImapFolderInfo imapFolder = imapClient.GetFolderInfo("INBOX");
                         if (!(imapClient.ExistFolder(folder)))
@@ -133,7 +133,7 @@ namespace PSTConverterWizard
                                 folder = "1" + folder;
                                 imapClient.CreateFolder(folder);
                                 SetTargetFolder(folder);
-                                c104c026247e6e55e092e50f09d06f5db = true;
+                                blTargetFolderRenamed = true;
                             }
                         }
                         imapClient.Dispose();
@@ -145,19 +145,19 @@ namespace PSTConverterWizard
                             imapClient.Dispose();
                         buttons = MessageBoxButtons.OK;
 
-                        if ((c4ba8e5d54037d01876abd8d0f470f4a7 == 24) || (c4ba8e5d54037d01876abd8d0f470f4a7 == 25))
+                        if ((intMigrationType == 24) || (intMigrationType == 25))
                         {
-                            DialogResult result1 = MessageBox.Show("Your Gmail username or password that you entered doesn't match any account. Sign up for an account.", c56c81c804346ca0949684bd83bd52006, buttons, MessageBoxIcon.Warning);
+                            DialogResult result1 = MessageBox.Show("Your Gmail username or password that you entered doesn't match any account. Sign up for an account.", strApplicationTitle, buttons, MessageBoxIcon.Warning);
                         }
-                        else if (c4ba8e5d54037d01876abd8d0f470f4a7 == 26)
+                        else if (intMigrationType == 26)
                         {
-                            DialogResult result2 = MessageBox.Show("Sorry, we don’t recognize this email. Please check for typos and try again.", c56c81c804346ca0949684bd83bd52006, buttons, MessageBoxIcon.Warning);
+                            DialogResult result2 = MessageBox.Show("Sorry, we don’t recognize this email. Please check for typos and try again.", strApplicationTitle, buttons, MessageBoxIcon.Warning);
 
                             Process.Start("explorer", "https://overview.mail.yahoo.com/");
                         }
-                        else if (c4ba8e5d54037d01876abd8d0f470f4a7 == 27)
+                        else if (intMigrationType == 27)
                         {
-                            DialogResult result3 = MessageBox.Show("Could not access mailbox, please check your credentials", c56c81c804346ca0949684bd83bd52006, buttons, MessageBoxIcon.Warning);
+                            DialogResult result3 = MessageBox.Show("Could not access mailbox, please check your credentials", strApplicationTitle, buttons, MessageBoxIcon.Warning);
                         }
 
                         ResetForm();
@@ -165,13 +165,13 @@ namespace PSTConverterWizard
                     }
                 }
 
-                StartMigration1();
+                StartOnlineMigration();
             }
             catch (Exception)
             {
                 message = "Unable to process the request.";
                 buttons = MessageBoxButtons.OK;
-                DialogResult result4 = MessageBox.Show(message, c56c81c804346ca0949684bd83bd52006, buttons, MessageBoxIcon.Warning);
+                DialogResult result4 = MessageBox.Show(message, strApplicationTitle, buttons, MessageBoxIcon.Warning);
                 ResetForm();
             }
         }
@@ -185,8 +185,8 @@ namespace PSTConverterWizard
                 {
                     nextButton.Enabled = true;
 
-                    c423707f7a4c313bf24d0be90d1acafc0 = new Thread(new ThreadStart(CalculatingRunningMigration));
-                    if (c423707f7a4c313bf24d0be90d1acafc0 != null)
+                    migrationThread = new Thread(new ThreadStart(RunMigration));
+                    if (migrationThread != null)
                     {
                         nextButton.Text = "Stop";
                         outputFolderBrowseButton.Enabled = false;
@@ -195,7 +195,7 @@ namespace PSTConverterWizard
                         txtServer.Enabled = false;
                         txtPort.Enabled = false;
                     }
-                    c423707f7a4c313bf24d0be90d1acafc0.Start();
+                    migrationThread.Start();
                 }
                 else
                 {
@@ -208,7 +208,7 @@ namespace PSTConverterWizard
                 ResetForm();
             }
         }
-        private void StartMigration1()
+        private void StartOnlineMigration()
         {
             try
             {
@@ -216,8 +216,8 @@ namespace PSTConverterWizard
                 {
                     nextButton.Enabled = true;
 
-                    c423707f7a4c313bf24d0be90d1acafc0 = new Thread(new ThreadStart(CalculatingRunningMigration));
-                    if (c423707f7a4c313bf24d0be90d1acafc0 != null)
+                    migrationThread = new Thread(new ThreadStart(RunMigration));
+                    if (migrationThread != null)
                     {
                         nextButton.Text = "Stop";
                         outputFolderBrowseButton.Enabled = false;
@@ -226,11 +226,11 @@ namespace PSTConverterWizard
                         txtServer.Enabled = false;
                         txtPort.Enabled = false;
                     }
-                    c423707f7a4c313bf24d0be90d1acafc0.Start();
+                    migrationThread.Start();
                 }
                 else
                 {
-                    MainWindow.StartMigration1Delegate d = new MainWindow.StartMigration1Delegate(StartMigration1);
+                    MainWindow.StartOnlineMigrationDelegate d = new MainWindow.StartOnlineMigrationDelegate(StartOnlineMigration);
                     object oj = this.Invoke(d);
 
                 }
@@ -245,19 +245,19 @@ namespace PSTConverterWizard
             try
             {
                 // Needed here as it handles Gmail
-                if ((c4ba8e5d54037d01876abd8d0f470f4a7 == 24) || (c4ba8e5d54037d01876abd8d0f470f4a7 == 25)
-                    || (c4ba8e5d54037d01876abd8d0f470f4a7 == 26) || (c4ba8e5d54037d01876abd8d0f470f4a7 == 27))
+                if ((intMigrationType == 24) || (intMigrationType == 25)
+                    || (intMigrationType == 26) || (intMigrationType == 27))
                 {
                     if (!cbUseChilkat.Checked)
-                        GmailOption();
+                        ImapOption();
                     else
-                        IMAPOption();
+                        ChilkatImapOption();
                 }
                 else
                 {
-                    if ((c4ba8e5d54037d01876abd8d0f470f4a7 == 21) || (c4ba8e5d54037d01876abd8d0f470f4a7 == 22))
+                    if ((intMigrationType == 21) || (intMigrationType == 22))
                         Office365Option();
-                    else if (c4ba8e5d54037d01876abd8d0f470f4a7 == 23)
+                    else if (intMigrationType == 23)
                         ExchangeServerOption();
                 }
             }
@@ -271,62 +271,62 @@ namespace PSTConverterWizard
 
         private void outputFolderBrowseButton_Click(object sender, EventArgs e)
         {
-            if (!((c4ba8e5d54037d01876abd8d0f470f4a7 == 0)
-                || (c4ba8e5d54037d01876abd8d0f470f4a7 == 16)))
+            if (!((intMigrationType == 0)
+                || (intMigrationType == 16)))
             {
                 if (folderBrowserDialog.ShowDialog() == DialogResult.OK)
                 {
                     DateTime time = DateTime.Now;
                     string timeStamp = time.ToString("_dd-MM-yyyy_HH-mm-ss");
                     var fullPath = folderBrowserDialog.SelectedPath;
-                    fullPath = fullPath + "\\" + cf396132a0bca138ea30dbc5e09f051dc + "_Outlook_" + timeStamp;
-                    if (c4ba8e5d54037d01876abd8d0f470f4a7 == 19)
+                    fullPath = fullPath + "\\" + strProjectName + "_Outlook_" + timeStamp;
+                    if (intMigrationType == 19)
                     {
-                        cec6aeb7a17aa1438543d9c5a3fbb7719 = fullPath;
-                        File.Create(cec6aeb7a17aa1438543d9c5a3fbb7719).Close();
-                        cec6aeb7a17aa1438543d9c5a3fbb7719 = fullPath + StringTable.Get(8415) + "\\";
-                        Directory.CreateDirectory(cec6aeb7a17aa1438543d9c5a3fbb7719);
-                        txtDestinationPath.Text = cec6aeb7a17aa1438543d9c5a3fbb7719;
+                        strTargetPath = fullPath;
+                        File.Create(strTargetPath).Close();
+                        strTargetPath = fullPath + StringTable.Get(8415) + "\\";
+                        Directory.CreateDirectory(strTargetPath);
+                        txtDestinationPath.Text = strTargetPath;
                     }
                     else
                     {
                         var PATHS = Directory.CreateDirectory(fullPath);
                         txtDestinationPath.Text = fullPath;
-                        c80bee72862ee36cd766d24d519587296 = "\\";
+                        strPathSeparator = "\\";
                     }
-                    if (c4ba8e5d54037d01876abd8d0f470f4a7 == 19)
-                        cfca5f5fb9cf9645b1cba474de0887ced = txtDestinationPath.Text;
+                    if (intMigrationType == 19)
+                        strThunderbirdTarget = txtDestinationPath.Text;
 
                 }
             }
             else
             {
-                if (c4ba8e5d54037d01876abd8d0f470f4a7 == 0)
+                if (intMigrationType == 0)
                 {
                     DateTime time = DateTime.Now;
                     string timeStamp = time.ToString("_dd-MM-yyyy_HH-mm-ss");
-                    string fileName = cf396132a0bca138ea30dbc5e09f051dc + "_Outlook_" + timeStamp;
+                    string fileName = strProjectName + "_Outlook_" + timeStamp;
                     outputFileDialog.FileName = fileName;
                     if (outputFileDialog.ShowDialog() == DialogResult.OK)
                     {
                         txtDestinationPath.Text = outputFileDialog.FileName;
-                        c80bee72862ee36cd766d24d519587296 = "";
+                        strPathSeparator = "";
                         outputFileDialog.FileName = fileName;
                     }
                 }
                 else
                 {
-                    if (c4ba8e5d54037d01876abd8d0f470f4a7 == 16)
+                    if (intMigrationType == 16)
                     {
                         DateTime time = DateTime.Now;
                         string timeStamp = time.ToString("_dd-MM-yyyy_HH-mm-ss");
-                        string fileName = cf396132a0bca138ea30dbc5e09f051dc + "_Outlook_" + timeStamp;
+                        string fileName = strProjectName + "_Outlook_" + timeStamp;
                         outputFileDialog.FileName = fileName;
                         outputFileDialog.Filter = "PST Files (.pst)|*.pst|MSG Files (.msg)|*.msg|EML Files (.eml)|*.eml|EMLX Files (.emlx)|*.emlx|MBOX Files (.mbox)|*.mbox|PDF Files (.pdf)|*.pdf|HTML Files (.html)|*.html|OLM Files (.olm)|*.olm";
                         if (outputFileDialog.ShowDialog() == DialogResult.OK)
                         {
                             txtDestinationPath.Text = outputFileDialog.FileName;
-                            c80bee72862ee36cd766d24d519587296 = "";
+                            strPathSeparator = "";
                         }
                     }
                 }
@@ -337,30 +337,30 @@ namespace PSTConverterWizard
         {
             try
             {
-                cf396132a0bca138ea30dbc5e09f051dc = "Sytemex";
+                strProjectName = "Sytemex";
                 if (cbCustomName.Checked)
                 {
                     if (cbUseProjectName.Checked)
                     {
                         if (txtProjectName.Text.Length > 0)
                         {
-                            cf396132a0bca138ea30dbc5e09f051dc = txtProjectName.Text;
+                            strProjectName = txtProjectName.Text;
                         }
                     }
                 }
                 cboItemFilter.SelectedIndex = 0;
-                c22808c172bc369e32689b4ce57814837 = 0;
+                intItemFilter = 0;
                 cboProfile.SelectedIndex = 0;
                 cboMigrationType.SelectedIndex = 0;
-                c4ba8e5d54037d01876abd8d0f470f4a7 = 0;
+                intMigrationType = 0;
                 cboProfile.Enabled = false;
                 cboProfile.Visible = false;
                 lblProfile.Visible = false;
                 txtDestinationPath.Text = System.Environment.GetFolderPath(System.Environment.SpecialFolder.Desktop);
                 outputFileDialog.InitialDirectory = txtDestinationPath.Text;
-                c80bee72862ee36cd766d24d519587296 = "\\";
+                strPathSeparator = "\\";
                 string timeStamp = DateTime.Now.ToString("_dd-MM-yyyy_HH-mm-ss");
-                string fileName = cf396132a0bca138ea30dbc5e09f051dc + "_Outlook_" + timeStamp;
+                string fileName = strProjectName + "_Outlook_" + timeStamp;
                 outputFileDialog.FileName = fileName;
                 txtDestinationPath.Text = txtDestinationPath.Text + "\\" + fileName + "\\";
                 chkAdjustTimeZone.Enabled = true;

@@ -26,28 +26,28 @@ namespace PSTConverterWizard
         private void CloseButton_Click(object sender, EventArgs e)
         {
             //if thread is not null then suspend the live thread while the message is shown.
-            if (c423707f7a4c313bf24d0be90d1acafc0 != null)
+            if (migrationThread != null)
             {
-                if (c423707f7a4c313bf24d0be90d1acafc0.IsAlive)
-                    c423707f7a4c313bf24d0be90d1acafc0.Suspend();
+                if (migrationThread.IsAlive)
+                    migrationThread.Suspend();
                 string message = "PST Converter is Working.";
                 MessageBoxButtons buttons = MessageBoxButtons.OK;
-                DialogResult result = MessageBox.Show(message, c56c81c804346ca0949684bd83bd52006,
+                DialogResult result = MessageBox.Show(message, strApplicationTitle,
                                   buttons, MessageBoxIcon.Warning);
-                if (c423707f7a4c313bf24d0be90d1acafc0.IsAlive)
-                    c423707f7a4c313bf24d0be90d1acafc0.Resume();
+                if (migrationThread.IsAlive)
+                    migrationThread.Resume();
             }
             //otherwise ask user if user want to close software.
             else
             {
                 string message = "Are you sure? You want to close software";
                 MessageBoxButtons buttons = MessageBoxButtons.YesNo;
-                DialogResult result = MessageBox.Show(message, c56c81c804346ca0949684bd83bd52006,
+                DialogResult result = MessageBox.Show(message, strApplicationTitle,
                                   buttons, MessageBoxIcon.Question);
                 if (result == System.Windows.Forms.DialogResult.Yes)
                 {
-                    c218200648150317cf2e9b045705658d4--;
-                    TrayProgress(c218200648150317cf2e9b045705658d4);
+                    intRunningCount--;
+                    TrayProgress(intRunningCount);
                 }
             }
         }
@@ -63,7 +63,7 @@ namespace PSTConverterWizard
         private void AddFoldersTreeViewTarget()
         {
             ///Add the root node.
-            cb9a1b17166150202f6d3e355ebfe2294 = new TreeNode(System.Environment.MachineName, 0, 0);
+            rootNode = new TreeNode(System.Environment.MachineName, 0, 0);
 
 
             ///Insert a child node of root node.
@@ -75,7 +75,7 @@ namespace PSTConverterWizard
             childNode.Nodes.Add("Temp node");
 
             ///Insert a chidnode at the root.
-            cb9a1b17166150202f6d3e355ebfe2294.Nodes.Insert(0, childNode);
+            rootNode.Nodes.Insert(0, childNode);
 
             ///Add rootnode to the treeview control.
             ///Promted when exception occurr while cross thread operation.
@@ -98,23 +98,23 @@ namespace PSTConverterWizard
                         FileAttributes xattr = FileAttributes.Normal;
                         string sPath;
 
-                        if (!cf7fc53966a5e9c8026954a7f991bbbc4)
+                        if (!blPSTConverterOption)
                         {
-                            c9d2cd7d8109f8653be3ef1121eee6a16.Clear();
-                            c9d2cd7d8109f8653be3ef1121eee6a16.Add(node.Tag.ToString());
+                            nodePathParts.Clear();
+                            nodePathParts.Add(node.Tag.ToString());
                             //stor source path of checked node from parent node till root node.
                             var pnode = node.Parent;
                             while (pnode != null)
                             {
-                                c9d2cd7d8109f8653be3ef1121eee6a16.Add(pnode.Tag.ToString());
+                                nodePathParts.Add(pnode.Tag.ToString());
                                 pnode = pnode.Parent;
                             }
 
                             sPath = string.Empty;
-                            for (int i = c9d2cd7d8109f8653be3ef1121eee6a16.Count - 1; i >= 0; i--)
+                            for (int i = nodePathParts.Count - 1; i >= 0; i--)
                             {
                                 //combine source path order from root
-                                var k = c9d2cd7d8109f8653be3ef1121eee6a16[i];
+                                var k = nodePathParts[i];
                                 sPath += k;
                                 if (Directory.Exists(sPath + @"\"))
                                 {
@@ -144,7 +144,7 @@ namespace PSTConverterWizard
                             sPath = WithOutDesktopPath;
                         }
                         //Task for PST Converter.
-                        if (cf7fc53966a5e9c8026954a7f991bbbc4)
+                        if (blPSTConverterOption)
                         {
 
                             //Check file is directory(folder) or file. 
@@ -239,26 +239,26 @@ namespace PSTConverterWizard
             base.Dispose(disposing);
         }
 
-        private void treeView1_AfterSelect(object sender, EventArgs e)
+        private void treeSourceFolders_AfterSelect(object sender, EventArgs e)
         {
         }
 
-        public static void BypassCertificateError()
+        public static void InstallCertificateValidation()
         {
             RemoteCertificateValidationCallback prevCallback = ServicePointManager.ServerCertificateValidationCallback;
-            if (c438debacb730a586b11fccfc7b3f1b09 == null) { c438debacb730a586b11fccfc7b3f1b09 = new RemoteCertificateValidationCallback(bypassCertificateValidation); }
+            if (certificateValidationCallback == null) { certificateValidationCallback = new RemoteCertificateValidationCallback(ValidateServerCertificate); }
             ServicePointManager.ServerCertificateValidationCallback =
-              (RemoteCertificateValidationCallback)Delegate.Combine(prevCallback, c438debacb730a586b11fccfc7b3f1b09);
+              (RemoteCertificateValidationCallback)Delegate.Combine(prevCallback, certificateValidationCallback);
         }
 
 
 
-        private void MoveLoader(object sender, EventArgs e)
+        private void MainWindow_Load(object sender, EventArgs e)
         {
             bool status = ConnectionStatus();
-            MoveLoader();
+            ShowFirstPage();
 
-            BypassCertificateError();
+            InstallCertificateValidation();
         }
     }
 }

@@ -21,7 +21,7 @@ namespace PSTConverterWizard.Tests
                 Assert.Equal("Select Destination", wizard.Page);
                 Assert.True(wizard.Get<Panel>("panelDestination").Visible);
                 Assert.Equal("Migrate", wizard.Get<Button>(Wizard.MainButton).Text);
-                List<string> sources = wizard.Get<List<string>>("srcMboxFiles");
+                List<string> sources = wizard.Get<List<string>>("sourceFolders");
                 Assert.Single(sources);
                 Assert.Contains("\\Src\\Inbox\\", sources[0]);
             }

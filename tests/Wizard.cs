@@ -101,7 +101,7 @@ namespace PSTConverterWizard.Tests
         // and its thread have ended. The thread is taken before events are pumped, as the run's end clears the field.
         public void Migrate(int boxes)
         {
-            const string runField = "c423707f7a4c313bf24d0be90d1acafc0";
+            const string runField = "migrationThread";
             int shown = Messages.Count;
             Thread run = Get<Thread>(runField);
             Get<Button>(MainButton).PerformClick();
