@@ -25,10 +25,10 @@ namespace PSTConverterWizard
                     // Get target root name
                     string strSourceSubFolder = string.Empty;
                     string strSourceFolderName = string.Empty;
-                    int intLastIndex = strSourceDirectory.ToString().LastIndexOf('\\');
+                    int intLastIndex = strSourceDirectory.LastIndexOf('\\');
                     if (intLastIndex != -1)
                     {
-                        strSourceFolderName = strSourceDirectory.ToString().Substring((intLastIndex + 1));
+                        strSourceFolderName = strSourceDirectory.Substring((intLastIndex + 1));
                         strSourceSubFolder = strSourceFolderName;
                         try
                         {
@@ -51,41 +51,41 @@ namespace PSTConverterWizard
                     {
                         strSourceSubFolder = txtDestinationPath.Text;
                     }
-                    string f_pst_name = string.Empty;
+                    string strRelativePath = string.Empty;
                     try
                     {
-                        f_pst_name = sourceFolders[i].ToString().Substring((strSourceDirLength + 1));
-                        if (f_pst_name.Length > 5)
+                        strRelativePath = sourceFolders[i].Substring((strSourceDirLength + 1));
+                        if (strRelativePath.Length > 5)
                         {
                             // get rid of ".pst"
-                            string strFileExt = f_pst_name.Substring((f_pst_name.Length - 4), 4);
+                            string strFileExt = strRelativePath.Substring((strRelativePath.Length - 4), 4);
                             if (strFileExt == ".pst")
-                                f_pst_name = f_pst_name.Replace(".pst", "");
+                                strRelativePath = strRelativePath.Replace(".pst", "");
                         }
                     }
                     catch
                     {
-                        f_pst_name = string.Empty;
+                        strRelativePath = string.Empty;
                     }
                     // Sub directories exist
-                    intLastIndex = strSourceDirectory.ToString().LastIndexOf('\\');
+                    intLastIndex = strSourceDirectory.LastIndexOf('\\');
                     if (intLastIndex != -1)
                     {
                         while (intLastIndex != -1)
                         {
-                            intLastIndex = f_pst_name.IndexOf('\\');
+                            intLastIndex = strRelativePath.IndexOf('\\');
                             if (intLastIndex != -1)
                             {
                                 // New folder exists
-                                string strFileName = f_pst_name.Substring(0, intLastIndex);
+                                string strFileName = strRelativePath.Substring(0, intLastIndex);
                                 RemoveInvalidCharacters(ref strFileName);
                                 // if folder does not exits, craete folder
                                 if (System.IO.Directory.Exists(strSourceSubFolder + "\\" + strFileName) == false)
                                 {
-                                    string ost_NewTarget = strSourceSubFolder + "\\" + strFileName;
+                                    string strMboxFile = strSourceSubFolder + "\\" + strFileName;
                                     strSourceSubFolder = strSourceSubFolder + "\\" + strFileName + StringTable.Get(8415);
                                     System.IO.Directory.CreateDirectory(strSourceSubFolder);
-                                    strTargetPath = ost_NewTarget;
+                                    strTargetPath = strMboxFile;
                                     if (!File.Exists(strTargetPath))
                                     {
                                         if ((mboxWriter != null))
@@ -99,31 +99,31 @@ namespace PSTConverterWizard
                                 else
                                     strSourceSubFolder = strSourceSubFolder + "\\" + strFileName;
                                 // remove the start directory
-                                f_pst_name = f_pst_name.Remove(0, (intLastIndex + 1));
+                                strRelativePath = strRelativePath.Remove(0, (intLastIndex + 1));
                             }
                             else
                             {
                                 // No new folder exists
-                                if (f_pst_name.ToLower().EndsWith(StringTable.Get(25548))
-                                    || f_pst_name.ToLower().EndsWith(StringTable.Get(25565))
-                                    || f_pst_name.ToLower().EndsWith(StringTable.Get(25584))
-                                    || f_pst_name.ToLower().EndsWith(StringTable.Get(25623))
-                                    || f_pst_name.ToLower().EndsWith(StringTable.Get(25664))
-                                    || f_pst_name.ToLower().EndsWith(StringTable.Get(25683))
-                                    || f_pst_name.ToLower().EndsWith(StringTable.Get(25702))
-                                    || f_pst_name.ToLower().EndsWith(StringTable.Get(25719))
-                                    || f_pst_name.ToLower().EndsWith(StringTable.Get(25740))
-                                    || f_pst_name.ToLower().EndsWith(StringTable.Get(25761))
-                                    || f_pst_name.ToLower().EndsWith(StringTable.Get(25772)))
+                                if (strRelativePath.ToLower().EndsWith(StringTable.Get(25548))
+                                    || strRelativePath.ToLower().EndsWith(StringTable.Get(25565))
+                                    || strRelativePath.ToLower().EndsWith(StringTable.Get(25584))
+                                    || strRelativePath.ToLower().EndsWith(StringTable.Get(25623))
+                                    || strRelativePath.ToLower().EndsWith(StringTable.Get(25664))
+                                    || strRelativePath.ToLower().EndsWith(StringTable.Get(25683))
+                                    || strRelativePath.ToLower().EndsWith(StringTable.Get(25702))
+                                    || strRelativePath.ToLower().EndsWith(StringTable.Get(25719))
+                                    || strRelativePath.ToLower().EndsWith(StringTable.Get(25740))
+                                    || strRelativePath.ToLower().EndsWith(StringTable.Get(25761))
+                                    || strRelativePath.ToLower().EndsWith(StringTable.Get(25772)))
                                 {
-                                    string strFileName = f_pst_name;
+                                    string strFileName = strRelativePath;
                                     // if folder does not exits, craete folder
                                     if (System.IO.Directory.Exists(strSourceSubFolder + "\\" + strFileName) == false)
                                     {
-                                        string ost_NewTarget = strSourceSubFolder + "\\" + strFileName;
+                                        string strMboxFile = strSourceSubFolder + "\\" + strFileName;
                                         strSourceSubFolder = strSourceSubFolder + "\\" + strFileName + StringTable.Get(8415);
                                         System.IO.Directory.CreateDirectory(strSourceSubFolder);
-                                        strTargetPath = ost_NewTarget;
+                                        strTargetPath = strMboxFile;
                                         if (!File.Exists(strTargetPath))
                                         {
                                             if ((mboxWriter != null))
@@ -143,7 +143,7 @@ namespace PSTConverterWizard
                             }
                         }
                     }
-                    ReadFolderStructure(i, 12, null, null, null, strSourceSubFolder, sourceFolders[i].ToString(), "", null, null, null, null);
+                    ReadFolderStructure(i, 12, null, null, null, strSourceSubFolder, sourceFolders[i], "", null, null, null, null);
                 }
                 catch (Exception ex)
                 {
@@ -189,10 +189,10 @@ namespace PSTConverterWizard
                     InfoMessage = StringTable.Get(26421);
                 MainWindow.TopMostMessageBox.Show(InfoMessage, strApplicationTitle);
             }
-            string input_quote_file_info = strInstallationPath + StringTable.Get(5859);
-            if (System.IO.File.Exists(input_quote_file_info))
+            string strReportFile = strInstallationPath + StringTable.Get(5859);
+            if (System.IO.File.Exists(strReportFile))
             {
-                Process.Start(StringTable.Get(26751), input_quote_file_info);
+                Process.Start(StringTable.Get(26751), strReportFile);
             }
             if (System.IO.Directory.Exists(tmpFolderBrowserSelectedFolder))
             {
@@ -215,13 +215,13 @@ namespace PSTConverterWizard
     //get directory name of the file path
     private string GetDirectoryName(string strFilePath)
     {
-        string __functionReturnValue = null;
+        string strDirectoryName = null;
         int intStringIndex = strFilePath.LastIndexOf('\\');
         if (intStringIndex != -1)
-            __functionReturnValue = strFilePath.Substring(0, intStringIndex);
+            strDirectoryName = strFilePath.Substring(0, intStringIndex);
         else
-            __functionReturnValue = strFilePath;
-        return __functionReturnValue;
+            strDirectoryName = strFilePath;
+        return strDirectoryName;
     }
 
     private void MainWindow_FormClosing(object sender, System.Windows.Forms.FormClosingEventArgs e) // handles FormClosing
@@ -288,7 +288,7 @@ namespace PSTConverterWizard
         {
             if (chkSaveInSourceFolder.Checked)
             {
-                int intLastIndex = strSourceDirectory.ToString().LastIndexOf('\\');
+                int intLastIndex = strSourceDirectory.LastIndexOf('\\');
                 if (intLastIndex != -1)
                 {
                     txtDestinationPath.Text = strSourceDirectory.Substring(0, intLastIndex);
@@ -390,9 +390,9 @@ namespace PSTConverterWizard
                     string folderName = string.Empty;
                     try
                     {
-                        int intRootName = strFolderPath.ToString().LastIndexOf('\\');
+                        int intRootName = strFolderPath.LastIndexOf('\\');
                         if (intRootName != -1)
-                            folderName = strFolderPath.ToString().Substring(intRootName + 1);
+                            folderName = strFolderPath.Substring(intRootName + 1);
                     }
                     catch
                     {
@@ -450,12 +450,12 @@ namespace PSTConverterWizard
                     }
                     if (folderName.Length > 0)
                     {
-                        string strImapSubDirectories = folderName;
-                        RemoveInvalidCharacters(ref strImapSubDirectories);
+                        string strNodeName = folderName;
+                        RemoveInvalidCharacters(ref strNodeName);
                         treeSourceFolders.Invoke(new MainWindow.AddTreeNodeDelegate(AddTreeNode), new object[]
                         {
                             SubLoadNode,
-                            strImapSubDirectories,
+                            strNodeName,
                             image,
                             image
                         });

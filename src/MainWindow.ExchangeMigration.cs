@@ -12,21 +12,20 @@ namespace PSTConverterWizard
         {
             try
             {
-                string msg = this.txtDestinationPath.Text.ToString(); ;
+                string strRootFolderName = this.txtDestinationPath.Text;
                 string strSourceName = string.Empty;
-                int iSgmtPos = strSourceDirectory.ToString().LastIndexOf(@"\");
+                int iSgmtPos = strSourceDirectory.LastIndexOf(@"\");
                 if (iSgmtPos != -1)
                 {
-                    strSourceName = strSourceDirectory.ToString().Substring(iSgmtPos + 1);
+                    strSourceName = strSourceDirectory.Substring(iSgmtPos + 1);
                 }
-                msg = msg + "~" + strSourceName;
-                strTargetRootFolder = msg;
-                int srcMboxLen = strSourceDirectory.Length;
+                strRootFolderName = strRootFolderName + "~" + strSourceName;
+                strTargetRootFolder = strRootFolderName;
+                int intSourceDirLength = strSourceDirectory.Length;
                 bool blCreateRootAt = true;
 
                 if (this.cbMailboxPerSourceFolder.Checked == false)
                 {
-                    Aspose.Email.Clients.Exchange.WebService.IEWSClient Imap = Client;
                     string strParentFolder = mailboxInfo.RootUri;
 
                     if (this.cbNoDestinationFolder.Checked == true)
@@ -39,10 +38,10 @@ namespace PSTConverterWizard
 
                             for (int mbCount = 0; mbCount < sourceFolders.Count; mbCount++)
                             {
-                                iSgmtPos = sourceFolders[mbCount].ToString().IndexOf(@"\", srcMboxLen);
+                                iSgmtPos = sourceFolders[mbCount].IndexOf(@"\", intSourceDirLength);
                                 if (iSgmtPos != -1)
                                 {
-                                    strAnchoredRoot = sourceFolders[mbCount].ToString().Substring(iSgmtPos + 1);
+                                    strAnchoredRoot = sourceFolders[mbCount].Substring(iSgmtPos + 1);
                                     if (mbCount > 0)
                                     {
                                         if ((strAnchoredRoot + @"\").IndexOf(strAnchoredPath + @"\", 0) != 0)
@@ -68,12 +67,12 @@ namespace PSTConverterWizard
                         {
                         }
 
-                        rootFolderInfo = Imap.GetFolderInfo(strParentFolder);
+                        rootFolderInfo = Client.GetFolderInfo(strParentFolder);
 
                     }
                     else
                     {
-                        rootFolderInfo = Imap.CreateFolder(strParentFolder, msg);
+                        rootFolderInfo = Client.CreateFolder(strParentFolder, strRootFolderName);
                     }
 
                 }
@@ -98,7 +97,7 @@ namespace PSTConverterWizard
                                 blCreateLogin = true;
 
                                 string strLoginPST = string.Empty;
-                                string loginPST = sourceFolders[mbCount].ToString();
+                                string loginPST = sourceFolders[mbCount];
 
                                 loginPST = loginPST.Substring(strSourceDirectory.Length + 1);
 
@@ -138,8 +137,7 @@ namespace PSTConverterWizard
                                         catch (Exception ex)
                                         {
                                         }
-                                        Aspose.Email.Clients.Exchange.ExchangeMailboxInfo userMBInfo = Client.GetMailboxInfo(strLoginPST);
-                                        mailboxInfo = userMBInfo;
+                                        mailboxInfo = Client.GetMailboxInfo(strLoginPST);
 
                                         string strLogin = strLoginPST;
                                         if (strLogin != strCapMailBox)
@@ -168,9 +166,8 @@ namespace PSTConverterWizard
                                     }
                                     catch (Exception ex)
                                     {
-                                        MessageBoxButtons mbstl2 = MessageBoxButtons.OK;
                                         string StrMessage = "Unable to Logon to User Mailbox :" + strLoginPST + "\r\n" + " >> " + ex.Message + ".";
-                                        MessageBox.Show(StrMessage, strApplicationTitle, mbstl2, MessageBoxIcon.Exclamation);
+                                        MessageBox.Show(StrMessage, strApplicationTitle, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                                         continue;
                                     }
 
@@ -182,7 +179,6 @@ namespace PSTConverterWizard
                                 }
 
 
-                                Aspose.Email.Clients.Exchange.WebService.IEWSClient Imap = Client;
                                 string strParentFolder = mailboxInfo.RootUri;
 
                                 if (this.cbNoDestinationFolder.Checked == true)
@@ -195,10 +191,10 @@ namespace PSTConverterWizard
 
                                         for (int mbCount1 = 0; mbCount1 < sourceFolders.Count; mbCount1++)
                                         {
-                                            iSgmtPos = sourceFolders[mbCount1].ToString().IndexOf(@"\", srcMboxLen);
+                                            iSgmtPos = sourceFolders[mbCount1].IndexOf(@"\", intSourceDirLength);
                                             if (iSgmtPos != -1)
                                             {
-                                                strAnchoredRoot = sourceFolders[mbCount1].ToString().Substring(iSgmtPos + 1);
+                                                strAnchoredRoot = sourceFolders[mbCount1].Substring(iSgmtPos + 1);
                                                 if (mbCount1 > 0)
                                                 {
                                                     if ((strAnchoredRoot + @"\").IndexOf(strAnchoredPath + @"\", 0) != 0)
@@ -224,12 +220,12 @@ namespace PSTConverterWizard
                                     {
                                     }
 
-                                    rootFolderInfo = Imap.GetFolderInfo(strParentFolder);
+                                    rootFolderInfo = Client.GetFolderInfo(strParentFolder);
                                 }
                                 else
                                 {
-                                    Imap.FolderExists(strParentFolder, msg, out rootFolderInfo);
-                                    if (rootFolderInfo == null) rootFolderInfo = Imap.CreateFolder(strParentFolder, msg);
+                                    Client.FolderExists(strParentFolder, strRootFolderName, out rootFolderInfo);
+                                    if (rootFolderInfo == null) rootFolderInfo = Client.CreateFolder(strParentFolder, strRootFolderName);
                                 }
                             }
                             catch
@@ -240,7 +236,7 @@ namespace PSTConverterWizard
                     }
                     else if (blUserMailboxes == true && blCreateRootAt == true)
                     {
-                        strPersonalMailBox = sourceFolders[mbCount].ToString();
+                        strPersonalMailBox = sourceFolders[mbCount];
                         strPersonalMailBox = strPersonalMailBox.Substring(strSourceDirectory.Length + 1);
 
                         iSgmtPos = strPersonalMailBox.IndexOf(@"\");
@@ -272,7 +268,7 @@ namespace PSTConverterWizard
 
                         try
                         {
-                            strSplitFolder = sourceFolders[mbCount].ToString().Substring(srcMboxLen + 1);
+                            strSplitFolder = sourceFolders[mbCount].Substring(intSourceDirLength + 1);
                             if (strSplitFolder.Length > 5)
                             {
                                 strSplitFolder = strSplitFolder.Replace(@".pst", "");
@@ -291,7 +287,7 @@ namespace PSTConverterWizard
                             }
                         }
 
-                        iSgmtPos = strSourceDirectory.ToString().LastIndexOf(@"\");
+                        iSgmtPos = strSourceDirectory.LastIndexOf(@"\");
                         if (iSgmtPos != -1)
                         {
                             while (true)
@@ -939,7 +935,7 @@ namespace PSTConverterWizard
                             continue;
                         }
 
-                        ReadFolderStructure(mbCount, 11, null, null, null, strMBFName, sourceFolders[mbCount].ToString(), "", null, null, null, objBlankFinfo);
+                        ReadFolderStructure(mbCount, 11, null, null, null, strMBFName, sourceFolders[mbCount], "", null, null, null, objBlankFinfo);
                     }
                     catch (Exception ex)
                     {
@@ -988,8 +984,7 @@ namespace PSTConverterWizard
                 }
 
                 ConversionDone();
-                DialogResult mbr;
-                mbr = MainWindow.TopMostMessageBox.Show(toAck, strApplicationTitle);
+                MainWindow.TopMostMessageBox.Show(toAck, strApplicationTitle);
 
                 if (chkShowPermissionWarning == true)
                 {
@@ -1010,12 +1005,12 @@ namespace PSTConverterWizard
                 string strExpFilePath = strInstallationPath + "\\rp.txt";
                 if (System.IO.File.Exists(strExpFilePath) == true)
                 {
-                    System.Diagnostics.Process prs = System.Diagnostics.Process.Start("notepad.exe", strExpFilePath);
+                    System.Diagnostics.Process.Start("notepad.exe", strExpFilePath);
                 }
             }
             catch (Exception e)
             {
-                DialogResult r = MessageBox.Show(e.Message);
+                MessageBox.Show(e.Message);
                 ConversionDone();
             }
         }

@@ -39,16 +39,14 @@ namespace PSTConverterWizard
 					}
 					catch
 					{ 
-						MessageBoxButtons command = MessageBoxButtons.OK;
-						DialogResult result = MessageBox.Show("Error in Component",strApplicationTitle, command, MessageBoxIcon.Error);  
+						MessageBox.Show("Error in Component",strApplicationTitle, MessageBoxButtons.OK, MessageBoxIcon.Error);  
 						return;
 					} 
 					
 					ImapDest.Ssl = true;
 					ImapDest.Port = intPort;
 					
-					bool success2 = ImapDest.Connect(strHostName);
-					if (success2 == true) 
+					if (ImapDest.Connect(strHostName)) 
 					{ 
 						// Connect Test Login ..
 						blSuccess = ImapDest.Login(strAccountName, strPassword);
@@ -59,7 +57,7 @@ namespace PSTConverterWizard
 							{
 								if(cbNoDestinationFolder.Checked==true)
 								{
-									bool success4 = ImapDest.DeleteMailbox(txtDestinationPath.Text.ToString());
+									ImapDest.DeleteMailbox(txtDestinationPath.Text);
 								}
 							}
 							catch
@@ -82,7 +80,7 @@ namespace PSTConverterWizard
 					{
 						if(cbNoDestinationFolder.Checked==true)
 						{
-							ImapDest_Aspose.DeleteFolder(txtDestinationPath.Text.ToString());
+							ImapDest_Aspose.DeleteFolder(txtDestinationPath.Text);
 						}
 					}
 					catch
@@ -106,11 +104,11 @@ namespace PSTConverterWizard
 						else
 						{
 							string foldername = string.Empty;
-							lastindex_par = strSourceDirectory.ToString().LastIndexOf('\\');
+							lastindex_par = strSourceDirectory.LastIndexOf('\\');
 							if(lastindex_par!=-1)
 							{
 								
-								foldername = strSourceDirectory.ToString().Substring(lastindex_par+1);
+								foldername = strSourceDirectory.Substring(lastindex_par+1);
 								destFolder = foldername;
 								try
 								{
@@ -133,7 +131,7 @@ namespace PSTConverterWizard
 						}
 						try
 						{
-							destrelPath= sourceFolders[i].ToString().Substring(length+1);
+							destrelPath= sourceFolders[i].Substring(length+1);
 							if (checkedSourceFolders.Count == 1 && cbNoDestinationFolder.Checked==true)
 							{
 								lastindex_par = destrelPath.IndexOf('\\');
@@ -157,29 +155,28 @@ namespace PSTConverterWizard
 							destrelPath= string.Empty;
 						}
 						
-						lastindex_par = strSourceDirectory.ToString().LastIndexOf('\\');
+						lastindex_par = strSourceDirectory.LastIndexOf('\\');
 						
 						if(lastindex_par!=-1)
 						{
 							while(destrelPath.IndexOf('\\')!=-1)
 							{
-								string tess = destrelPath.Substring(0,destrelPath.IndexOf('\\'));
-								RemoveInvalidCharacters(ref tess);
+								string strPathPart = destrelPath.Substring(0,destrelPath.IndexOf('\\'));
+								RemoveInvalidCharacters(ref strPathPart);
 								if(destFolder.Length==0)
-									destFolder +=  tess;
+									destFolder +=  strPathPart;
 								else
-									destFolder = destFolder + '\\' + tess;
+									destFolder = destFolder + '\\' + strPathPart;
 								
 								  destrelPath=destrelPath.Remove(0,destrelPath.IndexOf('\\')+1);
 							
 							}
 							if(!destrelPath.ToLower().EndsWith(".pst") && !destrelPath.ToLower().EndsWith(".mbox") && !destrelPath.ToLower().EndsWith(".ost") && !destrelPath.ToLower().EndsWith(".msg")  && !destrelPath.ToLower().EndsWith(".pab")  && !destrelPath.ToLower().EndsWith(".eml") && !destrelPath.ToLower().EndsWith(".emlx") && !destrelPath.ToLower().EndsWith(".ics") && !destrelPath.ToLower().EndsWith(".vcf") && !destrelPath.ToLower().EndsWith(".maildir"))
 							{
-								string tes = destrelPath;
 								if(destFolder.Length==0)
-									destFolder += tes;
+									destFolder += destrelPath;
 								else
-									destFolder = destFolder + '\\' +tes;
+									destFolder = destFolder + '\\' +destrelPath;
 							
 							}
 						}
@@ -203,7 +200,7 @@ namespace PSTConverterWizard
 								break;
 							activeChilkatImap=ImapDest;
 							destFolder = destFolder.Replace("[SEP]",string.Empty);
-							ReadFolderStructure(i,21,null,null,null,destFolder,sourceFolders[i].ToString(),string.Empty,null,null,ImapDest,null);
+							ReadFolderStructure(i,21,null,null,null,destFolder,sourceFolders[i],string.Empty,null,null,ImapDest,null);
 							
 						}
 						//------------------------------end of chilkat------------------------------
@@ -216,18 +213,18 @@ namespace PSTConverterWizard
 						{
 							if(cbNoDestinationFolder.Checked==false)
 							{
-								if(!ImapDest_Aspose.ExistFolder(txtDestinationPath.Text.ToString()))
+								if(!ImapDest_Aspose.ExistFolder(txtDestinationPath.Text))
 								{
-									ImapDest_Aspose.CreateFolder(txtDestinationPath.Text.ToString());
+									ImapDest_Aspose.CreateFolder(txtDestinationPath.Text);
 								}
 							}
 						}
 						catch
 						{}
 						activeImapClient = ImapDest_Aspose;
-						strCurrentSourceFolder = sourceFolders[i].ToString();
+						strCurrentSourceFolder = sourceFolders[i];
 						destFolder = destFolder.Replace("[SEP]",string.Empty);
-						ReadFolderStructure(i,21,null,null,null,destFolder,sourceFolders[i].ToString(),string.Empty,objImapOptions,ImapDest_Aspose,null,null);
+						ReadFolderStructure(i,21,null,null,null,destFolder,sourceFolders[i],string.Empty,objImapOptions,ImapDest_Aspose,null,null);
 					}
 					
 					
@@ -305,7 +302,7 @@ namespace PSTConverterWizard
 				
 				
 				
-				DialogResult result1 = MainWindow.TopMostMessageBox.Show(strFinal, strApplicationTitle);
+				MainWindow.TopMostMessageBox.Show(strFinal, strApplicationTitle);
 				if(c98ae206315aa8567613344dd8951268f)
 				{
 					string strLbls;
@@ -320,7 +317,7 @@ namespace PSTConverterWizard
 			}
 			catch(Exception ex)
 			{
-				DialogResult result = MessageBox.Show(ex.Message);
+				MessageBox.Show(ex.Message);
 				if(ImapDest!=null) ImapDest.Disconnect();
 				if(ImapDest_Aspose!=null) ImapDest_Aspose.Dispose();
 				ConversionDone();

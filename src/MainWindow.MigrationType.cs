@@ -335,7 +335,7 @@ namespace PSTConverterWizard
 
                     if (chkSaveInSourceFolder.Checked)
                     {
-                        int lastSeparator = strSourceDirectory.ToString().LastIndexOf('\\');
+                        int lastSeparator = strSourceDirectory.LastIndexOf('\\');
                         if (lastSeparator != -1)
                             txtDestinationPath.Text = strSourceDirectory.Substring(0, lastSeparator);
                         else

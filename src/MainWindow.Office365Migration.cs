@@ -14,12 +14,12 @@ namespace PSTConverterWizard
             try
             {
                 string sourceFolderName = string.Empty;
-                int Counter = strSourceDirectory.ToString().LastIndexOf('\\');
+                int Counter = strSourceDirectory.LastIndexOf('\\');
                 if (Counter != -1)
                 {
-                    sourceFolderName = strSourceDirectory.ToString().Substring(Counter + 1);
+                    sourceFolderName = strSourceDirectory.Substring(Counter + 1);
                 }
-                string strFolderPath = txtDestinationPath.Text.ToString() + StringTable.Get(22959) + sourceFolderName;
+                string strFolderPath = txtDestinationPath.Text + StringTable.Get(22959) + sourceFolderName;
                 strTargetRootFolder = strFolderPath;
 
                 int dir_strt = strSourceDirectory.Length;
@@ -52,18 +52,18 @@ namespace PSTConverterWizard
                             {
                                 isUserFolder = true;
                                 string subFolderName = string.Empty;
-                                string subfoldername1 = sourceFolders[i].ToString();
-                                subfoldername1 = subfoldername1.Substring(strSourceDirectory.Length + 1);
-                                int index = subfoldername1.IndexOf('\\');
+                                string strUserFolder = sourceFolders[i];
+                                strUserFolder = strUserFolder.Substring(strSourceDirectory.Length + 1);
+                                int index = strUserFolder.IndexOf('\\');
                                 if (index != -1)
                                 {
-                                    subfoldername1 = subfoldername1.Substring(0, index);
+                                    strUserFolder = strUserFolder.Substring(0, index);
                                 }
                                 for (int k = 0; k < userFolderNames.Count; k++)
                                 {
                                     try
                                     {
-                                        if ((subfoldername1.IndexOf(userFolderNames[k], 0, subfoldername1.Length, System.StringComparison.OrdinalIgnoreCase) == 0 || userFolderNames[k].IndexOf(subfoldername1, 0, subfoldername1.Length, System.StringComparison.OrdinalIgnoreCase) == 0) && userFolderNames[k].Length == subfoldername1.Length)
+                                        if ((strUserFolder.IndexOf(userFolderNames[k], 0, strUserFolder.Length, System.StringComparison.OrdinalIgnoreCase) == 0 || userFolderNames[k].IndexOf(strUserFolder, 0, strUserFolder.Length, System.StringComparison.OrdinalIgnoreCase) == 0) && userFolderNames[k].Length == strUserFolder.Length)
                                         {
                                             subFolderName = userMailboxAddresses[k];
                                             break;
@@ -85,20 +85,19 @@ namespace PSTConverterWizard
                                     {
                                     }
                                     mailboxInfo = Client.GetMailboxInfo(subFolderName);
-                                    string temp1 = subFolderName;
-                                    if (temp1 != caSubFolderName)
+                                    if (subFolderName != caSubFolderName)
                                     {
-                                        if (temp1.Length > 0)
+                                        if (subFolderName.Length > 0)
                                         {
                                             try
                                             {
-                                                strTempErrFile = "Error" + subfoldername1 + ".txt";
+                                                strTempErrFile = "Error" + strUserFolder + ".txt";
                                                 string logmessage = "";
 
-                                                logmessage = StringTable.Get(28099) + StringTable.Get(19169) + subfoldername1;
+                                                logmessage = StringTable.Get(28099) + StringTable.Get(19169) + strUserFolder;
                                                 AppendToReport(logmessage);
 
-                                                logmessage = StringTable.Get(29161) + StringTable.Get(19169) + temp1;
+                                                logmessage = StringTable.Get(29161) + StringTable.Get(19169) + subFolderName;
                                                 AppendToReport(logmessage);
                                             }
                                             catch
@@ -106,8 +105,8 @@ namespace PSTConverterWizard
                                             }
                                         }
 
-                                        Mail_folderName = subfoldername1;
-                                        caSubFolderName = temp1;
+                                        Mail_folderName = strUserFolder;
+                                        caSubFolderName = subFolderName;
                                     }
                                 }
                                 catch (Exception ex)
@@ -139,7 +138,7 @@ namespace PSTConverterWizard
                         if (blUserMailboxes == true && upload_dir == true)
                         {
                             // Get folder Name
-                            string user = sourceFolders[i].ToString();
+                            string user = sourceFolders[i];
                             user = user.Substring(strSourceDirectory.Length + 1);
                             Counter = user.IndexOf('\\');
                             if (Counter != -1)
@@ -171,7 +170,7 @@ namespace PSTConverterWizard
                         // Get folder path
                         try
                         {
-                            sPath = sourceFolders[i].ToString().Substring(dir_strt + 1);
+                            sPath = sourceFolders[i].Substring(dir_strt + 1);
                             if (sPath.Length > 5)
                             {
                                 sPath = sPath.Replace(StringTable.Get(25537), "");
@@ -191,7 +190,7 @@ namespace PSTConverterWizard
                         }
 
                         // Maintaining folder structure inside the folder
-                        Counter = strSourceDirectory.ToString().LastIndexOf('\\');
+                        Counter = strSourceDirectory.LastIndexOf('\\');
                         while (Counter != -1)
                         {
                             Counter = sPath.IndexOf('\\');
@@ -511,7 +510,7 @@ namespace PSTConverterWizard
                             continue;
                         }
 
-                        ReadFolderStructure(i, 23, null, null, null, dir, sourceFolders[i].ToString(), "", null, null, null, fldrInfo);
+                        ReadFolderStructure(i, 23, null, null, null, dir, sourceFolders[i], "", null, null, null, fldrInfo);
                     }
                     catch (Exception ex)
                     {
@@ -577,10 +576,10 @@ namespace PSTConverterWizard
             {
                 for (int i = 0; i < sourceFolders.Count; i++)
                 {
-                    int Counter = sourceFolders[i].ToString().IndexOf('\\', dir_strt);
+                    int Counter = sourceFolders[i].IndexOf('\\', dir_strt);
                     if (Counter == -1) continue;
 
-                    string user = sourceFolders[i].ToString().Substring(Counter + 1);
+                    string user = sourceFolders[i].Substring(Counter + 1);
                     if (i > 0)
                     {
                         if ((user + "\\").IndexOf(main_user + "\\", 0) != 0)

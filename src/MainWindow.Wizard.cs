@@ -41,16 +41,16 @@ namespace PSTConverterWizard
                 try
                 {
                     SetPort(-1);
-                    string cao = string.Empty;
+                    string strDomain = string.Empty;
                     if ((intMigrationType == 24) || (intMigrationType == 25))
                     {
-                        cao = "@gmail.com";
+                        strDomain = "@gmail.com";
                         strHostName = "imap.gmail.com";
                         intPort = 993;
                     }
                     else if (intMigrationType == 26)
                     {
-                        cao = "@yahoo.com";
+                        strDomain = "@yahoo.com";
                         strHostName = "imap.yahoo.com";
                         intPort = 993;
                     }
@@ -65,11 +65,11 @@ namespace PSTConverterWizard
                                 message = "Port cannot be empty.";
 
                             buttons = MessageBoxButtons.OK;
-                            DialogResult result = MessageBox.Show(message, strApplicationTitle, buttons, MessageBoxIcon.Warning);
+                            MessageBox.Show(message, strApplicationTitle, buttons, MessageBoxIcon.Warning);
                             ResetForm();
                             return;
                         }
-                        cao = "";
+                        strDomain = "";
                         strHostName = txtServer.Text;
                         if (!int.TryParse(txtPort.Text, out intPort))
                         {
@@ -83,18 +83,18 @@ namespace PSTConverterWizard
                     strPassword = txtPassword.Text;
 
                     string emailAddress = strAccountName;
-                    if (strAccountName.ToLower().Trim().Contains(cao))
+                    if (strAccountName.ToLower().Trim().Contains(strDomain))
                     {
                         imapClient = new ImapClient(strHostName, intPort, emailAddress, strPassword);
                     }
                     else
                     {
-                        imapClient = new ImapClient(strHostName, intPort, emailAddress + cao, strPassword);
-                        emailAddress += cao;
+                        imapClient = new ImapClient(strHostName, intPort, emailAddress + strDomain, strPassword);
+                        emailAddress += strDomain;
                     }
 
                     imapClient.Timeout = 40000;
-                    ImapFolderInfo imapFolder = imapClient.GetFolderInfo("INBOX");
+                    imapClient.GetFolderInfo("INBOX");
                     if (!(imapClient.ExistFolder(folder)))
                     {
                         try
@@ -121,7 +121,7 @@ namespace PSTConverterWizard
                             imapClient.Dispose();
                         imapClient = new ImapClient(strHostName, intPort, strAccountName, strPassword);
                         imapClient.Timeout = 30000;
-                        ImapFolderInfo imapFolder = imapClient.GetFolderInfo("INBOX");
+                        imapClient.GetFolderInfo("INBOX");
                         if (!(imapClient.ExistFolder(folder)))
                         {
                             try
@@ -147,17 +147,17 @@ namespace PSTConverterWizard
 
                         if ((intMigrationType == 24) || (intMigrationType == 25))
                         {
-                            DialogResult result1 = MessageBox.Show("Your Gmail username or password that you entered doesn't match any account. Sign up for an account.", strApplicationTitle, buttons, MessageBoxIcon.Warning);
+                            MessageBox.Show("Your Gmail username or password that you entered doesn't match any account. Sign up for an account.", strApplicationTitle, buttons, MessageBoxIcon.Warning);
                         }
                         else if (intMigrationType == 26)
                         {
-                            DialogResult result2 = MessageBox.Show("Sorry, we don’t recognize this email. Please check for typos and try again.", strApplicationTitle, buttons, MessageBoxIcon.Warning);
+                            MessageBox.Show("Sorry, we don’t recognize this email. Please check for typos and try again.", strApplicationTitle, buttons, MessageBoxIcon.Warning);
 
                             Process.Start("explorer", "https://overview.mail.yahoo.com/");
                         }
                         else if (intMigrationType == 27)
                         {
-                            DialogResult result3 = MessageBox.Show("Could not access mailbox, please check your credentials", strApplicationTitle, buttons, MessageBoxIcon.Warning);
+                            MessageBox.Show("Could not access mailbox, please check your credentials", strApplicationTitle, buttons, MessageBoxIcon.Warning);
                         }
 
                         ResetForm();
@@ -171,7 +171,7 @@ namespace PSTConverterWizard
             {
                 message = "Unable to process the request.";
                 buttons = MessageBoxButtons.OK;
-                DialogResult result4 = MessageBox.Show(message, strApplicationTitle, buttons, MessageBoxIcon.Warning);
+                MessageBox.Show(message, strApplicationTitle, buttons, MessageBoxIcon.Warning);
                 ResetForm();
             }
         }
@@ -231,8 +231,7 @@ namespace PSTConverterWizard
                 else
                 {
                     MainWindow.StartOnlineMigrationDelegate d = new MainWindow.StartOnlineMigrationDelegate(StartOnlineMigration);
-                    object oj = this.Invoke(d);
-
+                    this.Invoke(d);
                 }
             }
             catch
@@ -290,7 +289,7 @@ namespace PSTConverterWizard
                     }
                     else
                     {
-                        var PATHS = Directory.CreateDirectory(fullPath);
+                        Directory.CreateDirectory(fullPath);
                         txtDestinationPath.Text = fullPath;
                         strPathSeparator = "\\";
                     }

@@ -255,7 +255,7 @@ namespace PSTConverterWizard
 
         private void MainWindow_Load(object sender, EventArgs e)
         {
-            bool status = ConnectionStatus();
+            ConnectionStatus();
             ShowFirstPage();
 
             InstallCertificateValidation();
