@@ -13,7 +13,7 @@ namespace PSTConverterWizard
     {
         try
         {
-            int strSourceDirLength = strSourceDirectory.Length;
+            int intSourceDirLength = strSourceDirectory.Length;
             int i = 0;
             int intFailedFolders = 0;
             for (i = 0; i <= (sourceFolders.Count - 1); i++)
@@ -54,7 +54,7 @@ namespace PSTConverterWizard
                     string strRelativePath = string.Empty;
                     try
                     {
-                        strRelativePath = sourceFolders[i].Substring((strSourceDirLength + 1));
+                        strRelativePath = sourceFolders[i].Substring((intSourceDirLength + 1));
                         if (strRelativePath.Length > 5)
                         {
                             // get rid of ".pst"

@@ -22,7 +22,7 @@ namespace PSTConverterWizard
                 strRootFolderName = strRootFolderName + "~" + strSourceName;
                 strTargetRootFolder = strRootFolderName;
                 int intSourceDirLength = strSourceDirectory.Length;
-                bool blCreateRootAt = true;
+                bool blSharedUserFolder = true;
 
                 if (this.cbMailboxPerSourceFolder.Checked == false)
                 {
@@ -46,7 +46,7 @@ namespace PSTConverterWizard
                                     {
                                         if ((strAnchoredRoot + @"\").IndexOf(strAnchoredPath + @"\", 0) != 0)
                                         {
-                                            blCreateRootAt = false;
+                                            blSharedUserFolder = false;
                                             break;
                                         }
                                     }
@@ -78,8 +78,8 @@ namespace PSTConverterWizard
                 }
 
                 string strPersonalMailBox = string.Empty;
-                string strCapFolder = string.Empty;
-                string strCapMailBox = string.Empty;
+                string strCurrentUserFolder = string.Empty;
+                string strCurrentMailbox = string.Empty;
                 int iFailedFolders = 0;
 
                 for (int mbCount = 0; mbCount < sourceFolders.Count; mbCount++)
@@ -96,26 +96,26 @@ namespace PSTConverterWizard
                             {
                                 blCreateLogin = true;
 
-                                string strLoginPST = string.Empty;
-                                string loginPST = sourceFolders[mbCount];
+                                string strMailboxAddress = string.Empty;
+                                string strUserFolder = sourceFolders[mbCount];
 
-                                loginPST = loginPST.Substring(strSourceDirectory.Length + 1);
+                                strUserFolder = strUserFolder.Substring(strSourceDirectory.Length + 1);
 
-                                iSgmtPos = loginPST.IndexOf(@"\");
+                                iSgmtPos = strUserFolder.IndexOf(@"\");
                                 if (iSgmtPos != -1)
                                 {
-                                    loginPST = loginPST.Substring(0, iSgmtPos);
+                                    strUserFolder = strUserFolder.Substring(0, iSgmtPos);
                                 }
 
                                 for (int pstCnt = 0; pstCnt < userFolderNames.Count; pstCnt++)
                                 {
                                     try
                                     {
-                                        if (loginPST.IndexOf(userFolderNames[pstCnt], 0, loginPST.Length, StringComparison.OrdinalIgnoreCase) == 0 || userFolderNames[pstCnt].IndexOf(loginPST, 0, loginPST.Length, StringComparison.OrdinalIgnoreCase) == 0 )
+                                        if (strUserFolder.IndexOf(userFolderNames[pstCnt], 0, strUserFolder.Length, StringComparison.OrdinalIgnoreCase) == 0 || userFolderNames[pstCnt].IndexOf(strUserFolder, 0, strUserFolder.Length, StringComparison.OrdinalIgnoreCase) == 0 )
                                         {
-                                            if (userFolderNames[pstCnt].Length == loginPST.Length)
+                                            if (userFolderNames[pstCnt].Length == strUserFolder.Length)
                                             {
-                                                strLoginPST = userMailboxAddresses[pstCnt];
+                                                strMailboxAddress = userMailboxAddresses[pstCnt];
                                                 break;
                                             }
                                         }
@@ -126,47 +126,46 @@ namespace PSTConverterWizard
                                 }
 
 
-                                if (strLoginPST != string.Empty)
+                                if (strMailboxAddress != string.Empty)
                                 {
                                     try
                                     {
                                         try
                                         {
-                                            Client.ImpersonateUser(Aspose.Email.Clients.Exchange.WebService.ItemChoice.SmtpAddress, strLoginPST);
+                                            Client.ImpersonateUser(Aspose.Email.Clients.Exchange.WebService.ItemChoice.SmtpAddress, strMailboxAddress);
                                         }
                                         catch (Exception ex)
                                         {
                                         }
-                                        mailboxInfo = Client.GetMailboxInfo(strLoginPST);
+                                        mailboxInfo = Client.GetMailboxInfo(strMailboxAddress);
 
-                                        string strLogin = strLoginPST;
-                                        if (strLogin != strCapMailBox)
+                                        if (strMailboxAddress != strCurrentMailbox)
                                         {
-                                            if (strLogin.Length > 0)
+                                            if (strMailboxAddress.Length > 0)
                                             {
                                                 try
                                                 {
-                                                    strImportStatus = "\r\nImporting " + loginPST + " To ";
+                                                    strImportStatus = "\r\nImporting " + strUserFolder + " To ";
 
-                                                    string Msg3 = String.Empty;
+                                                    string strReportLine = String.Empty;
 
-                                                    Msg3 = "\r\n   -- Logon to " + " >> " + loginPST;
-                                                    AppendToReport(Msg3);
+                                                    strReportLine = "\r\n   -- Logon to " + " >> " + strUserFolder;
+                                                    AppendToReport(strReportLine);
 
-                                                    Msg3 = "\r\n   -- Mail WIll be Redirected to " + " >> " + strLoginPST;
-                                                    AppendToReport(Msg3);
+                                                    strReportLine = "\r\n   -- Mail WIll be Redirected to " + " >> " + strMailboxAddress;
+                                                    AppendToReport(strReportLine);
                                                 }
                                                 catch
                                                 {
                                                 }
                                             }
-                                            strCapFolder = loginPST;
-                                            strCapMailBox = strLogin;
+                                            strCurrentUserFolder = strUserFolder;
+                                            strCurrentMailbox = strMailboxAddress;
                                         }
                                     }
                                     catch (Exception ex)
                                     {
-                                        string StrMessage = "Unable to Logon to User Mailbox :" + strLoginPST + "\r\n" + " >> " + ex.Message + ".";
+                                        string StrMessage = "Unable to Logon to User Mailbox :" + strMailboxAddress + "\r\n" + " >> " + ex.Message + ".";
                                         MessageBox.Show(StrMessage, strApplicationTitle, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                                         continue;
                                     }
@@ -199,7 +198,7 @@ namespace PSTConverterWizard
                                                 {
                                                     if ((strAnchoredRoot + @"\").IndexOf(strAnchoredPath + @"\", 0) != 0)
                                                     {
-                                                        blCreateRootAt = false;
+                                                        blSharedUserFolder = false;
                                                         break;
                                                     }
                                                 }
@@ -234,7 +233,7 @@ namespace PSTConverterWizard
 
                         }
                     }
-                    else if (blUserMailboxes == true && blCreateRootAt == true)
+                    else if (blUserMailboxes == true && blSharedUserFolder == true)
                     {
                         strPersonalMailBox = sourceFolders[mbCount];
                         strPersonalMailBox = strPersonalMailBox.Substring(strSourceDirectory.Length + 1);
@@ -243,11 +242,11 @@ namespace PSTConverterWizard
                         if (iSgmtPos != -1)
                         {
                             strPersonalMailBox = strPersonalMailBox.Substring(0, iSgmtPos);
-                            strCapFolder = strPersonalMailBox;
+                            strCurrentUserFolder = strPersonalMailBox;
                             blCreateLogin = true;
                         }
                     }
-                    else if (blUserMailboxes == false && blCreateRootAt == true)
+                    else if (blUserMailboxes == false && blSharedUserFolder == true)
                     {
                         blCreateLogin = true;
                     }
@@ -377,9 +376,9 @@ namespace PSTConverterWizard
                             {
                                 if (blCreateLogin == true || blIsContacts == true || blIsCalendar == true || blIsNotes == true || blIsTasks == true)
                                 {
-                                    if (strCapFolder.Length > 0)
+                                    if (strCurrentUserFolder.Length > 0)
                                     {
-                                        if (currMBFName.StartsWith(strCapFolder + @"\")) currMBFName = currMBFName.Substring(strCapFolder.Length + 1);
+                                        if (currMBFName.StartsWith(strCurrentUserFolder + @"\")) currMBFName = currMBFName.Substring(strCurrentUserFolder.Length + 1);
                                         strMBFName = currMBFName;
                                     }
 
@@ -944,28 +943,28 @@ namespace PSTConverterWizard
                     }
                 }
 
-                string toAck = string.Empty;
+                string strSummary = string.Empty;
                 if (blCancelMigration)
                 {
-                    toAck = StringTable.Get(25783);
+                    strSummary = StringTable.Get(25783);
                 }
                 else if (iFailedFolders > 0)
                 {
-                    toAck = "Migration Completed with Errors.. " + iFailedFolders + " source folder(s) could not be migrated, see the migration report.";
+                    strSummary = "Migration Completed with Errors.. " + iFailedFolders + " source folder(s) could not be migrated, see the migration report.";
                 }
                 else
                 {
-                    toAck = StringTable.Get(25822);
+                    strSummary = StringTable.Get(25822);
                 }
 
                 string strTargetFolder = this.txtDestinationPath.Text.Trim();
                 if (this.cbNoDestinationFolder.Checked == true) strTargetFolder = string.Empty;
-                toAck = toAck + string.Concat(StringTable.Get(28954), strTargetFolder);
+                strSummary = strSummary + string.Concat(StringTable.Get(28954), strTargetFolder);
 
                 try
                 {
-                    string Msg3 = StringTable.Get(29096) + strTargetFolder;
-                    AppendToReport(Msg3);
+                    string strReportLine = StringTable.Get(29096) + strTargetFolder;
+                    AppendToReport(strReportLine);
                     if (blCancelMigration)
                     {
                         AppendToReport(StringTable.Get(25997));
@@ -984,7 +983,7 @@ namespace PSTConverterWizard
                 }
 
                 ConversionDone();
-                MainWindow.TopMostMessageBox.Show(toAck, strApplicationTitle);
+                MainWindow.TopMostMessageBox.Show(strSummary, strApplicationTitle);
 
                 if (chkShowPermissionWarning == true)
                 {

@@ -20,7 +20,7 @@ namespace PSTConverterWizard
 {
 	public partial class MainWindow : Form
 	{
-		private void Start_Migration()
+		private void MigrateToImap()
 		{
 			int length;
 			Chilkat.Imap ImapDest=null;

@@ -192,7 +192,7 @@ namespace PSTConverterWizard
             File.WriteAllText(strInstallationPath + StringTable.Get(5859), "<html><head><meta charset=\"utf-8\"><title>Migration Report</title></head><body>" + Environment.NewLine);
             AppendToReport("Migration started " + DateTime.Now + ", source " + strSourceDirectory);
             if (intMigrationType >= 24 && intMigrationType <= 27)
-                Start_Migration();
+                MigrateToImap();
             else if (intMigrationType == 21 || intMigrationType == 22)
                 UploadDataToO365();
             else if (intMigrationType == 23)

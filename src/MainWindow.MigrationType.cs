@@ -63,7 +63,7 @@ namespace PSTConverterWizard
                 txtDestinationPath.Text = Environment.GetFolderPath(Environment.SpecialFolder.Desktop);
                 outputFileDialog.InitialDirectory = txtDestinationPath.Text;
 
-                strPathSeparator = Constants.project;
+                strPathSeparator = Constants.emptySeparator;
                 outputFileDialog.Filter = Constants.foldersFilter;
 
                 string dt = DateTime.Now.ToString("yyyyMMddHHmmss");
@@ -216,7 +216,7 @@ namespace PSTConverterWizard
 
                 txtDestinationPath.Text = Environment.GetFolderPath(Environment.SpecialFolder.Desktop);
                 outputFileDialog.InitialDirectory = txtDestinationPath.Text;
-                strPathSeparator = Constants.project;
+                strPathSeparator = Constants.emptySeparator;
 
                 string dt = DateTime.Now.ToString("yyyyMMddHHmmss");
                 string strTempArchive = strProjectName + "_" + dt;

@@ -14,22 +14,22 @@ namespace PSTConverterWizard
             try
             {
                 string sourceFolderName = string.Empty;
-                int Counter = strSourceDirectory.LastIndexOf('\\');
-                if (Counter != -1)
+                int intSeparatorPos = strSourceDirectory.LastIndexOf('\\');
+                if (intSeparatorPos != -1)
                 {
-                    sourceFolderName = strSourceDirectory.Substring(Counter + 1);
+                    sourceFolderName = strSourceDirectory.Substring(intSeparatorPos + 1);
                 }
                 string strFolderPath = txtDestinationPath.Text + StringTable.Get(22959) + sourceFolderName;
                 strTargetRootFolder = strFolderPath;
 
-                int dir_strt = strSourceDirectory.Length;
-                bool upload_dir = true;
+                int intSourceDirLength = strSourceDirectory.Length;
+                bool blSharedUserFolder = true;
 
                 if (cbMailboxPerSourceFolder.Checked == false)
                 {
                     if (cbNoDestinationFolder.Checked == true)
                     {
-                        if (SourceFilesShareUserFolder(dir_strt) == false) upload_dir = false;
+                        if (SourceFilesShareUserFolder(intSourceDirLength) == false) blSharedUserFolder = false;
                         rootFolderInfo = Client.GetFolderInfo(mailboxInfo.RootUri);
                     }
                     else
@@ -38,8 +38,8 @@ namespace PSTConverterWizard
                     }
                 }
 
-                string Mail_folderName = string.Empty;
-                string caSubFolderName = string.Empty;
+                string strCurrentUserFolder = string.Empty;
+                string strCurrentMailbox = string.Empty;
                 int failedFolders = 0;
                 for (int i = 0; i < sourceFolders.Count; i++)
                 {
@@ -85,7 +85,7 @@ namespace PSTConverterWizard
                                     {
                                     }
                                     mailboxInfo = Client.GetMailboxInfo(subFolderName);
-                                    if (subFolderName != caSubFolderName)
+                                    if (subFolderName != strCurrentMailbox)
                                     {
                                         if (subFolderName.Length > 0)
                                         {
@@ -105,8 +105,8 @@ namespace PSTConverterWizard
                                             }
                                         }
 
-                                        Mail_folderName = strUserFolder;
-                                        caSubFolderName = subFolderName;
+                                        strCurrentUserFolder = strUserFolder;
+                                        strCurrentMailbox = subFolderName;
                                     }
                                 }
                                 catch (Exception ex)
@@ -119,7 +119,7 @@ namespace PSTConverterWizard
 
                                 if (cbNoDestinationFolder.Checked == true)
                                 {
-                                    if (SourceFilesShareUserFolder(dir_strt) == false) upload_dir = false;
+                                    if (SourceFilesShareUserFolder(intSourceDirLength) == false) blSharedUserFolder = false;
                                     rootFolderInfo = Client.GetFolderInfo(mailboxInfo.RootUri);
                                 }
                                 else
@@ -135,20 +135,20 @@ namespace PSTConverterWizard
                     }
                     else
                     {
-                        if (blUserMailboxes == true && upload_dir == true)
+                        if (blUserMailboxes == true && blSharedUserFolder == true)
                         {
                             // Get folder Name
                             string user = sourceFolders[i];
                             user = user.Substring(strSourceDirectory.Length + 1);
-                            Counter = user.IndexOf('\\');
-                            if (Counter != -1)
+                            intSeparatorPos = user.IndexOf('\\');
+                            if (intSeparatorPos != -1)
                             {
-                                user = user.Substring(0, Counter);
-                                Mail_folderName = user;
+                                user = user.Substring(0, intSeparatorPos);
+                                strCurrentUserFolder = user;
                                 isUserFolder = true;
                             }
                         }
-                        else if (blUserMailboxes == false && upload_dir == true)
+                        else if (blUserMailboxes == false && blSharedUserFolder == true)
                         {
                             isUserFolder = true;
                         }
@@ -170,7 +170,7 @@ namespace PSTConverterWizard
                         // Get folder path
                         try
                         {
-                            sPath = sourceFolders[i].Substring(dir_strt + 1);
+                            sPath = sourceFolders[i].Substring(intSourceDirLength + 1);
                             if (sPath.Length > 5)
                             {
                                 sPath = sPath.Replace(StringTable.Get(25537), "");
@@ -190,13 +190,13 @@ namespace PSTConverterWizard
                         }
 
                         // Maintaining folder structure inside the folder
-                        Counter = strSourceDirectory.LastIndexOf('\\');
-                        while (Counter != -1)
+                        intSeparatorPos = strSourceDirectory.LastIndexOf('\\');
+                        while (intSeparatorPos != -1)
                         {
-                            Counter = sPath.IndexOf('\\');
-                            if (Counter != -1)
+                            intSeparatorPos = sPath.IndexOf('\\');
+                            if (intSeparatorPos != -1)
                             {
-                                string subFolderName = sPath.Substring(0, Counter);
+                                string subFolderName = sPath.Substring(0, intSeparatorPos);
                                 if (dir.Length == 0)
                                 {
                                     dir += subFolderName;
@@ -205,7 +205,7 @@ namespace PSTConverterWizard
                                 {
                                     dir += '\\' + subFolderName;
                                 }
-                                sPath = sPath.Remove(0, Counter + 1);
+                                sPath = sPath.Remove(0, intSeparatorPos + 1);
                             }
                             else
                             {
@@ -275,9 +275,9 @@ namespace PSTConverterWizard
                             {
                                 if (isUserFolder == true || folderType != null)
                                 {
-                                    if (Mail_folderName.Length > 0)
+                                    if (strCurrentUserFolder.Length > 0)
                                     {
-                                        if (folderPath.StartsWith(Mail_folderName + "\\")) folderPath = folderPath.Substring(Mail_folderName.Length + 1);
+                                        if (folderPath.StartsWith(strCurrentUserFolder + "\\")) folderPath = folderPath.Substring(strCurrentUserFolder.Length + 1);
                                         dir = folderPath;
                                     }
 
@@ -569,29 +569,29 @@ namespace PSTConverterWizard
         }
 
         // Checks whether all source files lie below the same user folder
-        private bool SourceFilesShareUserFolder(int dir_strt)
+        private bool SourceFilesShareUserFolder(int intSourceDirLength)
         {
-            string main_user = string.Empty;
+            string strMainUserFolder = string.Empty;
             try
             {
                 for (int i = 0; i < sourceFolders.Count; i++)
                 {
-                    int Counter = sourceFolders[i].IndexOf('\\', dir_strt);
-                    if (Counter == -1) continue;
+                    int intSeparatorPos = sourceFolders[i].IndexOf('\\', intSourceDirLength);
+                    if (intSeparatorPos == -1) continue;
 
-                    string user = sourceFolders[i].Substring(Counter + 1);
+                    string user = sourceFolders[i].Substring(intSeparatorPos + 1);
                     if (i > 0)
                     {
-                        if ((user + "\\").IndexOf(main_user + "\\", 0) != 0)
+                        if ((user + "\\").IndexOf(strMainUserFolder + "\\", 0) != 0)
                         {
                             return false;
                         }
                     }
                     else
                     {
-                        main_user = user;
-                        Counter = main_user.IndexOf("\\", 0);
-                        if (Counter != -1) main_user = main_user.Substring(0, Counter);
+                        strMainUserFolder = user;
+                        intSeparatorPos = strMainUserFolder.IndexOf("\\", 0);
+                        if (intSeparatorPos != -1) strMainUserFolder = strMainUserFolder.Substring(0, intSeparatorPos);
                     }
                 }
             }

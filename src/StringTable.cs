@@ -215,7 +215,7 @@ namespace PSTConverterWizard
     internal static class Constants
     {
         public const string waitingForAction = "Waiting for your action...";    // status label text
-        public const string project = "";    // separator after the destination of file outputs (types 0 and 16)
+        public const string emptySeparator = "";    // separator after the destination of file outputs (types 0 and 16)
         public const string foldersFilter = "PST Files (*.pst)|*.pst";    // save dialog filter of the PST output (type 0)
     }
 }
