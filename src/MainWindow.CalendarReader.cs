@@ -43,7 +43,7 @@ namespace PSTConverterWizard
             int iCount;
             Aspose.Email.MailMessage mailmessage;
             Aspose.Email.Mapi.MapiMessage msg;
-            System.TimeZoneInfo tzZone, tztzZone;
+            System.TimeZoneInfo tzZone, tzCalendarZone;
             Aspose.Email.Mapi.MapiCalendarTimeZone mctz;
             Aspose.Email.Mapi.MapiProperty property;
             Aspose.Email.Mapi.MapiRecipientCollection appointmentRecipients;
@@ -657,15 +657,15 @@ namespace PSTConverterWizard
                                                 tzZone = System.TimeZoneInfo.Local;
                                                 if (tzZone.Id.Length > 0)
                                                 {
-                                                    tztzZone = System.TimeZoneInfo.FindSystemTimeZoneById(tzZone.Id);
-                                                    mctz = new Aspose.Email.Mapi.MapiCalendarTimeZone(tztzZone);
+                                                    tzCalendarZone = System.TimeZoneInfo.FindSystemTimeZoneById(tzZone.Id);
+                                                    mctz = new Aspose.Email.Mapi.MapiCalendarTimeZone(tzCalendarZone);
                                                     acal.StartDateTimeZone = mctz;
                                                     acal.EndDateTimeZone = mctz;
                                                 }
                                                 else
                                                 {
-                                                    tztzZone = System.TimeZoneInfo.FindSystemTimeZoneById(StringTable.Get(32813));
-                                                    mctz = new Aspose.Email.Mapi.MapiCalendarTimeZone(tztzZone);
+                                                    tzCalendarZone = System.TimeZoneInfo.FindSystemTimeZoneById(StringTable.Get(32813));
+                                                    mctz = new Aspose.Email.Mapi.MapiCalendarTimeZone(tzCalendarZone);
                                                     acal.StartDateTimeZone = mctz;
                                                     acal.EndDateTimeZone = mctz;
                                                 }
