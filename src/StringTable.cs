@@ -1,7 +1,6 @@
 namespace PSTConverterWizard
 {
     // The program's string table: every string that the code reads by id (StringTable.Get(n)).
-    // An id is the string's offset in the original's string blob (see string-ids.txt).
     internal static class StringTable
     {
         private static readonly System.Collections.Generic.Dictionary<int, string> strings = new System.Collections.Generic.Dictionary<int, string>
