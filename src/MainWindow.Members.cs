@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Net;
-using System.Net.NetworkInformation;
 using System.Net.Security;
 using System.Security.Cryptography.X509Certificates;
 using System.Threading;
@@ -106,11 +105,6 @@ namespace PSTConverterWizard
         private static bool ValidateServerCertificate(object sender, X509Certificate certificate, X509Chain chain, SslPolicyErrors sslPolicyErrors)
         {
             return sslPolicyErrors == SslPolicyErrors.None;
-        }
-
-        private bool ConnectionStatus()
-        {
-            return NetworkInterface.GetIsNetworkAvailable();
         }
 
         private void AddRootNodeToTreeView()

@@ -255,7 +255,6 @@ namespace PSTConverterWizard
 
         private void MainWindow_Load(object sender, EventArgs e)
         {
-            ConnectionStatus();
             ShowFirstPage();
 
             InstallCertificateValidation();
