@@ -93,6 +93,20 @@ namespace PSTConverterWizard
         private bool blTrialVersion => c98ae206315aa8567613344dd8951268f;
         private bool chkShowPermissionWarning => c98ae206315aa8567613344dd8951268f;
 
+        // The boxes of this window, also those that the run's threads show. Mono's ShowDialog disables every open
+        // form from the thread that calls it, which then repaints the window beside the window's own thread and
+        // corrupts the drawing library's memory: a box asked for on another thread shows on the window's thread.
+        private static class MessageBox
+        {
+            public static DialogResult Show(string text, string caption = "", MessageBoxButtons buttons = MessageBoxButtons.OK, MessageBoxIcon icon = MessageBoxIcon.None, MessageBoxDefaultButton defaultButton = MessageBoxDefaultButton.Button1, MessageBoxOptions options = 0)
+            {
+                FormCollection forms = Application.OpenForms;
+                if (forms.Count > 0 && forms[0].InvokeRequired)
+                    return (DialogResult)forms[0].Invoke(new Func<DialogResult>(() => Show(text, caption, buttons, icon, defaultButton, options)));
+                return System.Windows.Forms.MessageBox.Show(text, caption, buttons, icon, defaultButton, options);
+            }
+        }
+
         public static class TopMostMessageBox
         {
             public static DialogResult Show(string message, string title)
